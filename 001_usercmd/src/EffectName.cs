@@ -1,0 +1,4 @@
+public class EffectName
+{
+    public static readonly string Npc_Tips = "pop_fangkuai_tishi";
+}

@@ -1,0 +1,10 @@
+namespace OptimizeReflection
+{
+    public class StaticActionWrapper : ReflectMethodBase<StaticAction>
+    {
+        protected override void InvokeInternal(object target, object[] parameters)
+        {
+            _caller();
+        }
+    }
+}
