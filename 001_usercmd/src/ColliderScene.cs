@@ -77,7 +77,7 @@ public class ColliderScene
 
     private bool CheckSceneSide(ColliderPlane plane, Fighter fighter)
     {
-        float distance = ColliderMath2D.MinDistance_0(plane._vec_0, plane._vec_1, fighter.position);
+        float distance = (float)ColliderMath2D.MinDistance_0(plane._vec_0, plane._vec_1, fighter.position);
         return (distance < fighter.m_circle.m_fRadius);
     }
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Debuger;
 
 /// <summary>
 /// 碰撞检测管理器

@@ -1,4 +1,5 @@
 using UnityEngine;
+using System;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -267,7 +268,7 @@ public class BuffExec : IDisposable
         //添加特效
         if (!StrUtil.IsInvalideString(m_buffCfg.BuffEffect))
         {
-            Singleton<EffectManager>.Instance.AddBindUnitFx(m_player, m_player.transform, m_buffCfg.BuffEffect);
+            Singleton<EffectManager>.Instance.AddBindUnitFx(m_player, m_player.transform, m_buffCfg.BuffEffect, EffectType.Non);
         }
         AddBuffClientStatu();
     }

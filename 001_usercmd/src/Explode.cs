@@ -114,7 +114,7 @@ public class Explode : UnitBase
         if (Singleton<SceneInterface>.Instance.CheckPosInMap(pos) && count > 0)
         {
             int cellX = 0, cellZ = 0;
-            Singleton<SceneInterface>.Instance.GetCell(pos, out cellX, out cellZ);
+            Singleton<SceneInterface>.Instance.GetCell(pos, ref cellX, ref cellZ);
 
             AStarNode node = Singleton<SceneInterface>.Instance.GetAStarNode(cellX, cellZ);
             if (node == null)

@@ -209,7 +209,7 @@ public class Fighter : UnitBase, ICollider
     protected virtual void UpdateNode()
     {
         int x = 0, z = 0;
-        Singleton<SceneInterface>.Instance.GetCell(position, out x, out z);
+        Singleton<SceneInterface>.Instance.GetCell(position, ref x, ref z);
 
         m_astarNode = Singleton<SceneInterface>.Instance.GetAStarNode(x, z);
     }

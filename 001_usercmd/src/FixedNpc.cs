@@ -13,6 +13,7 @@ public class FixedNpc : UnitBase, ICollider
     // 碰撞圈
     public Circle m_circle { get; set; }
     public FixedNpcDataModel m_fixedNpcDataModel { get; protected set; }
+    public GameObject gameObject { get { return _modelContainer; } }
     
     protected override void InitBase()
     {

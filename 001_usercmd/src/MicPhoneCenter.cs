@@ -322,7 +322,7 @@ public class MicPhoneCenter : MonoBehaviour {
         Debuger.Log("注册1");
         if (!isOpenMic) return;
         var writeStream = new P2PWriteStream();
-        writeStream.WriteProtocal((ushort)(int)MicProtocal.Register);
+        writeStream.WriteProtocal((byte)(int)MicProtocal.Register);
         writeStream.WriteULong(LocalDataManager.ID);
         writeStream.WriteUInt(Singleton<BattleDataModel>.Instance.m_uintRoomID);
         if (PlayerMgr.HeroTeamID>0)
@@ -350,7 +350,7 @@ public class MicPhoneCenter : MonoBehaviour {
         if (!isOpenMic) return;
         Debuger.Log("反注册");
         var writeStream = new P2PWriteStream();
-        writeStream.WriteProtocal((ushort)(int)MicProtocal.Degister);
+        writeStream.WriteProtocal((byte)(int)MicProtocal.Degister);
         writeStream.WriteULong(LocalDataManager.ID);
         writeStream.WriteUInt(Singleton<BattleDataModel>.Instance.m_uintRoomID);
         Singleton<P2PMessageManager>.Instance.SendMessage(writeStream, IP);
@@ -372,7 +372,7 @@ public class MicPhoneCenter : MonoBehaviour {
         }
         if (!isOpenMic) return;
         var writeStream = new P2PWriteStream();
-        writeStream.WriteProtocal((ushort)(int)MicProtocal.ShieldSpeak);
+        writeStream.WriteProtocal((byte)(int)MicProtocal.ShieldSpeak);
         writeStream.WriteULong(LocalDataManager.ID);
         writeStream.WriteULong(userID);
         Singleton<P2PMessageManager>.Instance.SendMessage(writeStream, IP);
@@ -386,7 +386,7 @@ public class MicPhoneCenter : MonoBehaviour {
         }
         if (!isOpenMic) return;
         var writeStream = new P2PWriteStream();
-        writeStream.WriteProtocal((ushort)(int)MicProtocal.BackShieldSpeak);
+        writeStream.WriteProtocal((byte)(int)MicProtocal.BackShieldSpeak);
         writeStream.WriteULong(LocalDataManager.ID);
         writeStream.WriteULong(userID);
         Singleton<P2PMessageManager>.Instance.SendMessage(writeStream, IP);
@@ -423,9 +423,9 @@ public class MicPhoneCenter : MonoBehaviour {
         var micInfo = new P2PMicInfo(LocalDataManager.ID, index, offset, datas);
         var writeStream = new P2PWriteStream();
         if (isLiving)
-            writeStream.WriteProtocal((ushort)(int)MicProtocal.Live);
+            writeStream.WriteProtocal((byte)(int)MicProtocal.Live);
         else
-            writeStream.WriteProtocal((ushort)(int)MicProtocal.Speek);
+            writeStream.WriteProtocal((byte)(int)MicProtocal.Speek);
         writeStream.WriteData(micInfo);
         Singleton<P2PMessageManager>.Instance.SendMessage(writeStream, IP);
         if(datas != null && datas.Length != 0)

@@ -277,7 +277,7 @@ public class PersionalNoteView : UIBaseView
 			Singleton<PopMessageItemMgr>.Instance.ShowMsg(LanguageManager.GetLanguage("1840"), PopType.Common);
 			return false;
 		}
-		_inputLabel.value = QQMinigame.unsafeconfig.ReplaceUnSafeText(_inputLabel.value);
+		_inputLabel.value = unsafeconfig.ReplaceUnSafeText(_inputLabel.value);
 		return true;
 	}
 }

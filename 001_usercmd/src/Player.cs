@@ -285,7 +285,7 @@ public class Player : Fighter
             }
 
             Singleton<PopMessageItemMgr>.Instance.ShowMsg(msgStr, PopType.Common);
-            Singleton<EffectManager>.Instance.OnCreateFlySoul(this, Singleton<PlayerMgr>.Instance.m_hero as UnitBase);
+            Singleton<EffectManager>.Instance.OnCreateFlySoul(this, Singleton<PlayerMgr>.Instance.m_hero);
 
         }
         //关闭拖尾

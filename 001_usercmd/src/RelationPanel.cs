@@ -1,4 +1,5 @@
 using UnityEngine;
+using usercmd;
 
 public class RelationPanel : UIbase
 {

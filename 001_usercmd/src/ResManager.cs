@@ -95,4 +95,20 @@ public class ResManager
         // a shared object.
         return null;
     }
+
+    public static T GetResouse<T>(string resName) where T : UnityEngine.Object
+    {
+        foreach (AssetBundle item in abList)
+        {
+            if (item.Contains(resName))
+            {
+                T res = item.LoadAsset(resName, typeof(T)) as T;
+                if (res != null)
+                {
+                    return res;
+                }
+            }
+        }
+        return null;
+    }
 }

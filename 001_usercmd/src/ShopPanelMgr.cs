@@ -533,7 +533,7 @@ public class ShopPanelMgr : Pop_ShopPanel
         base.Update();
         if (_isActive)
         {
-            if (_show != null && !GameObj_OperMenu.activeInHierarchy && InputUtil.UIRaycast(out _hitInfo) && _hitInfo.collider.name.Equals(Texture_Show.name))
+            if (_show != null && !GameObj_OperMenu.activeInHierarchy && InputUtil.UIRaycast(ref _hitInfo) && _hitInfo.collider.name.Equals(Texture_Show.name))
             {
                 _show.UpdatePlayerRotation();
             }

@@ -20,6 +20,14 @@ public class UIbase
     /// </summary>
     public bool isFilm = false;
 
+    public UIbase()
+    { }
+
+    public UIbase(UILayer layer, string uiName)
+    {
+        m_strUIName = uiName;
+    }
+
     /// <summary>
     /// 是否是..
     /// </summary>

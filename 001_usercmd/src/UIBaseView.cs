@@ -17,6 +17,9 @@
         public UIBaseView()
         { }
 
+        public UIBaseView(string resPath, UILayer layer)
+        { }
+
         /// <summary>
         /// 显示对象
         /// </summary>

@@ -108,6 +108,11 @@ public class UIManager : Singleton<UIManager>
         }
     }
 
+    public void ShowUI(string uibaseName, object arg1, object arg2)
+    {
+        ShowUI(uibaseName, new object[] { arg1, arg2 });
+    }
+
     public void CloseUI(string uibaseName)
     {
         if (m_uIbaseDic.ContainsKey(uibaseName))

@@ -1,0 +1,5 @@
+// Step of the login flow that GameState holds.
+public enum FlowState
+{
+    LoginingState,
+}

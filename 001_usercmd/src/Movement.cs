@@ -1,0 +1,6 @@
+// Scroll direction of LoopTableScreen.
+public enum Movement
+{
+    Horizontal,
+    Vertical,
+}

@@ -1,0 +1,8 @@
+// Tabs of the rank panel.
+public enum RankTabType
+{
+    Killer,
+    Fans,
+    Soul,
+    Level,
+}

@@ -1,0 +1,5 @@
+// Server connection state that GameState holds.
+public enum ServerState
+{
+    None,
+}
