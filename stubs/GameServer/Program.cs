@@ -55,10 +55,7 @@ public static class Program
         Console.WriteLine("GameServer http://127.0.0.1:" + HttpPort + "/ room " + RoomPort + " team " + TeamPort + " data " + DataDir);
         new Thread(() => Serve(listener)) { IsBackground = true }.Start();
 
-        while (Console.In.ReadLine() != null)
-        {
-        }
-        listener.Stop();
+        Thread.Sleep(Timeout.Infinite);
         return 0;
     }
 
