@@ -47,7 +47,12 @@ public static class Program
             return 0;
         }
 
-        // The room server (TCP RoomPort) and the team server (TCP TeamPort) start here.
+        // Each server part registers its routes, handlers and links in a static Register().
+        foreach (Type type in typeof(Program).Assembly.GetTypes())
+        {
+            System.Reflection.MethodInfo register = type.GetMethod("Register", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Public, null, Type.EmptyTypes, null);
+            if (register != null) register.Invoke(null, null);
+        }
 
         HttpListener listener = new HttpListener();
         listener.Prefixes.Add("http://127.0.0.1:" + HttpPort + "/");
@@ -96,7 +101,10 @@ public static class Program
             Action<HttpListenerContext> route;
             if (Routes.TryGetValue(path, out route))
             {
-                route(ctx);
+                lock (Accounts.Sync)
+                {
+                    route(ctx);
+                }
             }
             else if (!resources.Handle(ctx))
             {
