@@ -1,0 +1,75 @@
+// Runs the program as the README starts it: the game servers stand-in, then Host.exe fed a typed script.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+public sealed class GameRun : IDisposable
+{
+    public static readonly string Root = FindRoot();
+    readonly Process server;
+    readonly StringBuilder serverLog = new StringBuilder();
+    // The player's device: PlayerPrefs and the resource cache live here, kept across Play calls.
+    public readonly string Persistent = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+    public string Network = "LAN";
+
+    // data: a folder laid out like the repo root (stubs/GameServer/www, 001_usercmd/Bundles), for changed server files.
+    public GameRun(string data = null, bool serve = true)
+    {
+        if (!serve) return;
+        server = Start(Path.Combine(Root, "stubs/GameServer/bin/Debug/GameServer.exe"), data == null ? "" : "--data \"" + data + "\"", serverLog);
+        for (int i = 0; i < 100 && !ServerLog.Contains("GameServer http"); i++) Thread.Sleep(100);
+    }
+
+    public string ServerLog { get { lock (serverLog) return serverLog.ToString(); } }
+
+    // Runs Host.exe to its end on the given commands and gives back what it printed.
+    public string Play(string script, int seconds = 90)
+    {
+        StringBuilder output = new StringBuilder();
+        Process host = Start(Path.Combine(Root, "host/bin/Debug/Host.exe"), "", output);
+        host.StandardInput.Write(script.Replace("; ", "\n") + "\nquit\n");
+        host.StandardInput.Close();
+        if (!host.WaitForExit(seconds * 1000)) host.Kill();
+        host.WaitForExit();
+        lock (output) return output.ToString();
+    }
+
+    Process Start(string exe, string args, StringBuilder log)
+    {
+        ProcessStartInfo info = new ProcessStartInfo("mono", "--debug \"" + exe + "\" " + args)
+        {
+            UseShellExecute = false,
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        };
+        info.EnvironmentVariables["GAME_PERSISTENT_PATH"] = Persistent;
+        info.EnvironmentVariables["GAME_NETWORK"] = Network;
+        Process p = Process.Start(info);
+        DataReceivedEventHandler add = (s, e) => { if (e.Data != null) lock (log) log.AppendLine(e.Data); };
+        p.OutputDataReceived += add;
+        p.ErrorDataReceived += add;
+        p.BeginOutputReadLine();
+        p.BeginErrorReadLine();
+        return p;
+    }
+
+    public void Dispose()
+    {
+        if (server != null && !server.HasExited) server.Kill();
+    }
+
+    static string FindRoot()
+    {
+        for (DirectoryInfo d = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); d != null; d = d.Parent)
+        {
+            if (File.Exists(Path.Combine(d.FullName, "Game.sln"))) return d.FullName;
+        }
+        throw new DirectoryNotFoundException("Game.sln");
+    }
+}
