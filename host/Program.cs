@@ -45,6 +45,8 @@ static class Program
         EngineLoop.Shutdown();
         Console.WriteLine("[Host] quit");
         Console.Out.Flush();
+        // The game's network threads are foreground threads, as under Unity, where the player's exit ends them.
+        Environment.Exit(0);
         return 0;
     }
 

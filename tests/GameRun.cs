@@ -14,7 +14,7 @@ public sealed class GameRun : IDisposable
     readonly Process server;
     readonly StringBuilder serverLog = new StringBuilder();
     // The player's device: PlayerPrefs and the resource cache live here, kept across Play calls.
-    public readonly string Persistent = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
+    public string Persistent = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
     public string Network = "LAN";
 
     // data: a folder laid out like the repo root (stubs/GameServer/www, 001_usercmd/Bundles), for changed server files.
@@ -57,6 +57,22 @@ public sealed class GameRun : IDisposable
         p.BeginOutputReadLine();
         p.BeginErrorReadLine();
         return p;
+    }
+
+    // A copy of the server's files (laid out like the repo root) that a test may change.
+    public static string CopyData()
+    {
+        string data = Path.Combine(Path.GetTempPath(), "data-" + Guid.NewGuid().ToString("N"));
+        Copy(Path.Combine(Root, "stubs/GameServer/www"), Path.Combine(data, "stubs/GameServer/www"));
+        Copy(Path.Combine(Root, "001_usercmd/Bundles"), Path.Combine(data, "001_usercmd/Bundles"));
+        return data;
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
     public void Dispose()
