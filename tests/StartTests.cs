@@ -16,6 +16,7 @@ public class StartTests
             Assert.Contains("GET /android_ver/Version.txt", run.ServerLog);
             Assert.Contains("VerLabel \"版本号：1.5.0\"", log);
             Assert.Matches(new Regex(@"Input_account \[\S+\]"), log);
+            Assert.Contains("Label_Server \"本机服务器\"", log);
             Assert.Contains("Label_NoticeContent", log);
             // S10: the install-funnel steps and the analytics event are logged.
             Assert.Contains("report?type=5&params=yingyongbao,1,", log);

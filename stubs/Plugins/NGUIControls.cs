@@ -237,6 +237,8 @@ public class UIPopupList : MonoBehaviour
     public List<string> items = new List<string>();
     public List<object> itemData = new List<object>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
+    // The label that shows the selection; as with UIInput, the first UILabel below when the layout sets none.
+    public UILabel textLabel;
 
     string mSelectedItem;
     bool mExecuting = false;
@@ -249,6 +251,8 @@ public class UIPopupList : MonoBehaviour
         {
             if (mSelectedItem == value) return;
             mSelectedItem = value;
+            if (textLabel == null) textLabel = GetComponentInChildren<UILabel>();
+            if (textLabel != null) textLabel.text = value;
             if (mSelectedItem != null) TriggerCallbacks();
         }
     }
