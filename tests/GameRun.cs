@@ -17,11 +17,13 @@ public sealed class GameRun : IDisposable
     public string Persistent = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
     public string Network = "LAN";
 
-    // data: a folder laid out like the repo root (stubs/GameServer/www, 001_usercmd/Bundles), for changed server files.
-    public GameRun(string data = null, bool serve = true)
+    // data: a folder laid out like the repo root (stubs/GameServer/www, 001_usercmd/Bundles), for changed server files;
+    // round: the room server's round length in seconds.
+    public GameRun(string data = null, bool serve = true, int round = 0)
     {
         if (!serve) return;
-        server = Start(Path.Combine(Root, "stubs/GameServer/bin/Debug/GameServer.exe"), data == null ? "" : "--data \"" + data + "\"", serverLog);
+        string args = (data == null ? "" : "--data \"" + data + "\"") + (round > 0 ? " --round " + round : "");
+        server = Start(Path.Combine(Root, "stubs/GameServer/bin/Debug/GameServer.exe"), args, serverLog);
         for (int i = 0; i < 100 && !ServerLog.Contains("GameServer http"); i++) Thread.Sleep(100);
     }
 

@@ -65,7 +65,7 @@ public static class Msg
         if (cookie != null && Sessions.TryGetValue(cookie.Value, out id)) who = Accounts.ById[id];
         Handler handler;
         byte[] reply;
-        if (!Handlers.TryGetValue(c, out handler)) reply = Error(1);
+        if (!Handlers.TryGetValue(c, out handler)) reply = Error(9);
         else if (who == null && c != 1) reply = Error(7);
         else reply = handler(ctx, who, args);
         Program.Reply(ctx, 200, reply);

@@ -31,6 +31,7 @@ public static class Program
                 case "--team": TeamPort = int.Parse(args[i + 1]); break;
                 case "--data": DataDir = Path.GetFullPath(args[i + 1]); break;
                 case "--pack": pack = Path.GetFullPath(args[i + 1]); break;
+                case "--round": RoomServer.RoundSeconds = int.Parse(args[i + 1]); break;
                 default: Console.Error.WriteLine("unknown argument " + args[i]); return 2;
             }
         }

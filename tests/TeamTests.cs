@@ -1,0 +1,333 @@
+// The team jobs T1-T9 (shared/jobs.md), from the start, with one or two players against one stand-in.
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Xunit;
+
+public class TeamTests
+{
+    // T1, T2: the closed team service says when it opens; once open the team button makes a team and shows its room.
+    [Fact]
+    public void CreateTeamAndSeeTheRoom()
+    {
+        using (GameRun run = new GameRun())
+        using (Client a = new Client(run))
+        {
+            string name = Boot(run, a)[0];
+            Admin("/teamopen?t=3600");
+            Assert.Contains("团战模式暂未开放，距离开放还有00:59:", a.Show("click Button_GB; wait 1"));
+            Admin("/teamopen?t=0");
+            string room = a.Show("click Button_GB; wait 2");
+            Assert.Contains("Label_TeamName \"" + name + "的队伍(1/5)\"", room);
+            Assert.Matches("UI_RecordRankItem\\(Clone\\)\\s+Texture_Head\\s+Label_name \"" + name + "\"\\s+Nickname\\s+Label_Nickname \\[.+\\]", room);
+            Assert.Contains("team " + name + " CreateTeam", run.ServerLog);
+        }
+    }
+
+    // T3: the own row's nickname, typed and random, is saved; a too long one is refused by the server, a sensitive one
+    // by the client.
+    [Fact]
+    public void ChangeTheTeamNickname()
+    {
+        using (GameRun run = new GameRun())
+        using (Client a = new Client(run))
+        {
+            string name = OpenTeam(run, a);
+            Assert.Contains("Label_Pop \"修改成功\"", a.Show("type Label_Nickname 队长小明; submit Label_Nickname; wait 1"));
+            Assert.Contains("team name " + name + " = 队长小明", run.ServerLog);
+            int from = run.ServerLog.Length;
+            a.Do("click UI_RecordRankItem(Clone)/Button_Random; wait 1").Until("[Host] > wait");
+            Assert.Matches("team name " + name + " = (?!队长小明)", ServerWait(run, from, "team name " + name + " = "));
+            Assert.Contains("Label_Pop \"名字非法\"", a.Show("type Label_Nickname 一二三四五六七八九十一二三四五; submit Label_Nickname; wait 1"));
+            Assert.Contains("team name rejected: 一二三四五六七八九十一二三四五", run.ServerLog);
+            Assert.Contains("请不要在昵称中输入敏感的词汇哦！", a.Show("type Label_Nickname GM; submit Label_Nickname; wait 1"));
+            Assert.DoesNotContain("= GM", run.ServerLog);
+        }
+    }
+
+    // T4: the role picked on the ready screen ("确定" goes back to the room) becomes the member's role in the team.
+    [Fact]
+    public void PickTheRoleForTheTeam()
+    {
+        using (GameRun run = new GameRun())
+        using (Client a = new Client(run))
+        {
+            string name = OpenTeam(run, a);
+            int from = run.ServerLog.Length;
+            string ready = a.Show("click Button_Ready; wait 1");
+            Assert.Contains("Label_Land \"确定\"", ready);
+            string room = a.Show("click Grid_Role/RoleCarrerItem(Clone); click Pop_BattleReady(Clone)/Button_Land; wait 2");
+            Assert.Contains("Pop_TeamPanel(Clone)", room);
+            Assert.DoesNotContain("Pop_BattleReady(Clone)", room);
+            MatchCollection lists = Regex.Matches(run.ServerLog.Substring(from), "members: (.*)");
+            Assert.Matches("^" + name + " \\S+ 101 leader$", lists[lists.Count - 1].Groups[1].Value.Trim());
+        }
+    }
+
+    // T5: the leader's invite list holds the online mutual follows; the invitation pops up on the friend's screen.
+    [Fact]
+    public void InviteAnOnlineFriend()
+    {
+        using (GameRun run = new GameRun())
+        using (GameRun device = new GameRun(serve: false))
+        using (Client a = new Client(run))
+        using (Client b = new Client(device))
+        {
+            string[] names = Friends(run, a, b);
+            Assert.Contains("Pop_TeamPanel(Clone)", a.Show("click Button_GB; wait 2"));
+            string list = a.Show("click Button_Invited; wait 2");
+            Assert.Matches("UI_RecordRankItem\\(Clone\\)\\s+UnSeleted\\s+Label_name \"" + names[1] + "\"\\s+Label_State \"在线\"\\s+ItemButton_Show", list);
+            string sent = a.Show("click ItemButton_Show; click Pop_InvitedPanel(Clone)/Button_Land; wait 1");
+            Assert.Contains("Label_Pop \"已发送邀请\"", sent);
+            Assert.Contains("Pop_TeamPanel(Clone)", sent);
+            Assert.Matches("Pop_InviteTipsItem\\(Clone\\)\\s+Label_InviteContent \"" + names[0] + "邀请你加入队伍\\?\"", b.Show("wait 1"));
+            Assert.Contains("team 1 invites " + names[1], run.ServerLog);
+        }
+    }
+
+    // T6: the invited friend declines, lets the invitation time out (15 s), and accepts: both see the team of two.
+    [Fact]
+    public void AnswerAnInvitation()
+    {
+        using (GameRun run = new GameRun())
+        using (GameRun device = new GameRun(serve: false))
+        using (Client a = new Client(run))
+        using (Client b = new Client(device))
+        {
+            string[] names = Friends(run, a, b);
+            a.Show("click Button_GB; wait 2");
+            Invite(a, b);
+            Assert.DoesNotContain("Pop_InviteTipsItem", b.Show("click Pop_InviteTipsItem(Clone)/Button_Cancel; wait 1"));
+            Assert.Contains("team invitation declined by " + names[1], run.ServerLog);
+            int from = run.ServerLog.Length;
+            Invite(a, b);
+            Assert.DoesNotContain("Pop_InviteTipsItem", b.Show("wait 16"));
+            Assert.Contains("team invitation declined by " + names[1], run.ServerLog.Substring(from));
+            Invite(a, b);
+            string joined = Room(b.Show("click Pop_InviteTipsItem(Clone)/Button_Ok; wait 2"));
+            Assert.Contains("Label_TeamName \"" + names[0] + "的队伍(2/5)\"", joined);
+            Assert.Contains("Label_OtherNickname", joined);
+            Assert.DoesNotContain("\n      Button_Land", joined);
+            string room = Room(a.Show("wait 1"));
+            Assert.Contains("Label_TeamName \"" + names[0] + "的队伍(2/5)\"", room);
+            Assert.Contains("\n      Button_Land", room);
+            Assert.Contains("team 1 joined by " + names[1], run.ServerLog);
+        }
+    }
+
+    // T7: a member leaves (the leader sees the team shrink); the leader dissolves (the member is told, its room closes).
+    [Fact]
+    public void LeaveAndDissolveTheTeam()
+    {
+        using (GameRun run = new GameRun())
+        using (GameRun device = new GameRun(serve: false))
+        using (Client a = new Client(run))
+        using (Client b = new Client(device))
+        {
+            string[] names = Friends(run, a, b);
+            a.Show("click Button_GB; wait 2");
+            Invite(a, b);
+            b.Show("click Pop_InviteTipsItem(Clone)/Button_Ok; wait 2");
+            Assert.Contains("Label_Content \"确认离开队伍？\"", b.Show("click Pop_TeamPanel(Clone)/Sprite_FuzzyBG; wait 1"));
+            Assert.DoesNotContain("Pop_TeamPanel(Clone)", b.Show("click Button_SingleConfirm; wait 1"));
+            Assert.Contains("Label_TeamName \"" + names[0] + "的队伍(1/5)\"", a.Show("wait 1"));
+            Assert.Contains("team 1 left by " + names[1], run.ServerLog);
+            Invite(a, b);
+            Assert.Contains("(2/5)", b.Show("click Pop_InviteTipsItem(Clone)/Button_Ok; wait 2"));
+            Assert.Contains("Label_Content \"确认解散队伍？\"", a.Show("click Pop_TeamPanel(Clone)/Sprite_FuzzyBG; wait 1"));
+            a.Do("click Button_SingleConfirm");
+            string told = b.Show("wait 1");
+            Assert.DoesNotContain("Pop_TeamPanel(Clone)", a.Show("wait 0"));
+            Assert.Contains("Label_Pop \"队伍已解散\"", told);
+            Assert.DoesNotContain("Pop_TeamPanel(Clone)", told);
+            Assert.Contains("team 1 dissolved by " + names[0], run.ServerLog);
+        }
+    }
+
+    // T8: the leader starts (first time: the prompt); every member gets the room address and key and logs in to the room.
+    [Fact]
+    public void StartTheTeamMatch()
+    {
+        using (GameRun run = new GameRun())
+        using (GameRun device = new GameRun(serve: false))
+        using (Client a = new Client(run))
+        using (Client b = new Client(device))
+        {
+            string[] names = Friends(run, a, b);
+            a.Show("click Button_GB; wait 2");
+            Invite(a, b);
+            b.Show("click Pop_InviteTipsItem(Clone)/Button_Ok; wait 2");
+            Assert.Contains("Pop_TeamPromptPanel(Clone)", a.Show("click Pop_TeamPanel(Clone)/Button_Land; wait 1"));
+            a.Do("click Pop_TeamPromptPanel(Clone)/Button_Ok; wait 3");
+            string log = ServerWait(run, 0, " joins as player ", 2);
+            Assert.Contains("team 1 starts with 2", log);
+            Assert.Contains("room 1: " + names[0] + " joins as player", log);
+            Assert.Contains("room 1: " + names[1] + " joins as player", log);
+            Assert.Contains("Pop_BattlePanel(Clone)", a.Show("wait 1"));
+            Assert.Contains("Pop_BattlePanel(Clone)", b.Show("wait 0"));
+            Assert.Contains("Analysis event 1004", a.Log);
+            Assert.Contains("Analysis event 1004", b.Log);
+        }
+    }
+
+    // T9: the team server's marquee: title, countdown and the notice file's third text.
+    [Fact]
+    public void ServerMarquee()
+    {
+        using (GameRun run = new GameRun())
+        using (Client a = new Client(run))
+        {
+            Boot(run, a);
+            Assert.Equal("marquee sent to 1", Admin("/teamnotice?t=30"));
+            string shown = a.Show("wait 2");
+            Assert.Matches("Pop_SeverNoticMsg\\(Clone\\)\\(Clone\\)\\s+Root\\s+Title \"系统公告\"\\s+Time \"00:00:2\\d\"\\s+ScrollView\\s+Text \"团战服务器公告：今晚八点举行团战赛。\"", shown);
+        }
+    }
+
+    // Boots the players to the lobby and closes the notice (a login again, and a new team link); gives back the
+    // account names.
+    static string[] Boot(GameRun run, params Client[] players)
+    {
+        foreach (Client p in players) p.Do("wait 4");
+        ServerWait(run, 0, "team login ", players.Length, 60);
+        int from = run.ServerLog.Length;
+        foreach (Client p in players) p.Do("click Pop_NoticePanel(Clone)/Button_Land");
+        ServerWait(run, from, "team login ", players.Length);
+        return Array.ConvertAll(players, p => Regex.Match(p.Show("wait 1"), "Label_Name \"(.+)\"").Groups[1].Value);
+    }
+
+    // Boots both players and makes them mutual follows (through the social server's AddFollow, as each of them).
+    static string[] Friends(GameRun run, Client a, Client b)
+    {
+        string[] names = Boot(run, a, b);
+        Follow(names[0], names[1]);
+        Follow(names[1], names[0]);
+        return names;
+    }
+
+    static void Follow(string who, string whom)
+    {
+        CookieContainer jar = new CookieContainer();
+        foreach (string query in new[] { "c=1&a=" + who + "&p=", "c=19&a=" + whom })
+        {
+            HttpWebRequest post = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8780/msg");
+            post.Method = "POST";
+            post.CookieContainer = jar;
+            post.ContentType = "application/x-www-form-urlencoded";
+            byte[] form = Encoding.ASCII.GetBytes("b=" + Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(query))));
+            using (Stream body = post.GetRequestStream()) body.Write(form, 0, form.Length);
+            using (post.GetResponse()) { }
+        }
+    }
+
+    // The leader (in the team room) invites the only friend, whose screen then shows the invitation.
+    static void Invite(Client leader, Client friend)
+    {
+        leader.Show("click Button_Invited; wait 2; click ItemButton_Show; click Pop_InvitedPanel(Clone)/Button_Land; wait 1");
+        Assert.Contains("Pop_InviteTipsItem(Clone)", friend.Show("wait 1"));
+    }
+
+    // The team room's part of a show.
+    static string Room(string shown)
+    {
+        int at = shown.IndexOf("Pop_TeamPanel(Clone)");
+        return at < 0 ? "" : shown.Substring(at);
+    }
+
+    static string OpenTeam(GameRun run, Client p)
+    {
+        string name = Boot(run, p)[0];
+        Assert.Contains("Pop_TeamPanel(Clone)", p.Show("click Button_GB; wait 2"));
+        return name;
+    }
+
+    static string Admin(string path)
+    {
+        using (WebClient web = new WebClient()) return web.DownloadString("http://127.0.0.1:8780" + path);
+    }
+
+    // Waits until the server log, from the given length on, holds the text (so many times); gives back that part.
+    static string ServerWait(GameRun run, int from, string text, int times = 1, int seconds = 20)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(seconds); ; Thread.Sleep(100))
+        {
+            string since = run.ServerLog.Substring(from);
+            if (Regex.Matches(since, Regex.Escape(text)).Count >= times || DateTime.Now > end) return since;
+        }
+    }
+}
+
+// One player's device (the GameRun's folder): Host.exe kept running and fed lines over time, so that two players
+// can take turns against one stand-in.
+sealed class Client : IDisposable
+{
+    readonly Process host;
+    readonly StringBuilder output = new StringBuilder();
+    int mark;
+
+    public Client(GameRun device)
+    {
+        ProcessStartInfo info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(GameRun.Root, "host/bin/Debug/Host.exe") + "\"")
+        {
+            UseShellExecute = false,
+            RedirectStandardInput = true,
+            RedirectStandardOutput = true,
+            RedirectStandardError = true,
+        };
+        info.EnvironmentVariables["GAME_PERSISTENT_PATH"] = device.Persistent;
+        info.EnvironmentVariables["GAME_NETWORK"] = device.Network;
+        host = Process.Start(info);
+        DataReceivedEventHandler add = (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
+        host.OutputDataReceived += add;
+        host.ErrorDataReceived += add;
+        host.BeginOutputReadLine();
+        host.BeginErrorReadLine();
+    }
+
+    public string Log { get { lock (output) return output.ToString(); } }
+
+    // Feeds the commands ("; " between them); Until then reads what is printed from here on.
+    public Client Do(string script)
+    {
+        lock (output) mark = output.Length;
+        host.StandardInput.WriteLine(script.Replace("; ", "\n"));
+        host.StandardInput.Flush();
+        return this;
+    }
+
+    // Runs the commands, then show; gives back what show printed.
+    public string Show(string script)
+    {
+        string since = Do(script + "; show").Until("[Host] end");
+        int at = since.LastIndexOf("[Host] show");
+        return at < 0 ? since : since.Substring(at);
+    }
+
+    // Waits until the text is printed after the last Do, or the seconds pass; gives back what was printed since.
+    public string Until(string text, int seconds = 30)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(seconds); ; Thread.Sleep(100))
+        {
+            string since;
+            lock (output) since = output.ToString(mark, output.Length - mark);
+            if (since.Contains(text) || DateTime.Now > end) return since;
+        }
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            host.StandardInput.WriteLine("quit");
+            host.StandardInput.Close();
+        }
+        catch (IOException)
+        {
+        }
+        if (!host.WaitForExit(10000)) host.Kill();
+    }
+}
