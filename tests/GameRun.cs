@@ -41,7 +41,7 @@ public sealed class GameRun : IDisposable
         lock (output) return output.ToString();
     }
 
-    Process Start(string exe, string args, StringBuilder log)
+    internal Process Start(string exe, string args, StringBuilder log)
     {
         ProcessStartInfo info = new ProcessStartInfo("mono", "--debug \"" + exe + "\" " + args)
         {
@@ -89,5 +89,62 @@ public sealed class GameRun : IDisposable
             if (File.Exists(Path.Combine(d.FullName, "Game.sln"))) return d.FullName;
         }
         throw new DirectoryNotFoundException("Game.sln");
+    }
+}
+
+// One player's device (the GameRun's folder): Host.exe kept running and fed lines over time, so that two players
+// can take turns against one stand-in.
+public sealed class Client : IDisposable
+{
+    readonly Process host;
+    readonly StringBuilder output = new StringBuilder();
+    int mark;
+
+    public Client(GameRun device)
+    {
+        host = device.Start(Path.Combine(GameRun.Root, "host/bin/Debug/Host.exe"), "", output);
+    }
+
+    public string Log { get { lock (output) return output.ToString(); } }
+
+    // Feeds the commands ("; " between them); Until then reads what is printed from here on.
+    public Client Do(string script)
+    {
+        lock (output) mark = output.Length;
+        host.StandardInput.WriteLine(script.Replace("; ", "\n"));
+        host.StandardInput.Flush();
+        return this;
+    }
+
+    // Runs the commands, then show; gives back what show printed.
+    public string Show(string script)
+    {
+        string since = Do(script + "; show").Until("[Host] end");
+        int at = since.LastIndexOf("[Host] show");
+        return at < 0 ? since : since.Substring(at);
+    }
+
+    // Waits until the text is printed after the last Do, or the seconds pass; gives back what was printed since.
+    public string Until(string text, int seconds = 30)
+    {
+        for (DateTime end = DateTime.Now.AddSeconds(seconds); ; Thread.Sleep(100))
+        {
+            string since;
+            lock (output) since = output.ToString(mark, output.Length - mark);
+            if (since.Contains(text) || DateTime.Now > end) return since;
+        }
+    }
+
+    public void Dispose()
+    {
+        try
+        {
+            host.StandardInput.WriteLine("quit");
+            host.StandardInput.Close();
+        }
+        catch (IOException)
+        {
+        }
+        if (!host.WaitForExit(10000)) host.Kill();
     }
 }

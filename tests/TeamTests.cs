@@ -165,8 +165,8 @@ public class TeamTests
             a.Do("click Pop_TeamPromptPanel(Clone)/Button_Ok; wait 3");
             string log = ServerWait(run, 0, " joins as player ", 2);
             Assert.Contains("team 1 starts with 2", log);
-            Assert.Contains("room 1: " + names[0] + " joins as player", log);
-            Assert.Contains("room 1: " + names[1] + " joins as player", log);
+            Assert.Matches("room 1: " + names[0] + " .*joins as player", log);
+            Assert.Matches("room 1: " + names[1] + " .*joins as player", log);
             Assert.Contains("Pop_BattlePanel(Clone)", a.Show("wait 1"));
             Assert.Contains("Pop_BattlePanel(Clone)", b.Show("wait 0"));
             Assert.Contains("Analysis event 1004", a.Log);
@@ -200,28 +200,22 @@ public class TeamTests
         return Array.ConvertAll(players, p => Regex.Match(p.Show("wait 1"), "Label_Name \"(.+)\"").Groups[1].Value);
     }
 
-    // Boots both players and makes them mutual follows (through the social server's AddFollow, as each of them).
+    // Boots both players, who then follow each other by name from their relations panel (each gets the team server's
+    // "followed you" push).
     static string[] Friends(GameRun run, Client a, Client b)
     {
         string[] names = Boot(run, a, b);
-        Follow(names[0], names[1]);
-        Follow(names[1], names[0]);
+        Follow(a, names[1]);
+        Assert.Contains("Label_FansNum \"你有1个新粉丝\"", b.Show("wait 1"));
+        Follow(b, names[0]);
+        Assert.Contains("team push: " + names[1] + " follows " + names[0], run.ServerLog);
         return names;
     }
 
-    static void Follow(string who, string whom)
+    static void Follow(Client p, string whom)
     {
-        CookieContainer jar = new CookieContainer();
-        foreach (string query in new[] { "c=1&a=" + who + "&p=", "c=19&a=" + whom })
-        {
-            HttpWebRequest post = (HttpWebRequest)WebRequest.Create("http://127.0.0.1:8780/msg");
-            post.Method = "POST";
-            post.CookieContainer = jar;
-            post.ContentType = "application/x-www-form-urlencoded";
-            byte[] form = Encoding.ASCII.GetBytes("b=" + Uri.EscapeDataString(Convert.ToBase64String(Encoding.UTF8.GetBytes(query))));
-            using (Stream body = post.GetRequestStream()) body.Write(form, 0, form.Length);
-            using (post.GetResponse()) { }
-        }
+        p.Show("click Button_Nexus; wait 1; click Button_Add; wait 1; type Input_Account " + whom
+            + "; click Pop_CommonInputPanel(Clone)/Button_Land; wait 1; click Pop_NexusPanel(Clone)/Button_Back; wait 1");
     }
 
     // The leader (in the team room) invites the only friend, whose screen then shows the invitation.
@@ -258,76 +252,5 @@ public class TeamTests
             string since = run.ServerLog.Substring(from);
             if (Regex.Matches(since, Regex.Escape(text)).Count >= times || DateTime.Now > end) return since;
         }
-    }
-}
-
-// One player's device (the GameRun's folder): Host.exe kept running and fed lines over time, so that two players
-// can take turns against one stand-in.
-sealed class Client : IDisposable
-{
-    readonly Process host;
-    readonly StringBuilder output = new StringBuilder();
-    int mark;
-
-    public Client(GameRun device)
-    {
-        ProcessStartInfo info = new ProcessStartInfo("mono", "--debug \"" + Path.Combine(GameRun.Root, "host/bin/Debug/Host.exe") + "\"")
-        {
-            UseShellExecute = false,
-            RedirectStandardInput = true,
-            RedirectStandardOutput = true,
-            RedirectStandardError = true,
-        };
-        info.EnvironmentVariables["GAME_PERSISTENT_PATH"] = device.Persistent;
-        info.EnvironmentVariables["GAME_NETWORK"] = device.Network;
-        host = Process.Start(info);
-        DataReceivedEventHandler add = (s, e) => { if (e.Data != null) lock (output) output.AppendLine(e.Data); };
-        host.OutputDataReceived += add;
-        host.ErrorDataReceived += add;
-        host.BeginOutputReadLine();
-        host.BeginErrorReadLine();
-    }
-
-    public string Log { get { lock (output) return output.ToString(); } }
-
-    // Feeds the commands ("; " between them); Until then reads what is printed from here on.
-    public Client Do(string script)
-    {
-        lock (output) mark = output.Length;
-        host.StandardInput.WriteLine(script.Replace("; ", "\n"));
-        host.StandardInput.Flush();
-        return this;
-    }
-
-    // Runs the commands, then show; gives back what show printed.
-    public string Show(string script)
-    {
-        string since = Do(script + "; show").Until("[Host] end");
-        int at = since.LastIndexOf("[Host] show");
-        return at < 0 ? since : since.Substring(at);
-    }
-
-    // Waits until the text is printed after the last Do, or the seconds pass; gives back what was printed since.
-    public string Until(string text, int seconds = 30)
-    {
-        for (DateTime end = DateTime.Now.AddSeconds(seconds); ; Thread.Sleep(100))
-        {
-            string since;
-            lock (output) since = output.ToString(mark, output.Length - mark);
-            if (since.Contains(text) || DateTime.Now > end) return since;
-        }
-    }
-
-    public void Dispose()
-    {
-        try
-        {
-            host.StandardInput.WriteLine("quit");
-            host.StandardInput.Close();
-        }
-        catch (IOException)
-        {
-        }
-        if (!host.WaitForExit(10000)) host.Kill();
     }
 }

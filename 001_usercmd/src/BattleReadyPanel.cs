@@ -80,6 +80,7 @@ public class BattleReadyPanel : UIbase
         }
         else if (_openType == BattleReadyOpenType.HeroDead)
         {
+            BallCmdModel.Instance.ReqPlayerChangeSkill();
             OnClose(null);
         }
         else if (SceneInterface.Instance.CheckTimeout(_fltWaitTime))

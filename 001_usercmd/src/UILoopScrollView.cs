@@ -84,6 +84,7 @@ public class UILoopScrollView : MonoBehaviour
                 _firstNoteItem.m_dataIndex = newIndex;
             }
         }
+        if (_lstNoteItem != null) foreach (NoteItem item in _lstNoteItem) item.m_dataIndex = _lstAllMsg.IndexOf(item.m_curMsgData);
     }
 
     public void DelMsg(RecentMessage msg)

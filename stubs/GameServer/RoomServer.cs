@@ -1,8 +1,9 @@
-// Stand-in of the room (battle) server (shared/protocol.md 1.6 and 4.4, shared/battle.md 1 and 5): GET /login gives the
-// room address and a key; the room link on TCP Program.RoomPort plays rounds on the first personal map of MapConfig,
-// read from the client's own map and config XMLs: players enter, move, drop bombs that blow up walls-stopped crosses
-// after a fuse (boxes destroyed, their NPCConfig Drop prop dropped, players killed), eat props, relife, and get the top
-// list with the clock and, when the round (--round seconds) is over, their results; the accounts get the match.
+// Stand-in of the room (battle) server (shared/protocol.md 1.6 and 4.4, shared/battle.md 1 and 5): GET /login answers
+// the room address and a key; the room link on TCP Program.RoomPort plays rounds of --round seconds on the first
+// personal map of MapConfig, read from the client's own map and config XMLs. Players enter, move, drop bombs whose
+// cross-shaped blast (stopped by walls, the map's edge and the first box) destroys boxes, drops their NPCConfig Drop
+// prop and kills players; they eat props, relife, get the top list with the clock and, at the round's end, the
+// results, which go to their accounts (match list, stats, grade).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -45,7 +46,7 @@ public partial class Account
     }
 }
 
-public static class RoomServer
+public static partial class RoomServer
 {
     public static int RoundSeconds = 180;
     const double FuseSeconds = 3;
@@ -327,7 +328,7 @@ public static class RoomServer
         public int Z(int cell) { return (StartZ - cell / Cols) * 100; }
     }
 
-    public class Player
+    public partial class Player
     {
         public uint Id;
         public Account Account;
@@ -370,7 +371,7 @@ public static class RoomServer
         public DateTime At;
     }
 
-    public class Room
+    public partial class Room
     {
         public readonly uint Id;
         public readonly Map Map;
@@ -431,7 +432,7 @@ public static class RoomServer
                     if (!Ended && p.Dead) Relife(p, Frames.Body<MsgRelife>(body).Carrer);
                     break;
                 default:
-                    Console.WriteLine("room " + Id + ": player " + p + " sent " + (Command)id + ", not handled");
+                    if (!Others(p, id, body)) Console.WriteLine("room " + Id + ": player " + p + " sent " + (Command)id + ", not handled");
                     break;
             }
         }
@@ -458,6 +459,7 @@ public static class RoomServer
             scene.Sitems.AddRange(items.Values);
             foreach (Bomb b in bombs) scene.Bombs.Add(BombMessage(b));
             p.Send(Command.SceneResult, scene);
+            p.Send(Command.VoiceInfo, new RetVoiceInfo { Address = "127.0.0.1:" + Program.RoomPort, RoomId = Id });
             foreach (Player other in Players)
             {
                 if (other != p && other.Loaded) other.Send(Command.AddPlayer, new MsgAddPlayer { player = p.Message() });
@@ -522,7 +524,7 @@ public static class RoomServer
                 if (move.X == 0 && move.Z == 0) other.Send(Command.PlayerStop, new MsgPlayerStop { Id = p.Id, nextposx = p.X, nextposz = p.Z });
                 else other.Send(Command.RetPlayerMove, new MsgPlayerMove { Id = p.Id, nextposx = p.X, nextposz = p.Z });
             }
-            if (move.X == 0 && move.Z == 0) Console.WriteLine("room " + Id + ": player " + p + " stops at " + Pos(p.X, p.Z));
+            if (move.X == 0 && move.Z == 0) Console.WriteLine("room " + Id + ": player " + p + " stops at " + Pos(p.X, p.Z) + ", told " + (Players.FindAll(o => o != p && o.Loaded && o.Link != null).Count));
             int cell = Map.CellOf(p.X, p.Z);
             MsgSceneItem item;
             if (cell >= 0 && items.TryGetValue(cell, out item)) Eat(p, cell, item);
@@ -661,6 +663,7 @@ public static class RoomServer
             bool fast = p.SpeedNum > 0;
             Reset(p);
             Broadcast(Command.Death, new MsgDeath { Id = p.Id, killid = killer.Id });
+            KillTip(p, killer);
             p.Send(Command.DeathBox, new DeathBox
             {
                 Id = p.Id, KillNum = p.KillNum, DeadNum = p.DeadNum, killName = killer.Name,
@@ -718,6 +721,7 @@ public static class RoomServer
                 if (bombs.Contains(bomb)) Explode(bomb);
             }
             if (now >= nextTop) SendTop();
+            RunLater(now);
         }
 
         // The round's end: each present player's results to their account, then EndRoom to each; the links stay open.
@@ -753,6 +757,7 @@ public static class RoomServer
             p.Link = null;
             Console.WriteLine("room " + Id + ": player " + p + " left");
             if (!Ended) Broadcast(Command.RemovePlayer, new MsgRemovePlayer { id = p.Id });
+            if (!Ended) SendTop();
             if (Online == 0) rooms.Remove(this);
         }
     }

@@ -90,7 +90,7 @@ public static class TeamServer
             openAt = DateTime.Now.AddSeconds(Seconds(ctx, 0));
             Program.Reply(ctx, 200, Encoding.UTF8.GetBytes("team opens at " + openAt));
         };
-        // TODO(social): SocialServer's new-follow hook += OnFollowed;
+        SocialServer.OnFollow += OnFollowed;
 
         TcpListener listener = new TcpListener(IPAddress.Loopback, Program.TeamPort);
         listener.Start();
@@ -285,7 +285,7 @@ public static class TeamServer
         RetOnlineFriendList list = new RetOnlineFriendList();
         foreach (Account a in Accounts.ById.Values)
         {
-            if (a == who || a.TeamLink == null || !Follows(who, a) || !Follows(a, who)) continue;
+            if (a == who || a.TeamLink == null || !SocialServer.Follows(who, a) || !SocialServer.Follows(a, who)) continue;
             PlayerGameState state = PlayerGameState.Online;
             if (a.Team != null) state = PlayerGameState.Team;
             else if (who.Team != null && who.Team.Invited.Contains(a.Id)) state = PlayerGameState.TeamInv;
@@ -373,15 +373,13 @@ public static class TeamServer
         return a.Icon == 0 ? 1001 : a.Icon;
     }
 
-    // TODO: placeholder until SocialServer.cs lands.
-    static bool Follows(Account a, Account b) { return true; }
-
     // A new follow: the followed player's link gets the "followed you" push.
     static void OnFollowed(Account from, Account to)
     {
         if (to.TeamLink == null) return;
         RetPushMsgCmd push = new RetPushMsgCmd { MsgType = 3 };
         push.FUser = new RetPushMsgCmd.FollowUser { UID = from.Id, Account = from.Name, Sex = from.Sex, FollowType = 1, Icon = Icon(from), PassIcon = "" };
+        Console.WriteLine("team push: " + from.Name + " follows " + to.Name);
         to.TeamLink.Send(Command.RetPushInfo, push);
     }
 }

@@ -1,0 +1,135 @@
+// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, B16, V1-V4), from the start, with one or two
+// players (two Host runs at once) against one stand-in on map 1001.
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Threading.Tasks;
+using Xunit;
+
+public class OthersTests
+{
+    // Boot, close the notice (logs in), start: the first-run guide closes to the battle-ready screen, whose start enters.
+    const string Enter = "wait 6; click Pop_NoticePanel(Clone)/Button_Land; wait 2; click Button_Land; wait 1; click CloseButton; wait 1; "
+        + "click Pop_BattleReady(Clone)/Button_Land; wait 5";
+
+    // Plays two devices against the run's server at once, the second starting a second later; gives back both logs.
+    static string[] Together(GameRun run, string first, string second)
+    {
+        using (GameRun device = new GameRun(serve: false))
+        {
+            Task<string> other = Task.Run(() => { Thread.Sleep(1000); return device.Play(second); });
+            return new[] { run.Play(first), other.Result };
+        }
+    }
+
+    static string Name(string log)
+    {
+        return Regex.Match(log, "Self_NameLabel \"(\\S+)\"").Groups[1].Value;
+    }
+
+    // B8: the second player shows in the first's rank list, its moves are relayed, and its leaving marks its row "--".
+    [Fact]
+    public void OthersJoinMoveAndLeave()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string[] logs = Together(run, Enter + "; wait 3; show; wait 6; show", Enter + "; show; hold A 0.5; wait 1");
+            string b = Name(logs[1]);
+            Assert.Matches("Label_RankingList \"" + b + "\"\\s+Label_KillCount \"0\"", logs[0].Substring(0, logs[0].LastIndexOf("[Host] show")));
+            Assert.Matches("player 2 " + b + " stops at .*, told 1", run.ServerLog);
+            Assert.Contains("player 2 " + b + " left", run.ServerLog);
+            Assert.Matches("Label_RankingList \"" + b + "\"\\s+Label_KillCount \"--\"", logs[0].Substring(logs[0].LastIndexOf("[Host] show")));
+        }
+    }
+
+    // B7: the role's skill (101: 推泡, one charge, 10 s) kicks the hero's own bomb away; the cool-down shows and a
+    // second click within it sends nothing.
+    [Fact]
+    public void SkillCoolDownAndEffect()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string log = run.Play(Enter.Replace("click Pop_BattleReady", "click Grid_Role/RoleCarrerItem(Clone); wait 1; click Pop_BattleReady")
+                + "; click Button_Release; wait 0.3; click Button_skill1; wait 0.5; show; click Button_skill1; wait 3");
+            Assert.Matches("Button_skill1\\s+Texture_skill\\s+SkillNameLabel \"\"\\s+SpriteCD", log);
+            Assert.Single(Regex.Matches(run.ServerLog, "casts skill 1001 way \\d, charges left 0"));
+            Assert.Matches("bomb (\\d+) kicked from \\(0.00,0.00\\) to \\((?!0.00,0.00)", run.ServerLog);
+            Assert.DoesNotContain("refused", run.ServerLog);
+        }
+    }
+
+    // B12: dead, the hero picks another role on the ready screen; its skill is sent, answered, and cast after relife.
+    [Fact]
+    public void SkillChangesWhileDead()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string log = run.Play(Enter + "; click Button_Release; wait 7.5; show; click Button_Ready; wait 1; click Grid_Role/RoleCarrerItem(Clone); "
+                + "wait 0.5; click Pop_BattleReady(Clone)/Button_Land; wait 1; click Button_PlayOn; wait 1; click Button_skill1; wait 0.5");
+            Assert.Contains("Pop_HeroDeadPanel(Clone)", log);
+            Assert.Matches("changes skill to 1001\\s+.*relifes at [^\\n]*\\s+.*casts skill 1001 ", run.ServerLog);
+        }
+    }
+
+    // B11: the clock counts down, the ping shows, the rank list has the hero and the watcher count.
+    [Fact]
+    public void RankListClockAndPing()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string log = run.Play(Enter + "; show; wait 6; show");
+            MatchCollection times = Regex.Matches(log, "Label_Time \"0(\\d):(\\d\\d)\"");
+            Assert.Equal(2, times.Count);
+            int first = int.Parse(times[0].Groups[1].Value) * 60 + int.Parse(times[0].Groups[2].Value);
+            int second = int.Parse(times[1].Groups[1].Value) * 60 + int.Parse(times[1].Groups[2].Value);
+            Assert.InRange(first - second, 5, 7);
+            Assert.Matches("Label_Ping \"\\d+ms\"", log);
+            Assert.Contains("Label_RankingList \"[u]" + Name(log) + "[/u]\"", log);
+            Assert.Contains("Watch_NumLabel \"观看人数：0\"", log);
+        }
+    }
+
+    // V1: entering, the room's voice address and id go to the phone's voice plug-in, which registers the mic.
+    [Fact]
+    public void VoiceRegistration()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string log = run.Play(Enter);
+            Assert.Contains("currentActivity.SetUDPIP(127.0.0.1:8790|1001)", log);
+            Assert.Contains("currentActivity.RegisterMic(1|0|0)", log);
+        }
+    }
+
+    // V2: the mic button asks to speak; the answer's cost and countdown show and the plug-in records.
+    [Fact]
+    public void Speak()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string log = run.Play(Enter + "; click Button_Mic; wait 1; show");
+            Assert.Matches("Button_Mic\\s+MicCost \"-10\"\\s+Label_MicTime \"[89]\"(\\s+\\S+)*\\s+Label_Mic \"正在说话\\([89]\\)\"", log);
+            Assert.Contains("currentActivity.StartMicRecoder()", log);
+            Assert.Contains("player 1 " + Name(log) + " speaks for 10 s", run.ServerLog);
+        }
+    }
+
+    // V3, V4: the other player hears the speaker (name shown, the plug-in told), then mutes and unmutes them.
+    [Fact]
+    public void HearBanAndUnbanASpeaker()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string[] logs = Together(run, Enter + "; wait 2; click Button_Mic; wait 8",
+                Enter + "; wait 3; show; click NotMicBtn; wait 1; show; click NotMicBtn; wait 1; show");
+            string[] shows = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
+            Assert.Equal(4, shows.Length);
+            Assert.Matches("Label_MicingName \"" + Regex.Match(run.ServerLog, "player 1 (\\S+) speaks").Groups[1].Value + "\"\\s+Attention\\s+NotMicBtn\\s+Lable_Btn \"屏蔽\"\\s+\\[Host\\] end", shows[1]);
+            Assert.Contains("currentActivity.NoticeStartSpeak()", logs[1]);
+            Assert.Matches("Lable_Btn \"取消屏蔽\"\\s+Sprite_Not", shows[2]);
+            Assert.Contains("Lable_Btn \"屏蔽\"\n", shows[3].Replace("\r", ""));
+            Assert.Contains("currentActivity.ShieldSpeakMic(1002|1001)", logs[1]);
+            Assert.Contains("currentActivity.BackShieldSpeakMic(1002|1001)", logs[1]);
+            Assert.Matches("voice ban pob1002 mutes 1001\\s+voice unban pob1002 mutes \\s", run.ServerLog);
+        }
+    }
+}
