@@ -12,13 +12,6 @@ public class BattleTests
     const string Enter = "wait 6; click Pop_NoticePanel(Clone)/Button_Land; wait 2; click Button_Land; wait 1; click CloseButton; wait 1; "
         + "click Pop_BattleReady(Clone)/Button_Land; wait 5";
 
-    // The servers stand-in with rounds of the given seconds (GameRun passes no other server arguments: the --data
-    // argument carries --round).
-    static GameRun ShortRounds(int seconds)
-    {
-        return new GameRun(GameRun.Root + "\" --round \"" + seconds);
-    }
-
     // What each show printed, from 1 on (0: what came before the first).
     static string[] Shows(string log)
     {
@@ -151,7 +144,7 @@ public class BattleTests
     [Fact]
     public void RoundEndsWithResultsFollowAndOneMore()
     {
-        using (GameRun run = ShortRounds(20))
+        using (GameRun run = new GameRun(round: 20))
         using (GameRun other = new GameRun(serve: false))
         {
             const string round = Enter + "; wait 25; show; click BG; wait 1; show; click BG; wait 2; show";

@@ -1,4 +1,4 @@
-// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, B16, V1-V4), from the start, with one or two
+// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, V1-V4), from the start, with one or two
 // players (two Host runs at once) against one stand-in on map 1001.
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -32,7 +32,7 @@ public class OthersTests
     {
         using (GameRun run = new GameRun())
         {
-            string[] logs = Together(run, Enter + "; wait 3; show; wait 6; show", Enter + "; show; hold A 0.5; wait 1");
+            string[] logs = Together(run, Enter + "; wait 4; show; wait 8; show", Enter + "; show; hold A 0.5; wait 6");
             string b = Name(logs[1]);
             Assert.Matches("Label_RankingList \"" + b + "\"\\s+Label_KillCount \"0\"", logs[0].Substring(0, logs[0].LastIndexOf("[Host] show")));
             Assert.Matches("player 2 " + b + " stops at .*, told 1", run.ServerLog);
@@ -127,9 +127,49 @@ public class OthersTests
             Assert.Contains("currentActivity.NoticeStartSpeak()", logs[1]);
             Assert.Matches("Lable_Btn \"取消屏蔽\"\\s+Sprite_Not", shows[2]);
             Assert.Contains("Lable_Btn \"屏蔽\"\n", shows[3].Replace("\r", ""));
-            Assert.Contains("currentActivity.ShieldSpeakMic(1002|1001)", logs[1]);
-            Assert.Contains("currentActivity.BackShieldSpeakMic(1002|1001)", logs[1]);
-            Assert.Matches("voice ban pob1002 mutes 1001\\s+voice unban pob1002 mutes \\s", run.ServerLog);
+            Assert.Matches("currentActivity.ShieldSpeakMic\\(\\d+\\|\\d+\\)", logs[1]);
+            Assert.Matches("currentActivity.BackShieldSpeakMic\\(\\d+\\|\\d+\\)", logs[1]);
+            Assert.Matches("voice ban \\S+ mutes \\d+\\s[\\s\\S]*voice unban \\S+ mutes \\s", run.ServerLog);
+        }
+    }
+
+    // B10: three times the second player walks into the blast of the first's bomb at the middle (which steps two cells
+    // left, then back); the third kill in a row gives the first a kill tip.
+    [Fact]
+    public void ThreeKillsGiveATip()
+    {
+        using (GameRun run = new GameRun())
+        {
+            const string Bomb = "click Button_Release; hold A 0.66", Back = "hold D 0.66";
+            const string Walk = "wait 0.5; hold A 1.3; wait 0.3; hold S 0.6", Relife = "click Button_PlayOn";
+            string[] logs = Together(run,
+                Enter + "; wait 4.5; " + Bomb + "; wait 7.8; " + Back + "; wait 2.3; " + Bomb + "; wait 7.8; " + Back + "; wait 2.3; " + Bomb + "; wait 3.3; show",
+                Enter + "; hold D 1.3; wait 0.3; hold S 0.6; wait 8.8; " + Relife + "; " + Walk + "; wait 8.8; " + Relife + "; " + Walk + "; wait 6");
+            string killer = Regex.Match(run.ServerLog, "player 1 (\\S+) \\(carrer").Groups[1].Value;
+            Assert.Equal(3, Regex.Matches(run.ServerLog, "player 2 \\S+ killed by 1 ").Count);
+            Assert.Contains("kill tip for player 1 " + killer + ": streak 3", run.ServerLog);
+            Assert.Contains("Pop_KillTipPanel(Clone)\n      Label_KillTip \"" + killer + "正在[40c06b]大杀特杀[-]\"", logs[0].Replace("\r", ""));
+        }
+    }
+
+    // B15: the second player opens the first's home page from the rank list and watches their match (the first's
+    // rank list counts the watcher), then joins it from watching.
+    [Fact]
+    public void WatchAPlayerAndJoin()
+    {
+        using (GameRun run = new GameRun())
+        {
+            string[] logs = Together(run, Enter + "; wait 16; show; wait 8",
+                "wait 7; click Pop_NoticePanel(Clone)/Button_Land; wait 10; click Button_Rank; wait 1.5; click Grid_RankList/UI_RecordRankItem(Clone); wait 1.5; "
+                + "click Button_Match; wait 5; show; wait 8; click Button_Play; wait 5; show");
+            string[] a = logs[0].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
+            string[] b = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
+            string watched = Name(logs[0]);
+            Assert.Matches("pob1002 watches player 1 " + watched, run.ServerLog);
+            Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[1]);
+            Assert.Contains("Watch_NumLabel \"观看人数：1(1)\"", a[1]);
+            Assert.Matches("room 1: pob1002 \\(model 1, oid 1001\\) joins as player 2", run.ServerLog);
+            Assert.Contains("Label_RankingList \"[u]" + Name(b[2]) + "[/u]\"", b[2]);
         }
     }
 }

@@ -7,8 +7,6 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Threading;
-using System.Threading.Tasks;
 using Xunit;
 
 public class SocialTests
@@ -194,16 +192,16 @@ public class SocialTests
     [Fact]
     public void NewFansToastAfterAFollow()
     {
+        // A (pob1001) stays in the lobby while B follows A by name.
         using (GameRun run = new GameRun())
+        using (Client a = new Client(run))
         {
-            Task<string> a = Task.Run(() => run.Play(Boot + "; wait 25; show; click Button_FansNum; wait 1.5; show"));
-            for (int i = 0; i < 200 && !run.ServerLog.Contains("login pob1001 id 1001"); i++) Thread.Sleep(100);
-            Thread.Sleep(4000);
+            a.Show(Boot);
             new GameRun(serve: false).Play(Boot + "; click Button_Nexus; wait 1; " + FollowByName("pob1001") + "; wait 2");
-            string[] s = Screens(a.Result);
-            Assert.Contains("Label_FansNum \"你有1个新粉丝\"", s[0]);
-            Assert.Contains("Pop_NexusPanel(Clone)", s[1]);
-            Assert.Matches(new Regex(@"Button_Fans\s+UnSeleted\s+Label_NumUnSelected ""1""\s+Texture_UnSelectedHint\s+Label_UnSelectedHint ""1"""), s[1]);
+            Assert.Contains("Label_FansNum \"你有1个新粉丝\"", a.Show("wait 1"));
+            string relations = a.Show("click Button_FansNum; wait 1.5");
+            Assert.Contains("Pop_NexusPanel(Clone)", relations);
+            Assert.Matches(new Regex(@"Button_Fans\s+UnSeleted\s+Label_NumUnSelected ""1""\s+Texture_UnSelectedHint\s+Label_UnSelectedHint ""1"""), relations);
         }
     }
 

@@ -1,8 +1,9 @@
-// Stand-in of the room server's dealings between players (shared/battle.md 1.4, 1.8, 1.12): skills with their
+// Stand-in of the room server's dealings between players (shared/battle.md 1.4, 1.7-1.9, 1.12): skills with their
 // cool-down, charges and effects (a kicked bomb flies, a dash), the skill change, kill-streak tips and voice (room
 // voice info, speaking with its cost and time, the speaker told to the others, bans through HTTP BanVoice/UnBanVoice).
 using System;
 using System.Collections.Generic;
+using System.Net.Sockets;
 using System.Xml;
 using usercmd;
 using UserCmdRet;
@@ -210,6 +211,85 @@ public static partial class RoomServer
                 if (other.Loaded) other.Send(Command.SpeakUser, new RetSpeakUser { Id = p.Account.Id, Name = p.Name, NeedTm = SpeakSeconds, TotalTm = SpeakSeconds, IsBaned = banned ? 1u : 0u });
             }
             Console.WriteLine("room " + Id + ": player " + p + " speaks for " + SpeakSeconds + " s");
+        }
+    }
+}
+
+// Watching a player's room (model 2) and joining it (model 1): watchers get the room's messages with the watched
+// player as their hero, and count in the top list.
+public static partial class RoomServer
+{
+    // The room where the ticket's target (oid: an account id) plays, if open.
+    static Room Joined(Ticket ticket)
+    {
+        if (ticket.Model != 1) return null;
+        Room room = rooms.Find(r => !r.Ended && r.Online < MaxPlayers && r.Players.Exists(p => p.Account.Id == ticket.Oid && p.Link != null));
+        if (room != null) Console.WriteLine("room " + room.Id + ": " + ticket.Account.Name + " joins player " + ticket.Oid);
+        return room;
+    }
+
+    static Player Watch(NetworkStream stream, Ticket ticket, string name)
+    {
+        Room room = rooms.Find(r => !r.Ended && r.Players.Exists(p => p.Account.Id == ticket.Oid && p.Link != null));
+        if (room == null)
+        {
+            Console.WriteLine("room watch refused: " + ticket.Oid + " plays nowhere");
+            Send(stream, Command.Login, new MsgLoginResult { ok = false });
+            return null;
+        }
+        Player watcher = new Player { Account = ticket.Account, Name = name, Room = room, Link = stream,
+            Watching = room.Players.Find(p => p.Account.Id == ticket.Oid && p.Link != null) };
+        Console.WriteLine("room " + room.Id + ": " + ticket.Account.Name + " watches player " + watcher.Watching);
+        Send(stream, Command.Login, new MsgLoginResult { ok = true, MapId = room.Map.Id });
+        return watcher;
+    }
+
+    public partial class Player
+    {
+        public Player Watching;   // for a watcher: the player watched
+    }
+
+    public partial class Room
+    {
+        public readonly List<Player> Watchers = new List<Player>();   // loaded watchers
+
+        // A watcher's messages: the heartbeat, and the scene load, answered with the watched player as the hero.
+        bool Watched(Player w, int id)
+        {
+            if (id == (int)Command.HeartBeat) w.Send(Command.HeartBeat, new ClientHeartBeat());
+            if (id != (int)Command.LoadSceneComplete || w.Loaded) return true;
+            w.Loaded = true;
+            MsgSceneResult scene = new MsgSceneResult { Self = w.Watching.Message() };
+            foreach (Player other in Players)
+            {
+                if (other != w.Watching && other.Loaded && other.Link != null) scene.Others.Add(other.Message());
+            }
+            scene.Objs.AddRange(boxes.Values);
+            scene.Sitems.AddRange(items.Values);
+            foreach (Bomb b in bombs) scene.Bombs.Add(BombMessage(b));
+            w.Send(Command.SceneResult, scene);
+            Watchers.Add(w);
+            Console.WriteLine("room " + Id + ": " + w.Account.Name + " watching " + w.Watching + ", watchers " + Watchers.Count);
+            SendTop();
+            return true;
+        }
+
+        void TellWatchers(Player p, MsgMove move)
+        {
+            foreach (Player w in Watchers)
+            {
+                if (move.X == 0 && move.Z == 0) w.Send(Command.PlayerStop, new MsgPlayerStop { Id = p.Id, nextposx = p.X, nextposz = p.Z });
+                else w.Send(Command.RetPlayerMove, new MsgPlayerMove { Id = p.Id, nextposx = p.X, nextposz = p.Z });
+            }
+        }
+
+        bool Unwatch(Player w)
+        {
+            if (w.Watching == null) return false;
+            w.Link = null;
+            if (Watchers.Remove(w)) SendTop();
+            Console.WriteLine("room " + Id + ": " + w.Account.Name + " stops watching");
+            return true;
         }
     }
 }

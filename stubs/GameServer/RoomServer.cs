@@ -172,7 +172,8 @@ public static partial class RoomServer
             Send(stream, Command.Login, new MsgLoginResult { ok = false });
             return null;
         }
-        Room room = rooms.Find(r => !r.Ended && r.Map == map && r.Online < MaxPlayers);
+        if (ticket.Model == 2) return Watch(stream, ticket, msg.name);
+        Room room = Joined(ticket) ?? rooms.Find(r => !r.Ended && r.Map == map && r.Online < MaxPlayers);
         if (room == null)
         {
             room = new Room(nextRoomId++, map, DateTime.Now.AddSeconds(RoundSeconds));
@@ -414,6 +415,7 @@ public static partial class RoomServer
 
         public void Handle(Player p, int id, byte[] body)
         {
+            if (p.Watching != null && Watched(p, id)) return;
             switch (id)
             {
                 case (int)Command.HeartBeat:
@@ -443,6 +445,7 @@ public static partial class RoomServer
             {
                 if (p.Loaded) p.Send(id, msg);
             }
+            foreach (Player w in Watchers) w.Send(id, msg);
         }
 
         void Enter(Player p)
@@ -524,6 +527,7 @@ public static partial class RoomServer
                 if (move.X == 0 && move.Z == 0) other.Send(Command.PlayerStop, new MsgPlayerStop { Id = p.Id, nextposx = p.X, nextposz = p.Z });
                 else other.Send(Command.RetPlayerMove, new MsgPlayerMove { Id = p.Id, nextposx = p.X, nextposz = p.Z });
             }
+            TellWatchers(p, move);
             if (move.X == 0 && move.Z == 0) Console.WriteLine("room " + Id + ": player " + p + " stops at " + Pos(p.X, p.Z) + ", told " + (Players.FindAll(o => o != p && o.Loaded && o.Link != null).Count));
             int cell = Map.CellOf(p.X, p.Z);
             MsgSceneItem item;
@@ -660,6 +664,7 @@ public static partial class RoomServer
             p.Dead = true;
             p.DeadNum++;
             if (killer != p) killer.KillNum++;
+            if (killer != p) SocialServer.RecordKill(killer.Account, p.Account);
             bool fast = p.SpeedNum > 0;
             Reset(p);
             Broadcast(Command.Death, new MsgDeath { Id = p.Id, killid = killer.Id });
@@ -702,9 +707,11 @@ public static partial class RoomServer
             List<Player> ranking = Ranking();
             foreach (Player p in ranking)
             {
-                MsgTop top = new MsgTop { EndTime = SecondsLeft(DateTime.Now), Rank = (uint)ranking.IndexOf(p) + 1, KillNum = p.KillNum, SoulNum = p.SoulNum };
+                MsgTop top = new MsgTop { EndTime = SecondsLeft(DateTime.Now), Rank = (uint)ranking.IndexOf(p) + 1, KillNum = p.KillNum, SoulNum = p.SoulNum,
+                    WatchRoomNum = (uint)Watchers.Count, WatchMeNum = (uint)Watchers.FindAll(w => w.Watching == p).Count };
                 foreach (Player q in ranking) top.players.Add(q.Message());
                 p.Send(Command.Top, top);
+                foreach (Player w in Watchers.FindAll(w => w.Watching == p)) w.Send(Command.Top, top);
             }
         }
 
@@ -754,6 +761,7 @@ public static partial class RoomServer
 
         public void Leave(Player p)
         {
+            if (Unwatch(p)) return;
             p.Link = null;
             Console.WriteLine("room " + Id + ": player " + p + " left");
             if (!Ended) Broadcast(Command.RemovePlayer, new MsgRemovePlayer { id = p.Id });

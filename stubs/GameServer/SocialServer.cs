@@ -96,7 +96,7 @@ public static class SocialServer
         Msg.Handlers[(int)Command.FriendList] = (ctx, who, args) =>
         {
             RetFriendList list = new RetFriendList();
-            list.Players.AddRange(Page(Newest(who.Follows).Where(a => Follows(a, who)), args).Select(a => Row(who, a)));
+            list.Players.AddRange(Page(Friends(who), args).Select(a => Row(who, a)));
             return Msg.Reply((int)Command.FriendList, list);
         };
         Msg.Handlers[(int)Command.FansList] = (ctx, who, args) =>
@@ -275,7 +275,7 @@ public static class SocialServer
         {
             DateTime since = Since(args);
             RetEatNumRankList list = new RetEatNumRankList();
-            list.Players.AddRange(Ranked(a => (uint)kills.Count(k => k.Killer == a && k.Time >= since), a => a.KillNum)
+            list.Players.AddRange(Ranked(a => Gained(a, since, m => m.KillNum), a => a.KillNum)
                 .Select(r => new RetEatNumRankList.EatUser { Id = r.Item1.Id, Account = r.Item1.Name, Icon = r.Item1.Icon, Sex = r.Item1.Sex, IncEatNum = r.Item2, AllEatNum = r.Item3, PassIcon = "" }));
             return Msg.Reply((int)Command.EatNumRankList, list);
         };
@@ -316,7 +316,7 @@ public static class SocialServer
         return a != null && b != null && a.Follows.ContainsKey(b.Id);
     }
 
-    // Blocked players may not leave notes (nor watch or join the blocker's games).
+    // Blocked players may not leave notes on the blocker's page (and the room server may refuse their watching or joining).
     public static bool Blocked(Account owner, Account other)
     {
         return owner != null && other != null && owner.Blocks.ContainsKey(other.Id);
