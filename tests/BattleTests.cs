@@ -191,4 +191,18 @@ public class BattleTests
             Assert.Matches(@"room 2: player 1 \S+ left", run.ServerLog);
         }
     }
+
+    // A15, B14: the room link lost in battle gives the dialog, whose button goes back to the login panel.
+    [Fact]
+    public void LostRoomLinkGoesBackToTheLogin()
+    {
+        using (GameRun run = new GameRun())
+        using (Client player = new Client(run))
+        {
+            Assert.Contains("Pop_BattlePanel", player.Show(Enter));
+            run.Dispose();
+            Assert.Contains("服务器已断开链接，请重新登录", player.Show("wait 5"));
+            Assert.Contains("Pop_LoginPanel", player.Show("click Button_SingleConfirm; wait 3"));
+        }
+    }
 }
