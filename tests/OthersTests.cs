@@ -57,6 +57,25 @@ public class OthersTests
         }
     }
 
+    // B7: the saved role's skill (301: 冰冻) freezes the second player next to the hero: its skill and bomb buttons are
+    // disabled until the buff ends.
+    [Fact]
+    public void SkillBuffAndItsEnd()
+    {
+        using (GameRun run = new GameRun())
+        {
+            System.IO.Directory.CreateDirectory(run.Persistent);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(run.Persistent, "PlayerPrefs.txt"), "carrerId\ti\t301\n");
+            string[] logs = Together(run, Enter + "; wait 3.5; click Button_skill1; wait 6",
+                Enter + "; hold D 1.3; wait 0.3; hold S 0.6; wait 1.5; show; wait 4; show");
+            string[] b = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
+            Assert.Matches("player 2 \\S+ gets buff 1003 \\((\\d+)\\) for 3 s[\\s\\S]*buff \\d+ of player 2 \\S+ ends", run.ServerLog);
+            Assert.Matches("Button_skill1\\s+Texture_skill\\s+SkillNameLabel \"\"\\s+GameObj_Disable", b[1]);
+            Assert.Contains("GameObj_ReleaseDisable", b[1]);
+            Assert.DoesNotContain("GameObj_ReleaseDisable", b[2]);
+        }
+    }
+
     // B12: dead, the hero picks another role on the ready screen; its skill is sent, answered, and cast after relife.
     [Fact]
     public void SkillChangesWhileDead()

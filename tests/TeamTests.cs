@@ -148,7 +148,8 @@ public class TeamTests
         }
     }
 
-    // T8: the leader starts (first time: the prompt); every member gets the room address and key and logs in to the room.
+    // T8, B16: the leader starts (first time: the prompt); every member gets the room address and key and logs in to the
+    // room on the team map, whose rank list shows their team (green, its player count).
     [Fact]
     public void StartTheTeamMatch()
     {
@@ -167,8 +168,14 @@ public class TeamTests
             Assert.Contains("team 1 starts with 2", log);
             Assert.Matches("room 1: " + names[0] + " .*joins as player", log);
             Assert.Matches("room 1: " + names[1] + " .*joins as player", log);
-            Assert.Contains("Pop_BattlePanel(Clone)", a.Show("wait 1"));
-            Assert.Contains("Pop_BattlePanel(Clone)", b.Show("wait 0"));
+            Assert.Contains("room 1 opens on map 2001", log);
+            foreach (Client p in new[] { a, b })
+            {
+                string shown = p.Show("wait 1");
+                Assert.Contains("Pop_BattlePanel(Clone)", shown);
+                Assert.Matches("Label_RankingList \"\\[00FF00\\]1\\[-\\]\\(2\\)\"\\s+Label_KillCount \"0\"", shown);
+                Assert.Contains("Analysis event 1005", p.Log);
+            }
             Assert.Contains("Analysis event 1004", a.Log);
             Assert.Contains("Analysis event 1004", b.Log);
         }

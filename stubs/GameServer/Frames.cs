@@ -11,6 +11,21 @@ public static class Frames
         return MessageParse.Write(new NetPacketSend(id, msg));
     }
 
+    // Accepts the links of a loopback TCP port, each served on a thread of its own.
+    public static void Listen(int port, Action<TcpClient> serve)
+    {
+        TcpListener listener = new TcpListener(System.Net.IPAddress.Loopback, port);
+        listener.Start();
+        new System.Threading.Thread(() =>
+        {
+            while (true)
+            {
+                TcpClient client = listener.AcceptTcpClient();
+                new System.Threading.Thread(() => serve(client)) { IsBackground = true }.Start();
+            }
+        }) { IsBackground = true }.Start();
+    }
+
     public static T Body<T>(byte[] body)
     {
         return (T)ProtoBuf.Serializer.NonGeneric.Deserialize(typeof(T), new MemoryStream(body));

@@ -1,5 +1,5 @@
 // Stand-in of the room server's dealings between players (shared/battle.md 1.4, 1.7-1.9, 1.12): skills with their
-// cool-down, charges and effects (a kicked bomb flies, a dash), the skill change, kill-streak tips and voice (room
+// cool-down, charges and effects (a kicked bomb flies, a dash, a buff on those near with its end), the skill change, kill-streak tips and voice (room
 // voice info, speaking with its cost and time, the speaker told to the others, bans through HTTP BanVoice/UnBanVoice).
 using System;
 using System.Collections.Generic;
@@ -47,6 +47,15 @@ public static partial class RoomServer
         }
         XmlElement found;
         return skills.TryGetValue(id, out found) ? found : null;
+    }
+
+    static XmlElement BuffRow(uint id)
+    {
+        foreach (XmlElement row in Rows("BuffConfig"))
+        {
+            if (Int(row, "Id") == id) return row;
+        }
+        return null;
     }
 
     // A skill's charges: Left now, the next one back at Next.
@@ -135,6 +144,25 @@ public static partial class RoomServer
             Bomb bomb = Int(row, "SkillTargetType") == 1 ? bombs.Find(b => b.Id == req.TargetId) ?? bombs.Find(b => b.Cell == start) : null;
             if (bomb != null) Kick(bomb, req.Way, dist);
             else if (req.SkillId == 1002) Dash(p, start, req.Way, dist);
+            else if (BuffRow(req.SkillId) != null) Buff(p, BuffRow(req.SkillId), dist);
+        }
+
+        // The buff of the skill's id (as the freeze) on each opponent alive within dist cells, until its BuffTime.
+        void Buff(Player p, XmlElement buff, int dist)
+        {
+            foreach (Player other in Players.FindAll(o => o != p && o.Loaded && o.Link != null && !o.Dead && (o.Team == 0 || o.Team != p.Team)
+                && Math.Sqrt(Math.Pow(o.X - p.X, 2) + Math.Pow(o.Z - p.Z, 2)) <= dist * 100))
+            {
+                uint id = nextObject++;
+                Broadcast(Command.StartBuff, new MsgStartBuff { Id = id, PlayerId = other.Id, BuffId = (uint)Int(buff, "Id") });
+                double seconds = double.Parse(buff.GetAttribute("BuffTime"), System.Globalization.CultureInfo.InvariantCulture);
+                later.Add(new KeyValuePair<DateTime, Action>(DateTime.Now.AddSeconds(seconds), () =>
+                {
+                    Broadcast(Command.EndBuff, new MsgEndBuff { Id = id, PlayerId = other.Id });
+                    Console.WriteLine("room " + Id + ": buff " + id + " of player " + other + " ends");
+                }));
+                Console.WriteLine("room " + Id + ": player " + other + " gets buff " + Int(buff, "Id") + " (" + id + ") for " + seconds + " s");
+            }
         }
 
         // The farthest free cell up to dist cells from the cell the given way (1 left, 2 right, 3 up, 4 down).
@@ -211,6 +239,36 @@ public static partial class RoomServer
                 if (other.Loaded) other.Send(Command.SpeakUser, new RetSpeakUser { Id = p.Account.Id, Name = p.Name, NeedTm = SpeakSeconds, TotalTm = SpeakSeconds, IsBaned = banned ? 1u : 0u });
             }
             Console.WriteLine("room " + Id + ": player " + p + " speaks for " + SpeakSeconds + " s");
+        }
+    }
+}
+
+// Team rooms (a team start, on the team map): the team rank list, teams ranked by their players' kills, then souls.
+public static partial class RoomServer
+{
+    public partial class Room
+    {
+        void SendTeamTop(List<Player> ranking)
+        {
+            List<RetTeamRankList.TeamRank> teams = new List<RetTeamRankList.TeamRank>();
+            foreach (Player p in ranking)
+            {
+                RetTeamRankList.TeamRank team = teams.Find(t => t.Tname == p.Team);
+                if (team == null) teams.Add(team = new RetTeamRankList.TeamRank { Tname = p.Team });
+                if (p.Link != null) team.Num++;
+                team.KillNum += p.KillNum;
+                team.SoulNum += p.SoulNum;
+            }
+            teams.Sort((a, b) => a.KillNum != b.KillNum ? b.KillNum.CompareTo(a.KillNum) : b.SoulNum.CompareTo(a.SoulNum));
+            foreach (Player p in ranking)
+            {
+                RetTeamRankList list = new RetTeamRankList { EndTime = SecondsLeft(DateTime.Now), WatchRoomNum = (uint)Watchers.Count,
+                    WatchMeNum = (uint)Watchers.FindAll(w => w.Watching == p).Count };
+                list.Teams.AddRange(teams);
+                p.Send(Command.TeamRankList, list);
+                foreach (Player w in Watchers.FindAll(w => w.Watching == p)) w.Send(Command.TeamRankList, list);
+            }
+            Console.WriteLine("room " + Id + ": team ranks " + string.Join(", ", teams.ConvertAll(t => t.Tname + ":" + t.Num + "/" + t.KillNum)));
         }
     }
 }

@@ -1,6 +1,6 @@
 // Stand-in of the room (battle) server (shared/protocol.md 1.6 and 4.4, shared/battle.md 1 and 5): GET /login answers
 // the room address and a key; the room link on TCP Program.RoomPort plays rounds of --round seconds on the first
-// personal map of MapConfig, read from the client's own map and config XMLs. Players enter, move, drop bombs whose
+// first map of MapConfig of the room's type (personal, or team for a team start), read from the client's own map and config XMLs. Players enter, move, drop bombs whose
 // cross-shaped blast (stopped by walls, the map's edge and the first box) destroys boxes, drops their NPCConfig Drop
 // prop and kills players; they eat props, relife, get the top list with the clock and, at the round's end, the
 // results, which go to their accounts (match list, stats, grade).
@@ -67,21 +67,12 @@ public static partial class RoomServer
     static readonly List<Room> rooms = new List<Room>();
     static uint nextRoomId = 1;
     static string configDir;
-    static Map personalMap;
+    static readonly Dictionary<string, Map> maps = new Dictionary<string, Map>();
 
     public static void Register()
     {
         Program.Routes["/login"] = RoomLogin;
-        TcpListener listener = new TcpListener(IPAddress.Loopback, Program.RoomPort);
-        listener.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                TcpClient client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
-            }
-        }) { IsBackground = true }.Start();
+        Frames.Listen(Program.RoomPort, Serve);
         new Thread(() =>
         {
             while (true)
@@ -165,15 +156,16 @@ public static partial class RoomServer
     static Player Login(NetworkStream stream, MsgLogin msg)
     {
         Ticket ticket;
-        Map map = PersonalMap();
-        if (!tickets.TryGetValue(msg.key ?? "", out ticket) || map == null)
+        Map map = null;
+        if (!tickets.TryGetValue(msg.key ?? "", out ticket) || (map = FirstMap(ticket.Model == 4 ? "2" : "1")) == null)
         {
             Console.WriteLine("room login refused: " + msg.name);
             Send(stream, Command.Login, new MsgLoginResult { ok = false });
             return null;
         }
         if (ticket.Model == 2) return Watch(stream, ticket, msg.name);
-        Room room = Joined(ticket) ?? rooms.Find(r => !r.Ended && r.Map == map && r.Online < MaxPlayers);
+        Room room = Joined(ticket) ?? rooms.Find(r => !r.Ended && r.Map == map && ticket.Model == 4 && r.Players.Exists(p => p.Team == ticket.Oid && p.Link != null))
+            ?? rooms.Find(r => !r.Ended && r.Map == map && r.Online < MaxPlayers);
         if (room == null)
         {
             room = new Room(nextRoomId++, map, DateTime.Now.AddSeconds(RoundSeconds));
@@ -181,6 +173,7 @@ public static partial class RoomServer
             Console.WriteLine("room " + room.Id + " opens on map " + map.Id + " for " + RoundSeconds + " s");
         }
         Player player = room.Join(ticket.Account, msg.name, msg.carrer, stream);
+        player.Team = ticket.Model == 4 ? (uint)ticket.Oid : 0;
         Console.WriteLine("room " + room.Id + ": " + ticket.Account.Name + " (model " + ticket.Model + ", oid " + ticket.Oid + ") joins as player "
             + player + ", carrer " + player.Carrer);
         Send(stream, Command.Login, new MsgLoginResult { ok = true, MapId = map.Id });
@@ -202,12 +195,14 @@ public static partial class RoomServer
 
     // --- the client's data: the map of MapConfig and the config tables a round reads ---
 
-    static Map PersonalMap()
+    // The first map of MapConfig of a type (1 personal, 2 team), null if none.
+    static Map FirstMap(string type)
     {
-        if (personalMap != null) return personalMap;
+        Map found;
+        if (maps.TryGetValue(type, out found)) return found;
         foreach (XmlElement map in Rows("MapConfig"))
         {
-            if (map.GetAttribute("type") == "1") return personalMap = new Map(uint.Parse(map.GetAttribute("mapid")));
+            if (map.GetAttribute("type") == type) return maps[type] = new Map(uint.Parse(map.GetAttribute("mapid")), type == "2");
         }
         return null;
     }
@@ -285,10 +280,12 @@ public static partial class RoomServer
         public readonly Dictionary<int, int> PropEffect = new Dictionary<int, int>();  // PropConfig id -> EffectType
         public readonly Dictionary<uint, XmlElement> Roles = new Dictionary<uint, XmlElement>();
         public readonly uint FirstRole, BombTemplate;
+        public readonly bool Team;   // a team map: players carry their team, the top list ranks teams
 
-        public Map(uint id)
+        public Map(uint id, bool team)
         {
             Id = id;
+            Team = team;
             XmlElement terrain = Root(id.ToString());
             StartX = Int(terrain, "startX");
             StartZ = Int(terrain, "startZ");
@@ -334,7 +331,7 @@ public static partial class RoomServer
         public uint Id;
         public Account Account;
         public string Name;
-        public uint Carrer;
+        public uint Carrer, Team;    // Team: the team id in a team room (the client's tname), else 0
         public Room Room;
         public NetworkStream Link;   // null once the player has left
         public bool Loaded, Dead;
@@ -353,7 +350,7 @@ public static partial class RoomServer
             {
                 Id = Id, Uid = Account.Id, name = Name, Realposx = X, Realposz = Z, Speed = BaseSpeed, BDead = Dead, Carrer = Carrer,
                 SoulNum = SoulNum, KillNum = KillNum, BombNum = BombNum, PowerNum = PowerNum, SpeedNum = SpeedNum, DeadNum = DeadNum,
-                IsOffline = Link == null,
+                IsOffline = Link == null, tname = Team,
             };
         }
 
@@ -705,6 +702,11 @@ public static partial class RoomServer
         {
             nextTop = DateTime.Now.AddSeconds(5);
             List<Player> ranking = Ranking();
+            if (Map.Team)
+            {
+                SendTeamTop(ranking);
+                return;
+            }
             foreach (Player p in ranking)
             {
                 MsgTop top = new MsgTop { EndTime = SecondsLeft(DateTime.Now), Rank = (uint)ranking.IndexOf(p) + 1, KillNum = p.KillNum, SoulNum = p.SoulNum,
@@ -745,7 +747,7 @@ public static partial class RoomServer
                 {
                     Id = p.Id, Uid = p.Account.Id, UName = p.Account.Name, Name = p.Name, KillNum = p.KillNum, DeadNum = p.DeadNum,
                     SoulNum = p.SoulNum, Rank = rank, Level = p.Account.Level, Scores = p.Account.Scores,
-                    Icon = p.Account.Icon == 0 ? 1001 : p.Account.Icon, IsOffline = p.Link == null,
+                    Icon = p.Account.Icon == 0 ? 1001 : p.Account.Icon, IsOffline = p.Link == null, TName = p.Team,
                 });
                 Console.WriteLine("room " + Id + " ends: " + rank + ". player " + p + " kills " + p.KillNum + " deaths " + p.DeadNum
                     + (p.Link == null ? " (left)" : ", grade " + p.Account.Level + "/" + p.Account.Scores));

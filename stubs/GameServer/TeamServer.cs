@@ -92,16 +92,7 @@ public static class TeamServer
         };
         SocialServer.OnFollow += OnFollowed;
 
-        TcpListener listener = new TcpListener(IPAddress.Loopback, Program.TeamPort);
-        listener.Start();
-        new Thread(() =>
-        {
-            while (true)
-            {
-                TcpClient client = listener.AcceptTcpClient();
-                new Thread(() => Serve(client)) { IsBackground = true }.Start();
-            }
-        }) { IsBackground = true }.Start();
+        Frames.Listen(Program.TeamPort, Serve);
     }
 
     static uint Seconds(HttpListenerContext ctx, uint otherwise)
