@@ -109,8 +109,9 @@ public class AccountTests
                 + "type Pop_LogonPanel(Clone)/Input_UserName alice; type Pop_LogonPanel(Clone)/Input_Key abc12345; click Button_Logon; wait 2; show; "
                 // A8: the other saved account (the guest) is picked from the list.
                 + "click GameObj_BG; wait 2; show; "
-                // A9: alice is forgotten.
-                + "click GameObj_Delete; wait 1; show; click Button_SingleConfirm; wait 1; show; "
+                // A9: a tap outside the dialog keeps alice; its confirm forgets her.
+                + "click GameObj_Delete; wait 1; show; click Pop_NoTitleConfirmPanel(Clone)/Sprite_FuzzyBG; wait 1; show; "
+                + "click GameObj_Delete; wait 1; click Button_SingleConfirm; wait 1; show; "
                 // A5: a new guest from the logon panel.
                 + "click GameObj_BG; wait 1; click Button_Guest; wait 2; show");
             string[] screens = Screens(log);
@@ -121,10 +122,13 @@ public class AccountTests
             Assert.Contains("Label_Name \"pob1003\"", screens[2]);
             Assert.Contains("Label_Accout \"alice\"", screens[2]);
             Assert.Contains("Label_Content \"确定删除账号alice吗？\"", screens[3]);
-            Assert.Contains("Label_Pop \"删除成功\"", screens[4]);
-            Assert.DoesNotContain("Label_Accout \"alice\"", screens[4]);
+            Assert.DoesNotContain("Pop_NoTitleConfirmPanel", screens[4]);
+            Assert.DoesNotContain("Label_Pop \"删除成功\"", screens[4]);
+            Assert.Contains("Label_Accout \"alice\"", screens[4]);
+            Assert.Contains("Label_Pop \"删除成功\"", screens[5]);
+            Assert.DoesNotContain("Label_Accout \"alice\"", screens[5]);
             Assert.DoesNotContain("alice", Prefs(run).Split('\n').Single(line => line.StartsWith("PlayerAccountList")));
-            Assert.Contains("Label_Name \"pob1004\"", screens[5]);
+            Assert.Contains("Label_Name \"pob1004\"", screens[6]);
             Assert.Contains("r:1 ", log);
         }
     }

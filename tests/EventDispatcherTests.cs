@@ -12,8 +12,6 @@ public class EventDispatcherTests
         List<string> got = new List<string>();
         Action<BaseEvent> a = e => got.Add("a:" + e.Target);
         Action<BaseEvent> b = e => got.Add("b:" + e.Target);
-        Action<BaseEvent> failing = e => { throw new InvalidOperationException("listener fault"); };
-        dispatcher.AddEventListener("show", failing);
         dispatcher.AddEventListener("show", a);
         dispatcher.AddEventListener("show", a);
         dispatcher.AddEventListener("show", b);

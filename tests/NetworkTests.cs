@@ -1,5 +1,6 @@
 // The common frame: MessageParse writes it (zlib past 1024 bytes) and reads it back to the handler
-// MessageData.RegHandle registered; NetTCPClient cuts frames out of the byte stream by their length.
+// MessageData.RegHandle registered; NetTCPClient cuts frames out of the byte stream by their length,
+// and a receive failing on a socket it has left keeps its new link.
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -79,6 +80,36 @@ public class NetworkTests
                     if (packet != null) packet.exce(); else Thread.Sleep(10);
                 }
                 Assert.Equal(new uint[] { 1, 2, 3 }, s_kills);
+            }
+        }
+        finally
+        {
+            client.Free();
+            listener.Stop();
+        }
+    }
+
+    [Fact]
+    public void AReceiveFailingLateOnTheOldSocketLeavesTheNewLinkUp()
+    {
+        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        NetTCPClient client = new NetTCPClient(new MessageParse());
+        try
+        {
+            client.Connect("127.0.0.1", port);
+            Socket old = listener.AcceptSocket();
+            Thread.Sleep(200);   // the receive thread now waits on the old socket
+            // The re-login drops the link before that receive has failed, and links again.
+            typeof(NetTCPClient).GetField("_socket", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(client, null);
+            client.Connect("127.0.0.1", port);
+            using (Socket linked = listener.AcceptSocket())
+            {
+                Thread.Sleep(200);
+                old.Close();   // the old receive fails now
+                Thread.Sleep(200);
+                Assert.True(client.isConnected);
             }
         }
         finally

@@ -261,11 +261,15 @@ public class SocialTests
     {
         using (GameRun run = new GameRun())
         {
-            string[] s = WithB(run, OpenB + "; " + Guestbook + "; " + Post("oops") + "; show; click GameObj_Item(Clone)/Button_More; wait 0.5; click Button_Delete; wait 1.5; show");
-            Assert.Contains("Label_MainTxt \"oops\"", s[0]);
-            Assert.Contains("Label_MessageNum \"(0)\"", s[1]);
-            Assert.DoesNotContain("GameObj_Item(Clone)", s[1]);
-            Assert.Contains("note 1 deleted by pob1002", run.ServerLog);
+            // The player writes three notes on its own page; on the next start it deletes the newest, the first shown.
+            string own = Boot + "; click Sprite_Head; wait 1.5; " + Guestbook;
+            run.Play(own + "; " + Post("first") + "; " + Post("second") + "; " + Post("oops"));
+            string[] s = Screens(run.Play(own + "; show; click GameObj_Item(Clone)/Button_More; wait 0.5; click Button_Delete; wait 1.5; show"));
+            Assert.Matches(new Regex(@"Label_MainTxt ""oops""(.|\n)*Label_MainTxt ""second""(.|\n)*Label_MainTxt ""first"""), s[0]);
+            Assert.Contains("Label_MessageNum \"(2)\"", s[1]);
+            Assert.Matches(new Regex(@"Label_MainTxt ""second""(.|\n)*Label_MainTxt ""first"""), s[1]);
+            Assert.DoesNotContain("oops", s[1]);
+            Assert.Contains("note 3 deleted by pob1001", run.ServerLog);
         }
     }
 

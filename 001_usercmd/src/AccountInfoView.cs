@@ -191,9 +191,12 @@ internal class AccountInfoView : UIBaseView
     {
         System.Action<bool> delAction = (v) =>
         {
-            LocalDataManager.DeletAccouont(item.m_strID, item.m_strKey, item.m_strData);
-            RefreshAccountList();
-            Singleton<PopMessageItemMgr>.Instance.ShowMsg(LanguageManager.GetLanguage(1829), PopType.Common);
+            if (v)
+            {
+                LocalDataManager.DeletAccouont(item.m_strID, item.m_strKey, item.m_strData);
+                RefreshAccountList();
+                Singleton<PopMessageItemMgr>.Instance.ShowMsg(LanguageManager.GetLanguage(1829), PopType.Common);
+            }
         };
 
         Singleton<UIAlertMgr>.Instance.ShowNoTitleConfirm(LanguageManager.GetLanguage(4212, item.m_strKey), ConfirmType.SingleBtn, true, delAction, "确定", "取消");

@@ -2,11 +2,10 @@
  * The game's event hub: listeners register per event type string, and DispatchEvent calls the
  * listeners of the event's Type at once, in the order they were added. A listener added twice
  * is kept once. Dispatch runs over a copy of the list, so a listener may add or remove listeners
- * while it runs; one that throws is logged and the rest are still called.
+ * while it runs.
  */
 using System;
 using System.Collections.Generic;
-using UnityEngine;
 
 public class EventDispatcher : Singleton<EventDispatcher>
 {
@@ -38,20 +37,13 @@ public class EventDispatcher : Singleton<EventDispatcher>
     public void DispatchEvent(BaseEvent evt)
     {
         List<Action<BaseEvent>> list;
-        if (evt.Type == null || !_listeners.TryGetValue(evt.Type, out list))
+        if (!_listeners.TryGetValue(evt.Type, out list))
         {
             return;
         }
         foreach (Action<BaseEvent> listener in list.ToArray())
         {
-            try
-            {
-                listener(evt);
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
-            }
+            listener(evt);
         }
     }
 

@@ -1,7 +1,7 @@
 /*
  * A binary min-heap of values with a key each: Dequeue and Peek give the value with the lowest
  * priority, and values of equal priority come out in the order they were put in. Remove takes
- * a value out by its key. HeadChanged is raised whenever the first value changes.
+ * a value out by its key.
  */
 using System;
 using System.Collections.Generic;
@@ -20,8 +20,6 @@ public class KeyedPriorityQueue<K, V, P> where V : class
     private readonly IComparer<P> _comparer = Comparer<P>.Default;
     private ulong _nextOrder;
 
-    public event EventHandler<KeyedPriorityQueueHeadChangedEventArgs<V>> HeadChanged;
-
     public int Count
     {
         get { return _heap.Count; }
@@ -29,10 +27,8 @@ public class KeyedPriorityQueue<K, V, P> where V : class
 
     public void Enqueue(K key, V value, P priority)
     {
-        V oldHead = Peek();
         _heap.Add(new Entry { Key = key, Value = value, Priority = priority, Order = _nextOrder++ });
         SiftUp(_heap.Count - 1);
-        RaiseHeadChanged(oldHead);
     }
 
     public V Dequeue()
@@ -43,7 +39,6 @@ public class KeyedPriorityQueue<K, V, P> where V : class
         }
         V head = _heap[0].Value;
         RemoveAt(0);
-        RaiseHeadChanged(head);
         return head;
     }
 
@@ -59,10 +54,8 @@ public class KeyedPriorityQueue<K, V, P> where V : class
         {
             if (keys.Equals(_heap[i].Key, key))
             {
-                V oldHead = Peek();
                 V value = _heap[i].Value;
                 RemoveAt(i);
-                RaiseHeadChanged(oldHead);
                 return value;
             }
         }
@@ -129,15 +122,6 @@ public class KeyedPriorityQueue<K, V, P> where V : class
             }
             Swap(i, smallest);
             i = smallest;
-        }
-    }
-
-    private void RaiseHeadChanged(V oldHead)
-    {
-        V newHead = Peek();
-        if (HeadChanged != null && oldHead != newHead)
-        {
-            HeadChanged(this, new KeyedPriorityQueueHeadChangedEventArgs<V>(oldHead, newHead));
         }
     }
 }

@@ -2,8 +2,7 @@
  * Hands work between threads. RunAsync runs an action on a thread-pool thread; QueueOnMainThread
  * (callable from any thread) queues an action that the main thread runs in a later Update, after
  * delaySeconds of game time when given. The pump is a Loom behaviour on its own GameObject, made
- * on first use (from the main thread) and kept across scene loads. An action that throws is
- * logged; the others still run.
+ * on first use (from the main thread) and kept across scene loads.
  */
 using System;
 using System.Collections.Generic;
@@ -19,12 +18,12 @@ public class Loom : MonoBehaviour
         public Action Action;
     }
 
-    private static Loom s_current;
+    private static Loom _current;
     // The thread that first touches Loom; the game's first use is always on the main thread.
-    private static readonly int s_mainThreadId = Thread.CurrentThread.ManagedThreadId;
-    private static readonly object s_lock = new object();
-    private static readonly List<Action> s_actions = new List<Action>();
-    private static readonly List<DelayedAction> s_newDelayed = new List<DelayedAction>();
+    private static readonly int _mainThreadId = Thread.CurrentThread.ManagedThreadId;
+    private static readonly object _lock = new object();
+    private static readonly List<Action> _actions = new List<Action>();
+    private static readonly List<DelayedAction> _newDelayed = new List<DelayedAction>();
 
     private readonly List<Action> _running = new List<Action>();
     private readonly List<DelayedAction> _delayed = new List<DelayedAction>();
@@ -32,58 +31,48 @@ public class Loom : MonoBehaviour
     public static void QueueOnMainThread(Action action)
     {
         Initialize();
-        lock (s_lock)
+        lock (_lock)
         {
-            s_actions.Add(action);
+            _actions.Add(action);
         }
     }
 
     public static void QueueOnMainThread(Action action, float delaySeconds)
     {
         Initialize();
-        lock (s_lock)
+        lock (_lock)
         {
-            s_newDelayed.Add(new DelayedAction { Delay = delaySeconds, Action = action });
+            _newDelayed.Add(new DelayedAction { Delay = delaySeconds, Action = action });
         }
     }
 
     public static void RunAsync(Action action)
     {
         Initialize();
-        ThreadPool.QueueUserWorkItem(state =>
-        {
-            try
-            {
-                action();
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
-            }
-        });
+        ThreadPool.QueueUserWorkItem(state => action());
     }
 
     private static void Initialize()
     {
-        if (s_current == null && Thread.CurrentThread.ManagedThreadId == s_mainThreadId)
+        if (_current == null && Thread.CurrentThread.ManagedThreadId == _mainThreadId)
         {
             GameObject go = new GameObject("Loom");
             DontDestroyOnLoad(go);
-            s_current = go.AddComponent<Loom>();
+            _current = go.AddComponent<Loom>();
         }
     }
 
     void Update()
     {
-        lock (s_lock)
+        lock (_lock)
         {
-            _running.AddRange(s_actions);
-            s_actions.Clear();
-            foreach (DelayedAction item in s_newDelayed)
+            _running.AddRange(_actions);
+            _actions.Clear();
+            foreach (DelayedAction item in _newDelayed)
             {
                 _delayed.Add(new DelayedAction { Time = Time.time + item.Delay, Action = item.Action });
             }
-            s_newDelayed.Clear();
+            _newDelayed.Clear();
         }
 
         for (int i = 0; i < _delayed.Count; i++)
@@ -97,14 +86,7 @@ public class Loom : MonoBehaviour
 
         foreach (Action action in _running)
         {
-            try
-            {
-                action();
-            }
-            catch (Exception e)
-            {
-                Debug.LogException(e);
-            }
+            action();
         }
         _running.Clear();
     }

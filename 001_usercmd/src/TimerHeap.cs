@@ -10,9 +10,9 @@ using System.Diagnostics;
 
 public static class TimerHeap
 {
-    private static readonly KeyedPriorityQueue<uint, AbsTimerData, ulong> s_queue = new KeyedPriorityQueue<uint, AbsTimerData, ulong>();
-    private static readonly Stopwatch s_clock = Stopwatch.StartNew();
-    private static uint s_nextId;
+    private static readonly KeyedPriorityQueue<uint, AbsTimerData, ulong> _queue = new KeyedPriorityQueue<uint, AbsTimerData, ulong>();
+    private static readonly Stopwatch _clock = Stopwatch.StartNew();
+    private static uint _nextId;
 
     public static uint AddTimer(int start, int interval, Action handler)
     {
@@ -21,48 +21,41 @@ public static class TimerHeap
 
     public static uint AddTimer(uint start, int interval, Action handler)
     {
-        if (++s_nextId == 0)
+        if (++_nextId == 0)
         {
-            s_nextId = 1;
+            _nextId = 1;
         }
         TimerData timer = new TimerData();
         timer.Action = handler;
-        timer.NTimerId = s_nextId;
+        timer.NTimerId = _nextId;
         timer.NInterval = interval;
         timer.UnNextTick = Now + start;
-        s_queue.Enqueue(timer.NTimerId, timer, timer.UnNextTick);
+        _queue.Enqueue(timer.NTimerId, timer, timer.UnNextTick);
         return timer.NTimerId;
     }
 
     public static void DelTimer(uint timerId)
     {
-        s_queue.Remove(timerId);
+        _queue.Remove(timerId);
     }
 
     public static void Tick()
     {
         ulong now = Now;
-        while (s_queue.Count > 0 && s_queue.Peek().UnNextTick <= now)
+        while (_queue.Count > 0 && _queue.Peek().UnNextTick <= now)
         {
-            AbsTimerData timer = s_queue.Dequeue();
+            AbsTimerData timer = _queue.Dequeue();
             if (timer.NInterval > 0)
             {
                 timer.UnNextTick += (ulong)timer.NInterval;
-                s_queue.Enqueue(timer.NTimerId, timer, timer.UnNextTick);
+                _queue.Enqueue(timer.NTimerId, timer, timer.UnNextTick);
             }
-            try
-            {
-                timer.DoAction();
-            }
-            catch (Exception e)
-            {
-                UnityEngine.Debug.LogException(e);
-            }
+            timer.DoAction();
         }
     }
 
     private static ulong Now
     {
-        get { return (ulong)s_clock.ElapsedMilliseconds; }
+        get { return (ulong)_clock.ElapsedMilliseconds; }
     }
 }

@@ -84,7 +84,13 @@ public class UILoopScrollView : MonoBehaviour
                 _firstNoteItem.m_dataIndex = newIndex;
             }
         }
-        if (_lstNoteItem != null) foreach (NoteItem item in _lstNoteItem) item.m_dataIndex = _lstAllMsg.IndexOf(item.m_curMsgData);
+        if (_lstNoteItem != null)
+        {
+            foreach (NoteItem item in _lstNoteItem)
+            {
+                item.m_dataIndex = _lstAllMsg.IndexOf(item.m_curMsgData);
+            }
+        }
     }
 
     public void DelMsg(RecentMessage msg)
@@ -107,9 +113,9 @@ public class UILoopScrollView : MonoBehaviour
                     PutNoteItemToPool(_lstNoteItem[_lstNoteItem.Count - 1]);
                     _lstNoteItem.RemoveAt(i);
                 }
-                else if (_lstNoteItem[i].m_dataIndex > 0)
+                else if (_lstNoteItem[i].m_dataIndex >= delIndex)
                 {
-                    RecentMessage nextData = _lstAllMsg[_lstNoteItem[i].m_dataIndex - 1];
+                    RecentMessage nextData = _lstAllMsg[_lstNoteItem[i].m_dataIndex];
                     _lstNoteItem[i].SetInfo(nextData, _lstTopMsg.Contains(nextData));
                 }
             }

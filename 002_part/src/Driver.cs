@@ -1,4 +1,9 @@
-// Stands in for the launcher's missing start behaviour of the boot scene: sets the addresses, runs the first-install copy, shows the loading panel and adds MainEntry when loading ends.
+/*
+ * The boot scene's start behaviour, kept across scene loads. Its statics hold the app's version
+ * and the resource servers' addresses. On Start it shows the loading panel, runs the
+ * first-install copy when one is due (the loading panel waits for it), and adds MainEntry when
+ * loading ends.
+ */
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -29,7 +34,8 @@ public class Driver : MonoBehaviour
         panel.SetActive(true);
         LoadingUIManager loading = panel.AddComponent<LoadingUIManager>();
 
-        // The copy and the version check share ResmgrNative.taskState: LoadingUIManager starts once the copy is over.
+        // The copy and the version check share ResmgrNative.taskState: LoadingUIManager starts
+        // once the copy is over.
         InitFileInfoTool copyTool = InitFileInfoTool.GetInstance();
         if (copyTool.isFirstCopy)
         {

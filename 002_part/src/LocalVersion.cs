@@ -1,4 +1,9 @@
-// Stands in for the launcher's missing resource index: per group a text file <group>/ver.txt, one line "path size md5" per bundle.
+/*
+ * The resource index: per group a text file <group>/ver.txt, one line "path size md5" per
+ * bundle. Made on the cache folder, it reads the indexes saved there; Has tells whether the cache
+ * holds a file in a given version, Set records a fetched file and Save writes the groups' indexes
+ * back. A ResInfo is one file of an index; its Download queues the fetch with ResmgrNative.
+ */
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,7 +21,7 @@ public class LocalVersion
         public int size;
         public string hash;
 
-        public void Download(Action<ResInfo, Exception> cb, bool a, bool fromPackage)
+        public void Download(Action<ResInfo, Exception> cb, bool useCache, bool fromPackage)
         {
             ResmgrNative.Instance.AddTask(this, cb, fromPackage);
         }

@@ -1,4 +1,10 @@
-// Stands in for the launcher's missing resource manager: checks the server's index, downloads or unpacks bundles into the cache one at a time, loads bundles from the cache.
+/*
+ * The resource manager. BeginInit reads the server's index of each group; GetNeedDownloadRes and
+ * GetLocaloadRes list the files that the cache lacks, from the server or from the app package.
+ * The tasks added fetch them into the cache one at a time and record each in the local index;
+ * WaitForTaskFinish calls back once no task is left. LoadAssetBundleFromCache loads a bundle of
+ * the cache. Clear drops an attempt: its work still running no longer calls back.
+ */
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -62,7 +68,7 @@ public class ResmgrNative
         taskState.Clear();
     }
 
-    public void BeginInit(string url, Action<Exception> onDone, string[] groups, int n, bool b)
+    public void BeginInit(string url, Action<Exception> onDone, string[] groups, int retries, bool useCache)
     {
         this.url = url;
         Driver.Instance.StartCoroutine(LoadRemoteVersion(url, onDone, groups, session));
@@ -112,7 +118,8 @@ public class ResmgrNative
         return list;
     }
 
-    // Files of the app package (StreamingAssets/<group>/ver.txt) that the cache lacks or holds in another version.
+    // Files of the app package (StreamingAssets/<group>/ver.txt) that the cache lacks or holds in
+    // another version.
     public object GetLocaloadRes(string[] groups)
     {
         List<LocalVersion.ResInfo> list = new List<LocalVersion.ResInfo>();
@@ -142,9 +149,9 @@ public class ResmgrNative
         StartWork();
     }
 
-    public void WaitForTaskFinish(Action a)
+    public void WaitForTaskFinish(Action onFinish)
     {
-        waiters.Add(a);
+        waiters.Add(onFinish);
         StartWork();
     }
 

@@ -12,22 +12,22 @@ namespace OptimizeReflection
 {
     public static class MethodInvokerFactory
     {
-        private static readonly Dictionary<MethodInfo, IInvokeMethod> s_cache = new Dictionary<MethodInfo, IInvokeMethod>();
+        private static readonly Dictionary<MethodInfo, IInvokeMethod> _cache = new Dictionary<MethodInfo, IInvokeMethod>();
 
-        private static readonly Type[] s_staticActions = { typeof(StaticActionWrapper), typeof(StaticActionWrapper<>), typeof(StaticActionWrapper<,>), typeof(StaticActionWrapper<,,>) };
-        private static readonly Type[] s_staticFuncs = { typeof(StaticFunctionWrapper<>), typeof(StaticFunctionWrapper<,>), typeof(StaticFunctionWrapper<,,>), typeof(StaticFunctionWrapper<,,,>) };
-        private static readonly Type[] s_instanceActions = { typeof(ActionWrapper<>), typeof(ActionWrapper<,>), typeof(ActionWrapper<,,>), typeof(ActionWrapper<,,,>) };
-        private static readonly Type[] s_instanceFuncs = { typeof(FunctionWrapper<,>), typeof(FunctionWrapper<,,>), typeof(FunctionWrapper<,,,>), typeof(FunctionWrapper<,,,,>) };
+        private static readonly Type[] _staticActions = { typeof(StaticActionWrapper), typeof(StaticActionWrapper<>), typeof(StaticActionWrapper<,>), typeof(StaticActionWrapper<,,>) };
+        private static readonly Type[] _staticFuncs = { typeof(StaticFunctionWrapper<>), typeof(StaticFunctionWrapper<,>), typeof(StaticFunctionWrapper<,,>), typeof(StaticFunctionWrapper<,,,>) };
+        private static readonly Type[] _instanceActions = { typeof(ActionWrapper<>), typeof(ActionWrapper<,>), typeof(ActionWrapper<,,>), typeof(ActionWrapper<,,,>) };
+        private static readonly Type[] _instanceFuncs = { typeof(FunctionWrapper<,>), typeof(FunctionWrapper<,,>), typeof(FunctionWrapper<,,,>), typeof(FunctionWrapper<,,,,>) };
 
         public static IInvokeMethod GetMethodInvokerWrapper(MethodInfo method)
         {
-            lock (s_cache)
+            lock (_cache)
             {
                 IInvokeMethod invoker;
-                if (!s_cache.TryGetValue(method, out invoker))
+                if (!_cache.TryGetValue(method, out invoker))
                 {
                     invoker = CreateMethodInvokerWrapper(method);
-                    s_cache.Add(method, invoker);
+                    _cache.Add(method, invoker);
                 }
                 return invoker;
             }
@@ -98,7 +98,7 @@ namespace OptimizeReflection
                 typeArgs.Add(method.ReturnType);
             }
 
-            Type[] table = method.IsStatic ? (isVoid ? s_staticActions : s_staticFuncs) : (isVoid ? s_instanceActions : s_instanceFuncs);
+            Type[] table = method.IsStatic ? (isVoid ? _staticActions : _staticFuncs) : (isVoid ? _instanceActions : _instanceFuncs);
             Type definition = table[parameters.Length];
             return typeArgs.Count == 0 ? definition : definition.MakeGenericType(typeArgs.ToArray());
         }

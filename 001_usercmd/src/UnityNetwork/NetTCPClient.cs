@@ -119,18 +119,19 @@ namespace UnityNetwork
 
         private void recvNetData()
         {
-            if (!_socket.Connected)
+            Socket socket = _socket;
+            if (!socket.Connected)
             {
-                Close();
+                Close(socket);
                 return;
             }
             try
             {
                 recvStream.Clear();
-                int bytesRec = _socket.Receive(recvStream.Buf);
+                int bytesRec = socket.Receive(recvStream.Buf);
                 if (bytesRec <= 0)
                 {
-                    Close();
+                    Close(socket);
                     return;
                 }
                 recvStream.Used = bytesRec;
@@ -167,7 +168,7 @@ namespace UnityNetwork
             }
             catch (Exception ex)
             {                
-                Close();                
+                Close(socket);                
             }
         }
 
@@ -236,6 +237,15 @@ namespace UnityNetwork
                     _socket.Close();
                 }
                 _socket = null;
+            }
+        }
+
+        // Closes the link only while it is still the given socket's.
+        private void Close(Socket socket)
+        {
+            if (socket == _socket)
+            {
+                Close();
             }
         }
 

@@ -13,7 +13,7 @@ public static class UnityCookies
 {
     // Several cookies in one header are joined by commas; a comma inside an expires date is not
     // followed by "name=".
-    private static readonly Regex s_cookieSplit = new Regex(@",(?=\s*[^;,=\s]+=)");
+    private static readonly Regex _cookieSplit = new Regex(@",(?=\s*[^;,=\s]+=)");
 
     public static Dictionary<string, string> ParseCookies(WWW www)
     {
@@ -31,7 +31,7 @@ public static class UnityCookies
         }
 
         Dictionary<string, string> cookies = new Dictionary<string, string>();
-        foreach (string cookie in s_cookieSplit.Split(header))
+        foreach (string cookie in _cookieSplit.Split(header))
         {
             string pair = cookie.Split(';')[0];
             int eq = pair.IndexOf('=');
