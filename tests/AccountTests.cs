@@ -13,15 +13,9 @@ public class AccountTests
     const string AccountTab = "click Button_UserInfo; wait 1; click Button_UserInformation; wait 1";
     const string Register = AccountTab + "; click Button_Reg; wait 1; type Input_Tel 13800000001; click Button_Next; wait 1";
 
-    // What each `show` printed, in order.
-    static string[] Screens(string log)
-    {
-        return Regex.Matches(log, @"\[Host\] show\r?\n(.*?)\[Host\] end", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-    }
-
     static string Screen(string log)
     {
-        return Screens(log).Last();
+        return GameRun.Screens(log).Last();
     }
 
     static string Prefs(GameRun run)
@@ -114,7 +108,7 @@ public class AccountTests
                 + "click GameObj_Delete; wait 1; click Button_SingleConfirm; wait 1; show; "
                 // A5: a new guest from the logon panel.
                 + "click GameObj_BG; wait 1; click Button_Guest; wait 2; show");
-            string[] screens = Screens(log);
+            string[] screens = GameRun.Screens(log);
             Assert.Contains("Label_Pop \"密码错误\"", screens[0]);
             Assert.Contains("Pop_LogonPanel(Clone)", screens[0]);
             Assert.Contains("Label_Name \"alice\"", screens[1]);
@@ -151,7 +145,7 @@ public class AccountTests
                 + "click Button_Woman; click Button_Save; wait 1.5; show; "
                 // A11, step 1: the rename asks for a phone code.
                 + "click Button_Update1; wait 1; show");
-            string[] screens = Screens(log);
+            string[] screens = GameRun.Screens(log);
             Assert.Contains("Label_Pop \"绑定成功\"", screens[0]);
             Assert.DoesNotContain("Button_Reg", screens[0]);
             Assert.Contains("Label_Update2 \"创建密码\"", screens[0]);
@@ -171,7 +165,7 @@ public class AccountTests
                 + "type Input_NewUser bubble_01; click Pop_UpdateUserPanel(Clone)/Button_Nex; wait 1.5; show; "
                 // A6: find the password by phone: ask for the code.
                 + "click GameObj_BG; wait 1; click Button_Forget; wait 1; type Pop_RetrievedPanel(Clone)/Input_Tel 13800000001; click Pop_RetrievedPanel(Clone)/Button_Texted; wait 1; show");
-            screens = Screens(log);
+            screens = GameRun.Screens(log);
             Assert.Contains("Label_Title \"用户名修改(2/2)\"", screens[0]);
             Assert.Contains("Label_Pop \"账号ID不能全为数字\"", screens[1]);
             Assert.Contains("Label_Pop \"账号名已存在\"", screens[2]);
@@ -198,7 +192,7 @@ public class AccountTests
             run.Play(Boot);
             // Before the notice's login the user centre's request fails ("Not logged in"): the relogin panel logs in.
             string log = run.Play("wait 7; click Button_UserInfo; wait 1; show; click Pop_ReloginPanel(Clone)/Button_Land; wait 2; show");
-            string[] screens = Screens(log);
+            string[] screens = GameRun.Screens(log);
             Assert.Contains("Label_Pop \"服务器神游中\"", screens[0]);
             Assert.Contains("NoticeTitle \"错误\"", screens[0]);
             Assert.Contains("Label \"重新连接\"", screens[0]);
@@ -214,7 +208,7 @@ public class AccountTests
         using (GameRun run = new GameRun())
         {
             string log = run.Play(Boot + "; key Escape; wait 1; show; click Button_DoubleCancel; wait 1; show; key Escape; wait 1; click Button_DoubleConfirm; wait 1; show");
-            string[] screens = Screens(log);
+            string[] screens = GameRun.Screens(log);
             Assert.Contains("Pop_ExitGamePanel(Clone)", screens[0]);
             Assert.DoesNotContain("Pop_ExitGamePanel", screens[1]);
             Assert.Equal(2, screens.Length);
@@ -240,7 +234,7 @@ public class AccountTests
         using (GameRun run = new GameRun(data))
         {
             string log = run.Play("wait 7; show; click Button_DoubleConfirm; wait 1; show");
-            string[] screens = Screens(log);
+            string[] screens = GameRun.Screens(log);
             Assert.Contains("Pop_LoginPanel", screens[0]);
             Assert.Contains("Label_Title \"版本更新\"", screens[0]);
             Assert.Contains("Label_Content \"发现新版本，请更新到最新版本后再进入游戏。\"", screens[0]);
@@ -260,7 +254,7 @@ public class AccountTests
                 + "click BG; wait 1; click BG; wait 2; click Button_OneMore; wait 3; "
                 + "click Button_UserInfo; wait 1; show; click Button_GameRecord; wait 1; show; click Button_UserInformation; wait 1; show; "
                 + "click Button_PersonalData; wait 1; click Button_Setting; wait 1; show; click RoleCarrerItem(Clone); wait 1; click Button_OFF; wait 1; show");
-            string[] screens = Screens(log);
+            string[] screens = GameRun.Screens(log);
             string name = Regex.Match(log, @"Input_account \[(\S+)\]").Groups[1].Value;
             // P1: the stats the server holds after the round.
             Assert.Contains("Label_Round \"1\"", screens[0]);

@@ -2,7 +2,9 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using Xunit;
 
@@ -39,6 +41,12 @@ public sealed class GameRun : IDisposable
         if (!host.WaitForExit(seconds * 1000)) host.Kill();
         host.WaitForExit();
         lock (output) return output.ToString();
+    }
+
+    // What each `show` printed, in order.
+    public static string[] Screens(string log)
+    {
+        return Regex.Matches(log, @"\[Host\] show\r?\n(.*?)\[Host\] end", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
     }
 
     internal Process Start(string exe, string args, StringBuilder log)

@@ -27,17 +27,11 @@ public class SocialTests
         return "type Input_Message " + text + "; click Button_sending; wait 1";
     }
 
-    // What each `show` printed, in order.
-    static string[] Screens(string log)
-    {
-        return Regex.Matches(log, @"\[Host\] show\r?\n(.*?)\[Host\] end", RegexOptions.Singleline).Cast<Match>().Select(m => m.Groups[1].Value).ToArray();
-    }
-
     // A runs the script after B made its account on another device.
     static string[] WithB(GameRun a, string script)
     {
         new GameRun(serve: false).Play(Boot);
-        return Screens(a.Play(Boot + "; " + script));
+        return GameRun.Screens(a.Play(Boot + "; " + script));
     }
 
     [Fact]
@@ -156,7 +150,7 @@ public class SocialTests
             new GameRun(serve: false).Play(Boot);
             run.Play(Boot);
             for (int i = 0; i < 7; i++) GuestFollows("pob1002");
-            string[] s = Screens(run.Play(Boot + "; show; click Button_Nexus; wait 1; show; " + FollowByName("pob1001") + "; wait 2.5; " + FollowByName("pob1003") + "; wait 2.5; show; "
+            string[] s = GameRun.Screens(run.Play(Boot + "; show; click Button_Nexus; wait 1; show; " + FollowByName("pob1001") + "; wait 2.5; " + FollowByName("pob1003") + "; wait 2.5; show; "
                 + "click Button_Show; wait 1; show; click Button_Show; wait 1; click Button_Fans/UnSeleted; wait 1; show; click Button_PageDown; wait 1; show; "
                 + "click Button_PageDown; wait 0.3; show; click Button_Rivals/UnSeleted; wait 1; show; click Button_Fans/UnSeleted; wait 1; click UI_RecordRankItem_1; wait 1.5; show; "
                 + "click Button_More; click Button_Block; wait 0.5; click Button_DoubleConfirm; wait 1.5; click Pop_HomepagePanel(Clone)/GameObj_Common/Button_Back; wait 1.5; "
@@ -249,7 +243,7 @@ public class SocialTests
         {
             // B writes on its own page; A likes the note, then takes the like back.
             new GameRun(serve: false).Play(Boot + "; click Sprite_Head; wait 1.5; " + Guestbook + "; " + Post("likeme"));
-            string[] s = Screens(run.Play(Boot + "; " + OpenB + "; " + Guestbook + "; show; click Button_Nice; wait 1; show; click Button_Nice; wait 1; show"));
+            string[] s = GameRun.Screens(run.Play(Boot + "; " + OpenB + "; " + Guestbook + "; show; click Button_Nice; wait 1; show; click Button_Nice; wait 1; show"));
             Assert.Contains("Label_NiceNum \"0\"", s[0]);
             Assert.Contains("Label_NiceNum \"1\"", s[1]);
             Assert.Contains("Label_NiceNum \"0\"", s[2]);
@@ -264,7 +258,7 @@ public class SocialTests
             // The player writes three notes on its own page; on the next start it deletes the newest, the first shown.
             string own = Boot + "; click Sprite_Head; wait 1.5; " + Guestbook;
             run.Play(own + "; " + Post("first") + "; " + Post("second") + "; " + Post("oops"));
-            string[] s = Screens(run.Play(own + "; show; click GameObj_Item(Clone)/Button_More; wait 0.5; click Button_Delete; wait 1.5; show"));
+            string[] s = GameRun.Screens(run.Play(own + "; show; click GameObj_Item(Clone)/Button_More; wait 0.5; click Button_Delete; wait 1.5; show"));
             Assert.Matches(new Regex(@"Label_MainTxt ""oops""(.|\n)*Label_MainTxt ""second""(.|\n)*Label_MainTxt ""first"""), s[0]);
             Assert.Contains("Label_MessageNum \"(2)\"", s[1]);
             Assert.Matches(new Regex(@"Label_MainTxt ""second""(.|\n)*Label_MainTxt ""first"""), s[1]);
@@ -352,7 +346,7 @@ public class SocialTests
             string next = run.Play(Boot + "; show");
             Assert.DoesNotContain("Pop_LevelNew", first);
             Assert.Contains("season 1 ended for pob1001: grade 1 -> 1", run.ServerLog);
-            Assert.Matches(new Regex(@"Pop_LevelNew\(Clone\)(.|\n)*LvlLabel ""见习泡泡一段"""), Screens(next).Last());
+            Assert.Matches(new Regex(@"Pop_LevelNew\(Clone\)(.|\n)*LvlLabel ""见习泡泡一段"""), GameRun.Screens(next).Last());
         }
     }
 }

@@ -128,10 +128,7 @@ public class TeamTests
         using (Client a = new Client(run))
         using (Client b = new Client(device))
         {
-            string[] names = Friends(run, a, b);
-            a.Show("click Button_GB; wait 2");
-            Invite(a, b);
-            b.Show("click Pop_InviteTipsItem(Clone)/Button_Ok; wait 2");
+            string[] names = TeamOfTwo(run, a, b);
             Assert.Contains("Label_Content \"确认离开队伍？\"", b.Show("click Pop_TeamPanel(Clone)/Sprite_FuzzyBG; wait 1"));
             Assert.DoesNotContain("Pop_TeamPanel(Clone)", b.Show("click Button_SingleConfirm; wait 1"));
             Assert.Contains("Label_TeamName \"" + names[0] + "的队伍(1/5)\"", a.Show("wait 1"));
@@ -158,10 +155,7 @@ public class TeamTests
         using (Client a = new Client(run))
         using (Client b = new Client(device))
         {
-            string[] names = Friends(run, a, b);
-            a.Show("click Button_GB; wait 2");
-            Invite(a, b);
-            b.Show("click Pop_InviteTipsItem(Clone)/Button_Ok; wait 2");
+            string[] names = TeamOfTwo(run, a, b);
             Assert.Contains("Pop_TeamPromptPanel(Clone)", a.Show("click Pop_TeamPanel(Clone)/Button_Land; wait 1"));
             a.Do("click Pop_TeamPromptPanel(Clone)/Button_Ok; wait 3");
             string log = ServerWait(run, 0, " joins as player ", 2);
@@ -216,6 +210,16 @@ public class TeamTests
         Assert.Contains("Label_FansNum \"你有1个新粉丝\"", b.Show("wait 1"));
         Follow(b, names[0]);
         Assert.Contains("team push: " + names[1] + " follows " + names[0], run.ServerLog);
+        return names;
+    }
+
+    // The friends make a team: the leader (a) invites the other, who accepts; gives back the account names.
+    static string[] TeamOfTwo(GameRun run, Client a, Client b)
+    {
+        string[] names = Friends(run, a, b);
+        a.Show("click Button_GB; wait 2");
+        Invite(a, b);
+        b.Show("click Pop_InviteTipsItem(Clone)/Button_Ok; wait 2");
         return names;
     }
 
