@@ -34,6 +34,8 @@ public class StartTests
             string log = run.Play(Boot + "; click Button_SingleConfirm; wait 1; show");
             Assert.Contains("loadingState \"正在比对游戏版本\"", log);
             Assert.Contains("Pop_DownLoadApkPanel(Clone)", log);
+            Assert.Contains("Label_Title \"发现新版本\"", log);
+            Assert.Contains("Label_Content \"请下载安装最新版本后再进入游戏。\"", log);
             Assert.Contains("OpenURL www.gamestudio.example", log);
             Assert.DoesNotContain("Pop_LoginPanel", log);
         }

@@ -15,7 +15,6 @@ namespace UnityEngine
         internal AsyncOperation(bool done) { m_done = done; }
 
         public bool isDone { get { return m_done; } }
-        public float progress { get { return m_done ? 1f : 0f; } }
     }
 
     public static class Application
@@ -23,7 +22,6 @@ namespace UnityEngine
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
 
         private static LogCallback s_registered;
-        public static event LogCallback logMessageReceived;
 
         private static string s_persistent;
         private sealed class PendingLoad { internal string Name; internal int Frame; internal AsyncOperation Op; }
@@ -83,11 +81,10 @@ namespace UnityEngine
 
         internal static void RaiseLog(string condition, string stackTrace, LogType type)
         {
-            LogCallback a = s_registered, b = logMessageReceived;
+            LogCallback a = s_registered;
             try
             {
                 if (a != null) a(condition, stackTrace, type);
-                if (b != null) b(condition, stackTrace, type);
             }
             catch (Exception) { }
         }
@@ -310,8 +307,6 @@ namespace UnityEngine
 
         public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
-
-        public static int GetInt(string key) { return GetInt(key, 0); }
 
         public static int GetInt(string key, int defaultValue)
         {

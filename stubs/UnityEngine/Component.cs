@@ -42,18 +42,12 @@ namespace UnityEngine
 
     public class MonoBehaviour : Behaviour
     {
-        // Life-cycle state, kept by Scene (reset on the copies that Instantiate makes).
+        // Life-cycle state, kept by Scene (fresh on the copies that Instantiate makes).
         internal bool m_awoken;
         internal bool m_started;
         internal bool m_onEnableCalled;
         internal bool m_registered;
         internal List<Coroutine> m_coroutines = new List<Coroutine>();
-
-        internal void ResetEngineState()
-        {
-            m_awoken = m_started = m_onEnableCalled = m_registered = false;
-            m_coroutines = new List<Coroutine>();
-        }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
@@ -68,17 +62,6 @@ namespace UnityEngine
             Coroutines.Add(co);
             co.Advance();
             return co;
-        }
-
-        public void StopCoroutine(IEnumerator routine)
-        {
-            foreach (Coroutine co in m_coroutines.ToArray())
-                if (co.m_root == routine) co.Stop();
-        }
-
-        public void StopCoroutine(Coroutine routine)
-        {
-            if (routine != null && routine.m_owner == this) routine.Stop();
         }
 
         public void StopAllCoroutines()
@@ -101,7 +84,6 @@ namespace UnityEngine
     public sealed class Coroutine : YieldInstruction
     {
         internal readonly MonoBehaviour m_owner;
-        internal readonly IEnumerator m_root;
         private readonly Stack<IEnumerator> m_stack = new Stack<IEnumerator>();
         internal bool m_done;
         private object m_wait;
@@ -112,7 +94,6 @@ namespace UnityEngine
         internal Coroutine(MonoBehaviour owner, IEnumerator routine)
         {
             m_owner = owner;
-            m_root = routine;
             m_stack.Push(routine);
         }
 
@@ -122,8 +103,6 @@ namespace UnityEngine
             m_stack.Clear();
             m_owner.m_coroutines.Remove(this);
         }
-
-        internal bool WaitsForEndOfFrame { get { return m_wait is WaitForEndOfFrame; } }
 
         // Whether the coroutine may go on in this phase (endOfFrame: the phase after LateUpdate).
         internal bool Ready(bool endOfFrame)

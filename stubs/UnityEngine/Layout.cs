@@ -1,5 +1,6 @@
 // Stand-in for UnityEngine: the view/scene layout loader (the text form of prefabs and scene placeholders).
 //   name : Comp1 Comp2 !inactive      two spaces of indent per level; '#' starts a comment line.
+//   name : UILabel = some text        '=' and the rest of the line: the text of the first component with a text property.
 using System;
 using System.Collections.Generic;
 
@@ -20,6 +21,13 @@ namespace UnityEngine
                 string line = lines[n];
                 string trimmed = line.Trim();
                 if (trimmed.Length == 0 || trimmed.StartsWith("#")) continue;
+                string labelText = null;
+                int equals = trimmed.IndexOf('=');
+                if (equals >= 0)
+                {
+                    labelText = trimmed.Substring(equals + 1).Trim();
+                    trimmed = trimmed.Substring(0, equals).Trim();
+                }
                 int spaces = 0;
                 while (spaces < line.Length && line[spaces] == ' ') spaces++;
                 int depth = spaces / 2;
@@ -58,7 +66,13 @@ namespace UnityEngine
                 {
                     Type type = FindType(c);
                     if (type == null) { Debug.LogWarning("Layout " + source + ": unknown component '" + c + "' on " + name); continue; }
-                    go.AddComponent(type);
+                    Component added = go.AddComponent(type);
+                    System.Reflection.PropertyInfo textProperty = type.GetProperty("text", typeof(string));
+                    if (labelText != null && textProperty != null && textProperty.CanWrite)
+                    {
+                        textProperty.SetValue(added, labelText, null);
+                        labelText = null;
+                    }
                 }
             }
             return roots;

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine's value types (Vector3, Quaternion, ...): written from their callers in the game.
+// Stand-in for UnityEngine's value types (vectors, rotations, rectangles, Mathf): only what the game and the
+// other stand-ins use, worked out from those uses.
 using System;
 
 namespace UnityEngine
@@ -8,101 +9,99 @@ namespace UnityEngine
         public float x;
         public float y;
 
-        public Vector2(float x, float y) { this.x = x; this.y = y; }
+        public Vector2(float x, float y)
+        {
+            this.x = x;
+            this.y = y;
+        }
 
         public static Vector2 zero { get { return new Vector2(0f, 0f); } }
 
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
-
-        public override string ToString() { return string.Format("({0:F1}, {1:F1})", x, y); }
     }
 
     public struct Vector3
     {
-        public const float kEpsilon = 1E-05f;
-
         public float x;
         public float y;
         public float z;
 
-        public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) { this.x = x; this.y = y; this.z = 0f; }
+        public Vector3(float x, float y, float z)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+        }
+
+        public Vector3(float x, float y) : this(x, y, 0f) { }
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
+        public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
+        public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
         public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
         public static Vector3 down { get { return new Vector3(0f, -1f, 0f); } }
-        public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
-        public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
         public static Vector3 forward { get { return new Vector3(0f, 0f, 1f); } }
 
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-        public float sqrMagnitude { get { return x * x + y * y + z * z; } }
+        public float sqrMagnitude { get { return Dot(this, this); } }
+        public float magnitude { get { return (float)Math.Sqrt(Dot(this, this)); } }
 
-        /// <summary>Unit vector of the same direction; zero when the length is below 1e-5 (as Unity).</summary>
-        public Vector3 normalized { get { return Normalize(this); } }
-
-        public void Normalize() { this = Normalize(this); }
-
-        public static Vector3 Normalize(Vector3 value)
+        // Length 1 in the same direction; a vector shorter than 1e-5 has no direction and gives zero.
+        public Vector3 normalized
         {
-            float mag = value.magnitude;
-            return mag > kEpsilon ? value / mag : zero;
+            get
+            {
+                float length = magnitude;
+                return length <= 1e-5f ? zero : this / length;
+            }
         }
 
-        public void Set(float newX, float newY, float newZ) { x = newX; y = newY; z = newZ; }
+        public void Normalize() { this = normalized; }
 
-        public void Scale(Vector3 scale) { x *= scale.x; y *= scale.y; z *= scale.z; }
+        public void Set(float x, float y, float z) { this = new Vector3(x, y, z); }
+
+        public void Scale(Vector3 factors) { this = Scale(this, factors); }
 
         public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 
-        public static float Dot(Vector3 lhs, Vector3 rhs) { return lhs.x * rhs.x + lhs.y * rhs.y + lhs.z * rhs.z; }
+        public static float Dot(Vector3 a, Vector3 b) { return a.x * b.x + a.y * b.y + a.z * b.z; }
 
-        public static Vector3 Cross(Vector3 lhs, Vector3 rhs)
+        public static Vector3 Cross(Vector3 a, Vector3 b)
         {
-            return new Vector3(lhs.y * rhs.z - lhs.z * rhs.y, lhs.z * rhs.x - lhs.x * rhs.z, lhs.x * rhs.y - lhs.y * rhs.x);
+            return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
         }
 
-        public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
+        public static float Distance(Vector3 a, Vector3 b) { return (b - a).magnitude; }
 
-        /// <summary>Unsigned angle in degrees between two vectors; 0 when either is (almost) zero.</summary>
-        public static float Angle(Vector3 from, Vector3 to)
+        // Degrees between the two directions, 0 to 180 (0 when either has no length).
+        public static float Angle(Vector3 a, Vector3 b)
         {
-            float denominator = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);
-            if (denominator < 1E-15f) return 0f;
-            float dot = Mathf.Clamp(Dot(from, to) / denominator, -1f, 1f);
-            return (float)Math.Acos(dot) * Mathf.Rad2Deg;
+            return (float)Math.Atan2(Cross(a, b).magnitude, Dot(a, b)) * Mathf.Rad2Deg;
         }
 
-        /// <summary>Linear interpolation, t clamped to [0, 1].</summary>
-        public static Vector3 Lerp(Vector3 a, Vector3 b, float t)
-        {
-            t = Mathf.Clamp01(t);
-            return new Vector3(a.x + (b.x - a.x) * t, a.y + (b.y - a.y) * t, a.z + (b.z - a.z) * t);
-        }
+        // From a (t = 0) to b (t = 1); t outside is taken as 0 or 1.
+        public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp01(t); }
 
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
         public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
-        public static Vector3 operator -(Vector3 a) { return new Vector3(-a.x, -a.y, -a.z); }
-        public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator *(float d, Vector3 a) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-        public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
+        public static Vector3 operator -(Vector3 v) { return new Vector3(-v.x, -v.y, -v.z); }
+        public static Vector3 operator *(Vector3 v, float f) { return new Vector3(v.x * f, v.y * f, v.z * f); }
+        public static Vector3 operator *(float f, Vector3 v) { return v * f; }
+        public static Vector3 operator /(Vector3 v, float f) { return new Vector3(v.x / f, v.y / f, v.z / f); }
 
-        /// <summary>Unity's tolerant equality: the vectors differ by less than 1e-5.</summary>
-        public static bool operator ==(Vector3 lhs, Vector3 rhs) { return (lhs - rhs).sqrMagnitude < kEpsilon * kEpsilon; }
-        public static bool operator !=(Vector3 lhs, Vector3 rhs) { return !(lhs == rhs); }
+        // == takes points closer than 1e-5 as the same; Equals is exact, component by component.
+        public static bool operator ==(Vector3 a, Vector3 b) { return Distance(a, b) < 1e-5f; }
+        public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
 
-        public override bool Equals(object other)
+        public override bool Equals(object obj)
         {
-            if (!(other is Vector3)) return false;
-            Vector3 v = (Vector3)other;
-            return x.Equals(v.x) && y.Equals(v.y) && z.Equals(v.z);
+            if (!(obj is Vector3)) return false;
+            Vector3 o = (Vector3)obj;
+            return x == o.x && y == o.y && z == o.z;
         }
 
-        public override int GetHashCode() { return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2); }
-
-        public override string ToString() { return string.Format("({0:F1}, {1:F1}, {2:F1})", x, y, z); }
+        public override int GetHashCode() { return (x, y, z).GetHashCode(); }
     }
 
     public struct Vector4
@@ -112,45 +111,61 @@ namespace UnityEngine
         public float z;
         public float w;
 
-        public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        public Vector4(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
 
         public static Vector4 zero { get { return new Vector4(0f, 0f, 0f, 0f); } }
 
         public static Vector4 operator +(Vector4 a, Vector4 b) { return new Vector4(a.x + b.x, a.y + b.y, a.z + b.z, a.w + b.w); }
     }
 
+    // A rotation as a unit quaternion: (x, y, z) = axis * sin(angle / 2), w = cos(angle / 2).
     public struct Quaternion
     {
-        public float x;
-        public float y;
-        public float z;
-        public float w;
+        private float x;
+        private float y;
+        private float z;
+        private float w;
 
-        public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+        private Quaternion(float x, float y, float z, float w)
+        {
+            this.x = x;
+            this.y = y;
+            this.z = z;
+            this.w = w;
+        }
+
+        private Quaternion(Vector3 axisPart, float w) : this(axisPart.x, axisPart.y, axisPart.z, w) { }
+
+        private Vector3 AxisPart { get { return new Vector3(x, y, z); } }
+
+        private float SquaredLength { get { return x * x + y * y + z * z + w * w; } }
 
         public static Quaternion identity { get { return new Quaternion(0f, 0f, 0f, 1f); } }
 
-        public static float Dot(Quaternion a, Quaternion b) { return a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w; }
-
-        /// <summary>Rotation of angle degrees around axis (identity for a zero axis).</summary>
+        // Rotation of angle degrees around axis (identity for a zero axis).
         public static Quaternion AngleAxis(float angle, Vector3 axis)
         {
-            Vector3 n = axis.normalized;
-            if (n.sqrMagnitude == 0f) return identity;
-            double half = angle * Mathf.Deg2Rad * 0.5;
-            float s = (float)Math.Sin(half);
-            return new Quaternion(n.x * s, n.y * s, n.z * s, (float)Math.Cos(half));
+            Vector3 unit = axis.normalized;
+            if (unit.sqrMagnitude == 0f) return identity;
+            double half = angle * Mathf.Deg2Rad / 2.0;
+            return new Quaternion(unit * (float)Math.Sin(half), (float)Math.Cos(half));
         }
 
-        /// <summary>Rotates z degrees around z, then x degrees around x, then y degrees around y (Unity's order).</summary>
+        // Turns z degrees around z, then x degrees around x, then y degrees around y.
         public static Quaternion Euler(float x, float y, float z)
         {
             return AngleAxis(y, Vector3.up) * AngleAxis(x, Vector3.right) * AngleAxis(z, Vector3.forward);
         }
 
-        public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
+        public static Quaternion Euler(Vector3 angles) { return Euler(angles.x, angles.y, angles.z); }
 
-        /// <summary>The Euler angles (degrees, each in [0, 360)) that Euler() turns back into this rotation.</summary>
+        // The angles (degrees, each in [0, 360)) that Euler() turns back into this rotation.
         public Vector3 eulerAngles
         {
             get
@@ -182,12 +197,12 @@ namespace UnityEngine
 
         public static Quaternion Inverse(Quaternion q)
         {
-            float n = Dot(q, q);
+            float n = q.SquaredLength;
             if (n == 0f) return identity;
-            return new Quaternion(-q.x / n, -q.y / n, -q.z / n, q.w / n);
+            return new Quaternion(-q.AxisPart / n, q.w / n);
         }
 
-        /// <summary>Rotation whose forward (z) is <paramref name="forward"/> and whose up is as close to <paramref name="upwards"/> as it can be.</summary>
+        // The rotation whose forward (z) is forward and whose up is as close to upwards as it can be.
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             Vector3 f = forward.normalized;
@@ -228,14 +243,14 @@ namespace UnityEngine
                 float s = (float)Math.Sqrt(1f + m22 - m00 - m11) * 2f;
                 q = new Quaternion((m02 + m20) / s, (m12 + m21) / s, 0.25f * s, (m10 - m01) / s);
             }
-            return Normalize(q);
+            return ToUnit(q);
         }
 
-        /// <summary>The shortest rotation that turns the direction <paramref name="fromDirection"/> into <paramref name="toDirection"/>.</summary>
-        public static Quaternion FromToRotation(Vector3 fromDirection, Vector3 toDirection)
+        // The shortest rotation that turns the direction from into the direction to.
+        public static Quaternion FromToRotation(Vector3 from, Vector3 to)
         {
-            Vector3 a = fromDirection.normalized;
-            Vector3 b = toDirection.normalized;
+            Vector3 a = from.normalized;
+            Vector3 b = to.normalized;
             if (a.sqrMagnitude == 0f || b.sqrMagnitude == 0f) return identity;
             float d = Vector3.Dot(a, b);
             if (d >= 0.999999f) return identity;
@@ -245,132 +260,96 @@ namespace UnityEngine
                 if (axis.sqrMagnitude < 1E-06f) axis = Vector3.Cross(Vector3.up, a);
                 return AngleAxis(180f, axis);
             }
-            Vector3 c = Vector3.Cross(a, b);
-            return Normalize(new Quaternion(c.x, c.y, c.z, 1f + d));
+            return ToUnit(new Quaternion(Vector3.Cross(a, b), 1f + d));
         }
 
-        /// <summary>Angle in degrees between two rotations.</summary>
+        // Degrees of the rotation that takes a to b.
         public static float Angle(Quaternion a, Quaternion b)
         {
-            float dot = Math.Min(Math.Abs(Dot(a, b)), 1f);
-            return dot > 0.999999f ? 0f : (float)Math.Acos(dot) * 2f * Mathf.Rad2Deg;
+            Quaternion between = Inverse(a) * b;
+            return 2f * (float)Math.Atan2(between.AxisPart.magnitude, Math.Abs(between.w)) * Mathf.Rad2Deg;
         }
 
-        /// <summary>Normalized linear interpolation along the shorter way, t clamped to [0, 1].</summary>
+        // Blends a into b along the shorter way (t taken in [0, 1]), then brings the result back to length 1.
         public static Quaternion Lerp(Quaternion a, Quaternion b, float t)
         {
             t = Mathf.Clamp01(t);
-            float sign = Dot(a, b) < 0f ? -1f : 1f;
-            return Normalize(new Quaternion(
-                a.x + (sign * b.x - a.x) * t,
-                a.y + (sign * b.y - a.y) * t,
-                a.z + (sign * b.z - a.z) * t,
-                a.w + (sign * b.w - a.w) * t));
+            if (a.x * b.x + a.y * b.y + a.z * b.z + a.w * b.w < 0f) b = new Quaternion(-b.AxisPart, -b.w);
+            return ToUnit(new Quaternion(a.AxisPart + (b.AxisPart - a.AxisPart) * t, a.w + (b.w - a.w) * t));
         }
 
-        private static Quaternion Normalize(Quaternion q)
+        private static Quaternion ToUnit(Quaternion q)
         {
-            float mag = (float)Math.Sqrt(Dot(q, q));
-            if (mag < Mathf.Epsilon) return identity;
-            return new Quaternion(q.x / mag, q.y / mag, q.z / mag, q.w / mag);
+            float length = (float)Math.Sqrt(q.SquaredLength);
+            if (length == 0f) return identity;
+            return new Quaternion(q.AxisPart / length, q.w / length);
         }
 
-        /// <summary>Rotation rhs followed by rotation lhs.</summary>
-        public static Quaternion operator *(Quaternion lhs, Quaternion rhs)
+        // Rotation b followed by rotation a.
+        public static Quaternion operator *(Quaternion a, Quaternion b)
         {
-            return new Quaternion(
-                lhs.w * rhs.x + lhs.x * rhs.w + lhs.y * rhs.z - lhs.z * rhs.y,
-                lhs.w * rhs.y + lhs.y * rhs.w + lhs.z * rhs.x - lhs.x * rhs.z,
-                lhs.w * rhs.z + lhs.z * rhs.w + lhs.x * rhs.y - lhs.y * rhs.x,
-                lhs.w * rhs.w - lhs.x * rhs.x - lhs.y * rhs.y - lhs.z * rhs.z);
+            Vector3 va = a.AxisPart;
+            Vector3 vb = b.AxisPart;
+            return new Quaternion(a.w * vb + b.w * va + Vector3.Cross(va, vb), a.w * b.w - Vector3.Dot(va, vb));
         }
 
-        /// <summary>The point rotated by the rotation.</summary>
-        public static Vector3 operator *(Quaternion rotation, Vector3 point)
+        // The point turned by the rotation.
+        public static Vector3 operator *(Quaternion q, Vector3 point)
         {
-            float x2 = rotation.x * 2f, y2 = rotation.y * 2f, z2 = rotation.z * 2f;
-            float xx = rotation.x * x2, yy = rotation.y * y2, zz = rotation.z * z2;
-            float xy = rotation.x * y2, xz = rotation.x * z2, yz = rotation.y * z2;
-            float wx = rotation.w * x2, wy = rotation.w * y2, wz = rotation.w * z2;
-            return new Vector3(
-                (1f - (yy + zz)) * point.x + (xy - wz) * point.y + (xz + wy) * point.z,
-                (xy + wz) * point.x + (1f - (xx + zz)) * point.y + (yz - wx) * point.z,
-                (xz - wy) * point.x + (yz + wx) * point.y + (1f - (xx + yy)) * point.z);
+            Vector3 axis = q.AxisPart;
+            Vector3 t = 2f * Vector3.Cross(axis, point);
+            return point + q.w * t + Vector3.Cross(axis, t);
         }
     }
 
     public struct Rect
     {
-        private float m_XMin;
-        private float m_YMin;
-        private float m_Width;
-        private float m_Height;
+        public float x;
+        public float y;
+        public float width;
+        public float height;
 
         public Rect(float x, float y, float width, float height)
         {
-            m_XMin = x; m_YMin = y; m_Width = width; m_Height = height;
+            this.x = x;
+            this.y = y;
+            this.width = width;
+            this.height = height;
         }
 
-        public float x { get { return m_XMin; } set { m_XMin = value; } }
-        public float y { get { return m_YMin; } set { m_YMin = value; } }
-        public float width { get { return m_Width; } set { m_Width = value; } }
-        public float height { get { return m_Height; } set { m_Height = value; } }
-
-        public Vector2 center { get { return new Vector2(m_XMin + m_Width / 2f, m_YMin + m_Height / 2f); } }
+        public Vector2 center { get { return new Vector2(x + width * 0.5f, y + height * 0.5f); } }
     }
 
+    // Rays hit nothing here (see Physics), so a ray carries nothing.
     public struct Ray
     {
-        private Vector3 m_Origin;
-        private Vector3 m_Direction;
-
-        /// <summary>A ray from origin along direction (normalized, as Unity).</summary>
-        public Ray(Vector3 origin, Vector3 direction)
-        {
-            m_Origin = origin;
-            m_Direction = direction.normalized;
-        }
-
-        public Vector3 origin { get { return m_Origin; } }
-        public Vector3 direction { get { return m_Direction; } }
     }
 
     public static class Mathf
     {
         public const float Deg2Rad = (float)(Math.PI / 180.0);
         public const float Rad2Deg = (float)(180.0 / Math.PI);
-        public static readonly float Epsilon = float.Epsilon;
 
         public static float Abs(float f) { return Math.Abs(f); }
-        public static float Min(float a, float b) { return a < b ? a : b; }
-        public static int Min(int a, int b) { return a < b ? a : b; }
-        public static float Max(float a, float b) { return a > b ? a : b; }
-        public static int Max(int a, int b) { return a > b ? a : b; }
+        public static float Min(float a, float b) { return Math.Min(a, b); }
+        public static int Min(int a, int b) { return Math.Min(a, b); }
+        public static float Max(float a, float b) { return Math.Max(a, b); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
         public static float Sin(float f) { return (float)Math.Sin(f); }
         public static float Cos(float f) { return (float)Math.Cos(f); }
         public static float Acos(float f) { return (float)Math.Acos(f); }
         public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 
-        /// <summary>1 for zero or positive, -1 for negative (as Unity).</summary>
-        public static float Sign(float f) { return f >= 0f ? 1f : -1f; }
+        // -1 for a negative number, else 1 (zero included).
+        public static float Sign(float f) { return f < 0f ? -1f : 1f; }
 
-        public static float Clamp(float value, float min, float max)
-        {
-            if (value < min) return min;
-            if (value > max) return max;
-            return value;
-        }
+        public static float Clamp(float value, float min, float max) { return value < min ? min : (value > max ? max : value); }
 
-        public static int Clamp(int value, int min, int max)
-        {
-            if (value < min) return min;
-            if (value > max) return max;
-            return value;
-        }
+        public static int Clamp(int value, int min, int max) { return value < min ? min : (value > max ? max : value); }
 
         public static float Clamp01(float value) { return Clamp(value, 0f, 1f); }
 
-        /// <summary>Linear interpolation, t clamped to [0, 1].</summary>
+        // From a (t = 0) to b (t = 1); t outside is taken as 0 or 1.
         public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp01(t); }
     }
 }

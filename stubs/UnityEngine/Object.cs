@@ -21,8 +21,6 @@ namespace UnityEngine
         internal virtual string GetName() { return m_name; }
         internal virtual void SetName(string value) { m_name = value ?? ""; }
 
-        public int GetInstanceID() { return m_instanceId; }
-
         // Unity: a destroyed object compares equal to null (and to itself), a live one only to itself.
         private static bool CompareBaseObjects(Object lhs, Object rhs)
         {
