@@ -5,8 +5,8 @@ namespace UnityEngine
 {
     public class Object
     {
-        private static int s_nextId;
-        private int m_instanceId = System.Threading.Interlocked.Increment(ref s_nextId);
+        private static int _lastId;
+        private int _id = System.Threading.Interlocked.Increment(ref _lastId);
         private string m_name = "";
         internal bool m_destroyed;
 
@@ -21,29 +21,27 @@ namespace UnityEngine
         internal virtual string GetName() { return m_name; }
         internal virtual void SetName(string value) { m_name = value ?? ""; }
 
-        // Unity: a destroyed object compares equal to null (and to itself), a live one only to itself.
-        private static bool CompareBaseObjects(Object lhs, Object rhs)
+        // A destroyed object counts as null; otherwise an object equals only itself.
+        private static bool Same(Object a, Object b)
         {
-            bool lhsNull = (object)lhs == null;
-            bool rhsNull = (object)rhs == null;
-            if (lhsNull && rhsNull) return true;
-            if (rhsNull) return lhs.m_destroyed;
-            if (lhsNull) return rhs.m_destroyed;
-            return ReferenceEquals(lhs, rhs);
+            if (ReferenceEquals(a, b)) return true;
+            if ((object)a == null) return b.m_destroyed;
+            if ((object)b == null) return a.m_destroyed;
+            return false;
         }
 
-        public static bool operator ==(Object x, Object y) { return CompareBaseObjects(x, y); }
-        public static bool operator !=(Object x, Object y) { return !CompareBaseObjects(x, y); }
-        public static implicit operator bool(Object exists) { return !CompareBaseObjects(exists, null); }
+        public static bool operator ==(Object x, Object y) { return Same(x, y); }
+        public static bool operator !=(Object x, Object y) { return !Same(x, y); }
+        public static implicit operator bool(Object exists) { return !Same(exists, null); }
 
         public override bool Equals(object other)
         {
             Object o = other as Object;
             if (o == null && other != null && !(other is Object)) return false;
-            return CompareBaseObjects(this, o);
+            return Same(this, o);
         }
 
-        public override int GetHashCode() { return m_instanceId; }
+        public override int GetHashCode() { return _id; }
 
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
@@ -51,7 +49,7 @@ namespace UnityEngine
         internal Object CloneShallow()
         {
             Object copy = (Object)MemberwiseClone();
-            copy.m_instanceId = System.Threading.Interlocked.Increment(ref s_nextId);
+            copy._id = System.Threading.Interlocked.Increment(ref _lastId);
             copy.m_destroyed = false;
             return copy;
         }
