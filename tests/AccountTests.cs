@@ -229,9 +229,7 @@ public class AccountTests
     [Fact]
     public void NewerServerVersionPromptsInTheLobby()
     {
-        string data = GameRun.CopyData();
-        File.WriteAllText(Path.Combine(data, "stubs/GameServer/www/android_ver/Version.txt"), "1.5.1");
-        using (GameRun run = new GameRun(data))
+        using (GameRun run = new GameRun(GameRun.VersionData("1.5.1")))
         {
             string log = run.Play("wait 7; show; click Button_DoubleConfirm; wait 1; show");
             string[] screens = GameRun.Screens(log);

@@ -78,6 +78,14 @@ public sealed class GameRun : IDisposable
         return data;
     }
 
+    // A copy of the server's files that offers the given app version.
+    public static string VersionData(string version)
+    {
+        string data = CopyData();
+        File.WriteAllText(Path.Combine(data, "stubs/GameServer/www/android_ver/Version.txt"), version);
+        return data;
+    }
+
     static void Copy(string from, string to)
     {
         Directory.CreateDirectory(to);

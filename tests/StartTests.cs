@@ -27,9 +27,7 @@ public class StartTests
     [Fact]
     public void NewerMinorVersionForcesTheUpdate()
     {
-        string data = GameRun.CopyData();
-        File.WriteAllText(Path.Combine(data, "stubs/GameServer/www/android_ver/Version.txt"), "1.6.0");
-        using (GameRun run = new GameRun(data))
+        using (GameRun run = new GameRun(GameRun.VersionData("1.6.0")))
         {
             string log = run.Play(Boot + "; click Button_SingleConfirm; wait 1; show");
             Assert.Contains("loadingState \"正在比对游戏版本\"", log);
