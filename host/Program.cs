@@ -93,12 +93,7 @@ static class Program
         {
             case "click": Click(go); break;
             case "type": go.GetComponent<UIInput>().value = rest; break;
-            case "submit":
-                UIInput input = go.GetComponent<UIInput>();
-                UIInput.current = input;
-                EventDelegate.Execute(input.onSubmit);
-                UIInput.current = null;
-                break;
+            case "submit": go.GetComponent<UIInput>().Submit(); break;
             case "select": go.GetComponent<UIPopupList>().value = rest; break;
             default: Console.WriteLine("[Host] unknown command: " + cmd); break;
         }

@@ -7,103 +7,42 @@ public class UIButtonColor : MonoBehaviour
     public enum State
     {
         Normal,
-        Hover,
         Pressed,
-        Disabled,
-    }
-
-    public GameObject tweenTarget;
-
-    protected State mState = State.Normal;
-    protected bool mInitDone = false;
-
-    public State state
-    {
-        get { return mState; }
-        set { SetState(value, false); }
-    }
-
-    protected virtual void Awake()
-    {
-        if (!mInitDone) OnInit();
-    }
-
-    protected virtual void OnInit()
-    {
-        mInitDone = true;
-        if (tweenTarget == null) tweenTarget = gameObject;
-    }
-
-    public virtual void SetState(State state, bool instant)
-    {
-        if (!mInitDone) OnInit();
-        mState = state;
     }
 }
 
-// Its onClick list is run by whoever clicks (the host), as UICamera would.
+// The host runs its onClick list when it clicks it. Its object's sprite shows normalSprite (at first the name the
+// sprite has), or pressedSprite while the code holds the button pressed.
 public class UIButton : UIButtonColor
 {
-    public static UIButton current;
-
     public List<EventDelegate> onClick = new List<EventDelegate>();
 
     public string pressedSprite;
 
-    string mNormalSprite;
-    UISprite mSprite;
-
-    public bool isEnabled
-    {
-        get
-        {
-            if (!enabled) return false;
-            Collider col = GetComponent<Collider>();
-            return col == null || col.enabled;
-        }
-    }
+    string idleSprite;
+    bool held = false;
 
     public string normalSprite
     {
-        get
-        {
-            if (!mInitDone) OnInit();
-            return mNormalSprite;
-        }
         set
         {
-            if (!mInitDone) OnInit();
-            if (mSprite != null && !string.IsNullOrEmpty(mNormalSprite) && mNormalSprite == mSprite.spriteName)
-            {
-                mNormalSprite = value;
-                SetSprite(value);
-            }
-            else
-            {
-                mNormalSprite = value;
-                if (mState == State.Normal) SetSprite(value);
-            }
+            idleSprite = value;
+            if (!held || string.IsNullOrEmpty(pressedSprite)) ShowSprite(value);
         }
     }
 
-    protected override void OnInit()
+    public void SetState(State state, bool instant)
     {
-        base.OnInit();
-        mSprite = tweenTarget.GetComponent<UISprite>();
-        if (mSprite != null) mNormalSprite = mSprite.spriteName;
+        UISprite sprite = GetComponent<UISprite>();
+        if (idleSprite == null && sprite != null) idleSprite = sprite.spriteName;
+        held = state == State.Pressed;
+        ShowSprite(held ? pressedSprite : idleSprite);
     }
 
-    public override void SetState(State state, bool immediate)
+    void ShowSprite(string name)
     {
-        base.SetState(state, immediate);
-        if (mSprite == null) return;
-        if (state == State.Pressed) SetSprite(pressedSprite);
-        else if (state == State.Normal || state == State.Hover) SetSprite(mNormalSprite);
-    }
-
-    protected void SetSprite(string sp)
-    {
-        if (mSprite != null && !string.IsNullOrEmpty(sp) && mSprite.spriteName != sp) mSprite.spriteName = sp;
+        UISprite sprite = GetComponent<UISprite>();
+        if (sprite != null && !string.IsNullOrEmpty(name)) sprite.spriteName = name;
     }
 }
 
@@ -126,57 +65,48 @@ public class UIEventListener : MonoBehaviour
     }
 }
 
+// A text field: the host types into it and submits it. Its label shows the value, or the default text while the
+// value is empty and the input not selected.
 public class UIInput : MonoBehaviour
 {
-    public static UIInput current;
-    public static UIInput selection;
-
-    // The label that shows the value, or the default text while the value is empty and the input not selected.
-    public UILabel label;
+    static UIInput selection;
 
     public List<EventDelegate> onSubmit = new List<EventDelegate>();
-    public List<EventDelegate> onChange = new List<EventDelegate>();
 
-    string mValue = "";
-    string mDefaultText = "";
-    bool mDoInit = true;
+    UILabel label;
+    string text = "";
+    string placeholder = "";
+    bool ready = false;
 
     public string value
     {
         get
         {
-            if (mDoInit) Init();
-            return mValue;
+            if (!ready) Init();
+            return text;
         }
         set
         {
-            if (mDoInit) Init();
+            if (!ready) Init();
             value = value ?? "";
-            if (mValue == value) return;
-            mValue = value;
+            if (text == value) return;
+            text = value;
             UpdateLabel();
-            ExecuteOnChange();
         }
     }
 
     public string defaultText
     {
-        get
-        {
-            if (mDoInit) Init();
-            return mDefaultText;
-        }
         set
         {
-            if (mDoInit) Init();
-            mDefaultText = value ?? "";
+            if (!ready) Init();
+            placeholder = value ?? "";
             UpdateLabel();
         }
     }
 
     public bool isSelected
     {
-        get { return selection == this; }
         set
         {
             if (value) selection = this;
@@ -185,75 +115,54 @@ public class UIInput : MonoBehaviour
         }
     }
 
-    protected virtual void Awake()
+    void Awake()
     {
-        if (mDoInit) Init();
+        if (!ready) Init();
     }
 
+    // The first label below, active or not, is the one it shows in; its text then is the default text.
     void Init()
     {
-        mDoInit = false;
-        if (label == null)
-        {
-            UILabel[] labels = GetComponentsInChildren<UILabel>(true);
-            if (labels.Length > 0) label = labels[0];
-        }
-        if (label != null) mDefaultText = label.text;
+        ready = true;
+        UILabel[] labels = GetComponentsInChildren<UILabel>(true);
+        if (labels.Length > 0) label = labels[0];
+        if (label != null) placeholder = label.text;
     }
 
     void UpdateLabel()
     {
         if (label == null) return;
-        label.text = (string.IsNullOrEmpty(mValue) && !isSelected) ? mDefaultText : mValue;
+        label.text = (text.Length == 0 && selection != this) ? placeholder : text;
     }
 
-    void ExecuteOnChange()
-    {
-        if (current == null && EventDelegate.IsValid(onChange))
-        {
-            current = this;
-            EventDelegate.Execute(onChange);
-            current = null;
-        }
-    }
-
-    // What the return key does on a selected input: runs onSubmit.
+    // What the return key does: runs onSubmit.
     public void Submit()
     {
-        if (!NGUITools.GetActive(this)) return;
-        if (current == null)
-        {
-            current = this;
-            EventDelegate.Execute(onSubmit);
-            current = null;
-        }
+        EventDelegate.Execute(onSubmit);
     }
 }
 
+// Selecting an item shows it in the first label below and runs onChange.
 public class UIPopupList : MonoBehaviour
 {
-    public static UIPopupList current;
-
     public List<string> items = new List<string>();
-    public List<object> itemData = new List<object>();
     public List<EventDelegate> onChange = new List<EventDelegate>();
-    // The label that shows the selection; as with UIInput, the first UILabel below when the layout sets none.
-    public UILabel textLabel;
 
-    string mSelectedItem;
-    bool mExecuting = false;
+    List<object> itemData = new List<object>();
+    string chosen;
+    bool running = false;
 
     // Setting a different value runs onChange.
     public string value
     {
-        get { return mSelectedItem; }
+        get { return chosen; }
         set
         {
-            if (mSelectedItem == value) return;
-            mSelectedItem = value;
-            if (textLabel == null) textLabel = GetComponentInChildren<UILabel>();
+            if (chosen == value) return;
+            chosen = value;
+            UILabel textLabel = GetComponentInChildren<UILabel>();
             if (textLabel != null) textLabel.text = value;
-            if (mSelectedItem != null) TriggerCallbacks();
+            if (chosen != null) RunOnChange();
         }
     }
 
@@ -261,7 +170,7 @@ public class UIPopupList : MonoBehaviour
     {
         get
         {
-            int index = items.IndexOf(mSelectedItem);
+            int index = items.IndexOf(chosen);
             return index > -1 && index < itemData.Count ? itemData[index] : null;
         }
     }
@@ -278,72 +187,63 @@ public class UIPopupList : MonoBehaviour
         itemData.Add(data);
     }
 
-    // As NGUI: the first frame selects the first item, or re-applies the current one, and so runs onChange.
-    protected virtual void Start()
+    // The first frame selects the first item, or sets the chosen one again, and so runs onChange.
+    void Start()
     {
-        if (string.IsNullOrEmpty(mSelectedItem))
+        if (string.IsNullOrEmpty(chosen))
         {
             if (items.Count > 0) value = items[0];
         }
         else
         {
-            string s = mSelectedItem;
-            mSelectedItem = null;
+            string s = chosen;
+            chosen = null;
             value = s;
         }
     }
 
-    protected void TriggerCallbacks()
+    void RunOnChange()
     {
-        if (mExecuting) return;
-        mExecuting = true;
-        UIPopupList old = current;
-        current = this;
+        if (running) return;
+        running = true;
         EventDelegate.Execute(onChange);
-        current = old;
-        mExecuting = false;
+        running = false;
     }
 }
 
-public class UIProgressBar : MonoBehaviour
+public class UISlider : MonoBehaviour
 {
-    float mValue = 1f;
+    float level = 1f;
 
     public float value
     {
-        get { return mValue; }
-        set { mValue = value < 0f ? 0f : (value > 1f ? 1f : value); }
+        get { return level; }
+        set { level = Mathf.Clamp01(value); }
     }
-}
-
-public class UISlider : UIProgressBar
-{
 }
 
 public class UIScrollView : MonoBehaviour
 {
-    Vector3 mStartPosition;
-    Vector2 mStartClipOffset;
-    bool mPressed = false;
-    bool mDragStarted = false;
+    Vector3 homePosition;
+    Vector2 homeClipOffset;
 
-    // Nothing drags a scroll view here, so it is never dragging.
-    public bool isDragging { get { return mPressed && mDragStarted; } }
+    // Nothing drags a scroll view here.
+    public bool isDragging { get { return false; } }
 
-    protected virtual void Awake()
+    void Awake()
     {
-        mStartPosition = transform.localPosition;
+        homePosition = transform.localPosition;
         UIPanel panel = GetComponent<UIPanel>();
-        if (panel != null) mStartClipOffset = panel.clipOffset;
+        if (panel != null) homeClipOffset = panel.clipOffset;
     }
 
     // Scrolls back to where the content started.
     public void ResetPosition()
     {
         if (!NGUITools.GetActive(this)) return;
-        transform.localPosition = mStartPosition;
+        transform.localPosition = homePosition;
         UIPanel panel = GetComponent<UIPanel>();
-        if (panel != null) panel.clipOffset = mStartClipOffset;
+        if (panel != null) panel.clipOffset = homeClipOffset;
     }
 }
 
@@ -361,17 +261,17 @@ public class UIGrid : MonoBehaviour
 
     public void Reposition()
     {
-        Transform myTrans = transform;
-        int x = 0, y = 0;
-        for (int i = 0; i < myTrans.childCount; ++i)
+        int column = 0, row = 0;
+        for (int i = 0; i < transform.childCount; i++)
         {
-            Transform t = myTrans.GetChild(i);
-            if (!t.gameObject.activeSelf) continue;
-            t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, t.localPosition.z);
-            if (++x >= maxPerLine && maxPerLine > 0)
+            Transform child = transform.GetChild(i);
+            if (!child.gameObject.activeSelf) continue;
+            child.localPosition = new Vector3(cellWidth * column, -cellHeight * row, child.localPosition.z);
+            column++;
+            if (maxPerLine > 0 && column == maxPerLine)
             {
-                x = 0;
-                ++y;
+                column = 0;
+                row++;
             }
         }
     }

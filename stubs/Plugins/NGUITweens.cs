@@ -1,4 +1,6 @@
-// Stand-in for NGUI: UITweener and TweenAlpha/TweenPosition/TweenScale/TweenColor, UIPlayTween; tweens run over their duration in Update.
+// Stand-in for NGUI: the tweens (UITweener and TweenAlpha/TweenPosition/TweenScale/TweenColor) and UIPlayTween.
+// A tween is enabled from the start; each Update moves it on by the frame time over its run (a second unless Begin
+// says otherwise) and, once it ends, disables it and runs onFinished.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -17,196 +19,111 @@ public abstract class UITweener : MonoBehaviour
         Loop,
     }
 
-    public static UITweener current;
-
     public Method method = Method.Linear;
     public Style style = Style.Once;
-    public float delay = 0f;
-    public float duration = 1f;
-    public int tweenGroup = 0;
 
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
-    bool mStarted = false;
-    float mStartTime = 0f;
-    float mDuration = 0f;
-    float mAmountPerDelta = 1000f;
-    float mFactor = 0f;
+    float seconds = 1f;
+    float done;          // how far along the run: 0 at its start value, 1 at its end value
+    bool backwards;
 
-    float amountPerDelta
+    void Update()
     {
-        get
+        float step = seconds > 0f ? Time.deltaTime / seconds : 1f;
+        done += backwards ? -step : step;
+        if (style == Style.Loop)
         {
-            if (duration == 0f) return 1000f;
-            if (mDuration != duration)
-            {
-                mDuration = duration;
-                mAmountPerDelta = Math.Abs(1f / duration) * Math.Sign(mAmountPerDelta);
-            }
-            return mAmountPerDelta;
+            done -= (float)Math.Floor(done);
+            Show();
+            return;
         }
+        bool ended = backwards ? done <= 0f : done >= 1f;
+        done = Mathf.Clamp01(done);
+        Show();
+        if (!ended) return;
+        enabled = false;
+        EventDelegate.Execute(onFinished);
     }
 
-    // Advances the factor by the frame time; a Once tween that reaches its end applies the end value,
-    // disables itself and runs onFinished (one-shot delegates are dropped afterwards).
-    protected virtual void Update()
+    void Show()
     {
-        float delta = Time.deltaTime;
-        float time = Time.time;
-
-        if (!mStarted)
-        {
-            mStarted = true;
-            mStartTime = time + delay;
-        }
-        if (time < mStartTime) return;
-
-        mFactor += amountPerDelta * delta;
-
-        if (style == Style.Loop && mFactor > 1f) mFactor -= (float)Math.Floor(mFactor);
-
-        if (style == Style.Once && (duration == 0f || mFactor > 1f || mFactor < 0f))
-        {
-            mFactor = Math.Max(0f, Math.Min(1f, mFactor));
-            Sample(mFactor, true);
-            enabled = false;
-
-            if (current == null)
-            {
-                UITweener before = current;
-                current = this;
-                List<EventDelegate> temp = onFinished;
-                onFinished = new List<EventDelegate>();
-                EventDelegate.Execute(temp);
-                for (int i = 0; i < temp.Count; ++i)
-                {
-                    EventDelegate ed = temp[i];
-                    if (ed != null && !ed.oneShot) EventDelegate.Add(onFinished, ed, ed.oneShot);
-                }
-                current = before;
-            }
-        }
-        else Sample(mFactor, false);
+        float t = method == Method.EaseOut ? 1f - (1f - done) * (1f - done) : done;
+        Apply(t);
     }
 
-    protected virtual void OnDisable()
+    // Puts the value at the given point of the run, 0 the start and 1 the end.
+    protected abstract void Apply(float t);
+
+    public void AddOnFinished(EventDelegate.Callback callback)
     {
-        mStarted = false;
+        EventDelegate.Add(onFinished, new EventDelegate(callback));
     }
 
-    public void SetOnFinished(EventDelegate.Callback del)
+    public void SetOnFinished(EventDelegate.Callback callback)
     {
-        EventDelegate.Set(onFinished, del);
+        onFinished.Clear();
+        onFinished.Add(new EventDelegate(callback));
     }
-
-    public void AddOnFinished(EventDelegate.Callback del)
-    {
-        EventDelegate.Add(onFinished, del);
-    }
-
-    public void Sample(float factor, bool isFinished)
-    {
-        float val = Math.Max(0f, Math.Min(1f, factor));
-        if (method == Method.EaseOut) val = (float)Math.Sin(0.5 * Math.PI * val);
-        OnUpdate(val, isFinished);
-    }
-
-    protected abstract void OnUpdate(float factor, bool isFinished);
 
     public void PlayForward()
     {
-        Play(true);
+        Run(true);
     }
 
-    public void Play(bool forward)
+    internal void Run(bool forward)
     {
-        mAmountPerDelta = Math.Abs(amountPerDelta);
-        if (!forward) mAmountPerDelta = -mAmountPerDelta;
-        if (!enabled)
-        {
-            enabled = true;
-            mStarted = false;
-        }
-        Update();
+        backwards = !forward;
+        enabled = true;
     }
 
+    // Back to where the run starts in its present direction.
     public void ResetToBeginning()
     {
-        mStarted = false;
-        mFactor = amountPerDelta < 0f ? 1f : 0f;
-        Sample(mFactor, false);
+        done = backwards ? 1f : 0f;
+        Show();
     }
 
-    public static T Begin<T>(GameObject go, float duration) where T : UITweener
+    // The object's tween of type T (added if it has none), made to run once, forward from its start, over the seconds.
+    protected static T Restart<T>(GameObject go, float seconds) where T : UITweener
     {
-        T comp = null;
-        T[] comps = NGUITools.GetOwnComponents<T>(go);
-        for (int i = 0; i < comps.Length; ++i)
-        {
-            if (comps[i] != null && comps[i].tweenGroup == 0)
-            {
-                comp = comps[i];
-                break;
-            }
-        }
-        if (comp == null) comp = go.AddComponent<T>();
-        comp.mStarted = false;
-        comp.duration = duration;
-        comp.mFactor = 0f;
-        comp.mAmountPerDelta = Math.Abs(comp.amountPerDelta);
-        comp.style = Style.Once;
-        comp.enabled = true;
-        return comp;
+        T tween = go.GetComponent<T>();
+        if (tween == null) tween = go.AddComponent<T>();
+        tween.seconds = seconds;
+        tween.style = Style.Once;
+        tween.backwards = false;
+        tween.done = 0f;
+        tween.enabled = true;
+        return tween;
     }
 }
 
-// Fades the UIRect (widget or panel) on its object, or the first one below it.
+// Fades the first widget or panel on its object or below it.
 public class TweenAlpha : UITweener
 {
-    public float from = 1f;
-    public float to = 1f;
+    float from = 1f;
+    float to = 1f;
 
-    UIRect mRect;
-
-    UIRect cachedRect
+    UIRect Target()
     {
-        get
-        {
-            if (mRect == null)
-            {
-                mRect = GetComponent<UIRect>();
-                if (mRect == null)
-                {
-                    UIRect[] rects = GetComponentsInChildren<UIRect>(true);
-                    if (rects.Length > 0) mRect = rects[0];
-                }
-            }
-            return mRect;
-        }
+        UIRect[] rects = GetComponentsInChildren<UIRect>(true);
+        return rects.Length > 0 ? rects[0] : null;
     }
 
-    public float value
+    protected override void Apply(float t)
     {
-        get { return cachedRect != null ? cachedRect.alpha : 1f; }
-        set { if (cachedRect != null) cachedRect.alpha = value; }
+        UIRect target = Target();
+        if (target != null) target.alpha = from + (to - from) * t;
     }
 
-    protected override void OnUpdate(float factor, bool isFinished)
-    {
-        value = from + (to - from) * factor;
-    }
-
+    // Fades from the present alpha to the given one.
     public static TweenAlpha Begin(GameObject go, float duration, float alpha)
     {
-        TweenAlpha comp = Begin<TweenAlpha>(go, duration);
-        comp.from = comp.value;
-        comp.to = alpha;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
-        return comp;
+        TweenAlpha tween = Restart<TweenAlpha>(go, duration);
+        UIRect target = tween.Target();
+        tween.from = target != null ? target.alpha : 1f;
+        tween.to = alpha;
+        return tween;
     }
 }
 
@@ -216,128 +133,73 @@ public class TweenPosition : UITweener
     public Vector3 to;
     public bool worldSpace = false;
 
-    public Vector3 value
+    protected override void Apply(float t)
     {
-        get { return worldSpace ? transform.position : transform.localPosition; }
-        set
-        {
-            if (worldSpace) transform.position = value;
-            else transform.localPosition = value;
-        }
+        Vector3 at = Vector3.Lerp(from, to, t);
+        if (worldSpace) transform.position = at;
+        else transform.localPosition = at;
     }
 
-    protected override void OnUpdate(float factor, bool isFinished)
-    {
-        value = from * (1f - factor) + to * factor;
-    }
-
+    // Moves from the present position to the given one.
     public static TweenPosition Begin(GameObject go, float duration, Vector3 pos)
     {
-        TweenPosition comp = Begin<TweenPosition>(go, duration);
-        comp.from = comp.value;
-        comp.to = pos;
-        if (duration <= 0f)
-        {
-            comp.Sample(1f, true);
-            comp.enabled = false;
-        }
-        return comp;
+        TweenPosition tween = Restart<TweenPosition>(go, duration);
+        tween.from = tween.worldSpace ? go.transform.position : go.transform.localPosition;
+        tween.to = pos;
+        return tween;
     }
 }
 
+// Nothing sets this tween's ends, so both are the unit scale: it holds the scale at one while it runs.
 public class TweenScale : UITweener
 {
-    public Vector3 from = Vector3.one;
-    public Vector3 to = Vector3.one;
-
-    public Vector3 value
+    protected override void Apply(float t)
     {
-        get { return transform.localScale; }
-        set { transform.localScale = value; }
-    }
-
-    protected override void OnUpdate(float factor, bool isFinished)
-    {
-        value = from * (1f - factor) + to * factor;
+        transform.localScale = Vector3.one;
     }
 }
 
-// Tints the widget on its object.
+// Nothing sets this tween's ends, so both are white: it holds its widget white while it runs.
 public class TweenColor : UITweener
 {
-    public Color from = Color.white;
-    public Color to = Color.white;
-
-    public Color value
+    protected override void Apply(float t)
     {
-        get
-        {
-            UIWidget w = GetComponent<UIWidget>();
-            return w != null ? w.color : Color.white;
-        }
-        set
-        {
-            UIWidget w = GetComponent<UIWidget>();
-            if (w != null) w.color = value;
-        }
-    }
-
-    protected override void OnUpdate(float factor, bool isFinished)
-    {
-        value = new Color(from.r + (to.r - from.r) * factor, from.g + (to.g - from.g) * factor,
-            from.b + (to.b - from.b) * factor, from.a + (to.a - from.a) * factor);
+        UIWidget widget = GetComponent<UIWidget>();
+        if (widget != null) widget.color = Color.white;
     }
 }
 
-// Plays the tweens of a group on its target (itself by default); onFinished runs when all of them end.
-// As in NGUI it also plays forward when its object is clicked.
+// Plays the tweens of its target (its own object when none is set), and of what is below it with includeChildren;
+// onFinished runs once all the tweens of a play have ended.
 public class UIPlayTween : MonoBehaviour
 {
-    public static UIPlayTween current;
-
     public GameObject tweenTarget;
+    // The tweens here all are of group 0, so a player of another group finds none.
     public int tweenGroup = 0;
     public bool resetOnPlay = false;
     public bool includeChildren = false;
 
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
-    int mActive = 0;
-
-    void OnClick()
-    {
-        if (enabled) Play(true);
-    }
+    List<UITweener> playing = new List<UITweener>();
 
     public void Play(bool forward)
     {
-        mActive = 0;
-        GameObject go = tweenTarget == null ? gameObject : tweenTarget;
-        if (!NGUITools.GetActive(go)) return;
-
-        UITweener[] tweens = includeChildren ? go.GetComponentsInChildren<UITweener>(false) : NGUITools.GetOwnComponents<UITweener>(go);
-        for (int i = 0; i < tweens.Length; ++i)
+        playing.Clear();
+        GameObject target = tweenTarget != null ? tweenTarget : gameObject;
+        if (tweenGroup != 0 || !target.activeInHierarchy) return;
+        playing.AddRange(includeChildren ? target.GetComponentsInChildren<UITweener>(false) : target.GetComponents<UITweener>());
+        foreach (UITweener tween in playing)
         {
-            UITweener tw = tweens[i];
-            if (tw.tweenGroup != tweenGroup) continue;
-            ++mActive;
-            if (resetOnPlay)
-            {
-                tw.Play(forward);
-                tw.ResetToBeginning();
-            }
-            EventDelegate.Add(tw.onFinished, OnFinished, true);
-            tw.Play(forward);
+            tween.Run(forward);
+            if (resetOnPlay) tween.ResetToBeginning();
         }
     }
 
-    void OnFinished()
+    void Update()
     {
-        if (--mActive == 0 && current == null)
-        {
-            current = this;
-            EventDelegate.Execute(onFinished);
-            current = null;
-        }
+        if (playing.Count == 0 || playing.Exists(t => t != null && t.enabled)) return;
+        playing.Clear();
+        EventDelegate.Execute(onFinished);
     }
 }

@@ -9,7 +9,7 @@ public abstract class UIRect : MonoBehaviour
     public Transform cachedTransform { get { return transform; } }
 
     // Alpha times the alpha of every panel above.
-    public float finalAlpha
+    protected float finalAlpha
     {
         get
         {
@@ -23,51 +23,51 @@ public abstract class UIRect : MonoBehaviour
 
 public class UIWidget : UIRect
 {
-    Color mColor = Color.white;
-    int mWidth = 100;
-    int mHeight = 100;
-    int mDepth = 0;
+    Color tint = Color.white;
+    int sizeX = 100;
+    int sizeY = 100;
+    int order = 0;
 
     public Color color
     {
-        get { return mColor; }
-        set { mColor = value; }
+        get { return tint; }
+        set { tint = value; }
     }
 
     public override float alpha
     {
-        get { return mColor.a; }
-        set { mColor.a = value; }
+        get { return tint.a; }
+        set { tint.a = value; }
     }
 
     public int width
     {
-        get { return mWidth; }
-        set { mWidth = Math.Max(value, 2); }
+        get { return sizeX; }
+        set { sizeX = Math.Max(value, 2); }
     }
 
     public int height
     {
-        get { return mHeight; }
-        set { mHeight = Math.Max(value, 2); }
+        get { return sizeY; }
+        set { sizeY = Math.Max(value, 2); }
     }
 
     public int depth
     {
-        get { return mDepth; }
-        set { mDepth = value; }
+        get { return order; }
+        set { order = value; }
     }
 
     public UIPanel panel { get { return NGUITools.FindInParents<UIPanel>(transform); } }
 
     protected override UIPanel parentPanel { get { return panel; } }
 
-    public int raycastDepth
+    internal int raycastDepth
     {
         get
         {
             UIPanel p = panel;
-            return p != null ? p.depth * 1000 + mDepth : mDepth;
+            return p != null ? p.depth * 1000 + order : order;
         }
     }
 
@@ -78,7 +78,7 @@ public class UIWidget : UIRect
     {
         get
         {
-            float x0 = -0.5f * mWidth, y0 = -0.5f * mHeight, x1 = x0 + mWidth, y1 = y0 + mHeight;
+            float x0 = -0.5f * sizeX, y0 = -0.5f * sizeY, x1 = x0 + sizeX, y1 = y0 + sizeY;
             return new Vector3[]
             {
                 new Vector3(x0, y0, 0f), new Vector3(x0, y1, 0f), new Vector3(x1, y1, 0f), new Vector3(x1, y0, 0f),
@@ -100,27 +100,27 @@ public class UIWidget : UIRect
 
 public class UILabel : UIWidget
 {
-    string mText = "";
+    string shown = "";
 
     public bool supportEncoding = true;
 
     public string text
     {
-        get { return mText; }
-        set { mText = value ?? ""; }
+        get { return shown; }
+        set { shown = value ?? ""; }
     }
 }
 
 public class UISprite : UIWidget
 {
-    float mFillAmount = 1f;
+    float filled = 1f;
 
     public string spriteName;
 
     public float fillAmount
     {
-        get { return mFillAmount; }
-        set { mFillAmount = Math.Max(0f, Math.Min(1f, value)); }
+        get { return filled; }
+        set { filled = Math.Max(0f, Math.Min(1f, value)); }
     }
 }
 
@@ -131,7 +131,7 @@ public class UITexture : UIWidget
 
 public class UIPanel : UIRect
 {
-    float mAlpha = 1f;
+    float opacity = 1f;
 
     public UIDrawCall.Clipping clipping = UIDrawCall.Clipping.None;
 
@@ -144,8 +144,8 @@ public class UIPanel : UIRect
 
     public override float alpha
     {
-        get { return mAlpha; }
-        set { mAlpha = Math.Max(0f, Math.Min(1f, value)); }
+        get { return opacity; }
+        set { opacity = Math.Max(0f, Math.Min(1f, value)); }
     }
 
     protected override UIPanel parentPanel
