@@ -76,12 +76,15 @@ public class OthersTests
         }
     }
 
-    // B12: dead, the hero picks another role on the ready screen; its skill is sent, answered, and cast after relife.
+    // B12: dead, the hero (saved role 301) picks another role on the ready screen; the relife carries it, the room
+    // answers its skill, which is cast after relife.
     [Fact]
     public void SkillChangesWhileDead()
     {
         using (GameRun run = new GameRun())
         {
+            System.IO.Directory.CreateDirectory(run.Persistent);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(run.Persistent, "PlayerPrefs.txt"), "carrerId\ti\t301\n");
             string log = run.Play(Enter + "; click Button_Release; wait 7.5; show; click Button_Ready; wait 1; click Grid_Role/RoleCarrerItem(Clone); "
                 + "wait 0.5; click Pop_BattleReady(Clone)/Button_Land; wait 1; click Button_PlayOn; wait 1; click Button_skill1; wait 0.5");
             Assert.Contains("Pop_HeroDeadPanel(Clone)", log);

@@ -80,7 +80,6 @@ public class BattleReadyPanel : UIbase
         }
         else if (_openType == BattleReadyOpenType.HeroDead)
         {
-            BallCmdModel.Instance.ReqPlayerChangeSkill();
             OnClose(null);
         }
         else if (SceneInterface.Instance.CheckTimeout(_fltWaitTime))

@@ -675,9 +675,14 @@ public static partial class RoomServer
             Console.WriteLine("room " + Id + ": player " + p + " killed by " + killer);
         }
 
+        // The relife carries the role picked while dead; a new role's skill takes the first slot.
         void Relife(Player p, uint carrer)
         {
-            if (Map.Roles.ContainsKey(carrer)) p.Carrer = carrer;
+            if (Map.Roles.ContainsKey(carrer) && carrer != p.Carrer)
+            {
+                p.Carrer = carrer;
+                ChangeSkill(p, new MsgChangeSkillReq { Id = p.Id, Skills = { uint.Parse(Map.Roles[carrer].GetAttribute("Skills").Split(',')[0]) } });
+            }
             Place(p);
             Broadcast(Command.PlayerRelife, new MsgRelife { Id = p.Id, Realposx = p.X, Realposz = p.Z, Carrer = p.Carrer });
             Console.WriteLine("room " + Id + ": player " + p + " relifes at " + Pos(p.X, p.Z));
