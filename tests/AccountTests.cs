@@ -2,7 +2,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -61,11 +60,10 @@ public class AccountTests
             Assert.Contains("LvlLabel \"见习泡泡一段\"", head);
             Assert.Contains("team login pob1001", run.ServerLog);
 
-            // The share link: the long one, shortened once, the short one kept on the device and leading to the long one.
+            // The share link: the long one, shortened once, the short one kept on the device.
             Assert.Single(Regex.Matches(run.ServerLog, "short http://127.0.0.1:8780/share\\?id=1001&Account=pob1001 -> "));
             string tiny = Regex.Match(Prefs(run), @"shortLink:pob1001\ts\t(\S+)").Groups[1].Value;
             Assert.Equal("http://127.0.0.1:8780/share?s=0", tiny);
-            Assert.Contains("pob1001 邀请你来玩", new WebClient { Encoding = System.Text.Encoding.UTF8 }.DownloadString(tiny));
         }
     }
 

@@ -1,6 +1,6 @@
 // The account server of the game's HTTP side (shared/protocol.md 1.4-1.7, 4.1, 4.2): login, the account options
 // (/accopt, /changetel), the phone codes (/nauthcode, /rstpswd), the user centre's detail, match list, icon and profile,
-// and the link shortener (/short, /share). Codes that would go by SMS are printed on the console.
+// and the link shortener (/short). Codes that would go by SMS are printed on the console.
 // Other server parts: a match's results go to the stats fields and Matches below (the record, newest first), a grade
 // change that the next login announces to Reward; OnDetail adds their fields to a RetDetailInfo.
 using System;
@@ -65,11 +65,6 @@ public static class AccountServer
             Console.WriteLine("account " + who.Id + " sex " + sex);
             return Msg.Error(0);
         };
-        if (!Msg.Handlers.ContainsKey((int)Command.RelationStat))
-        {
-            // The relations are the social part's: until it answers, the counts are zero.
-            Msg.Handlers[(int)Command.RelationStat] = (ctx, who, args) => Msg.Reply((int)Command.RelationStat, new RetRelationStat());
-        }
 
         // Binding the phone (register), the password, the account name.
         Msg.Handlers[(int)Command.CheckBindTel] = (ctx, who, args) => Msg.Error(TelFree(Arg(args, "tel")));
@@ -178,19 +173,6 @@ public static class AccountServer
             string tiny = "http://" + ctx.Request.Url.Authority + "/share?s=" + n;
             Console.WriteLine("short " + url + " -> " + tiny);
             Json(ctx, "{\"status\":\"0\",\"tinyurl\":\"" + tiny + "\"}");
-        };
-        Program.Routes["/share"] = ctx =>
-        {
-            int n;
-            if (int.TryParse(ctx.Request.QueryString["s"], out n) && n >= 0 && n < links.Count)
-            {
-                ctx.Response.Redirect(links[n]);
-                Program.Reply(ctx, 302, new byte[0]);
-                return;
-            }
-            string account = ctx.Request.QueryString["Account"] ?? "";
-            ctx.Response.ContentType = "text/html; charset=utf-8";
-            Program.Reply(ctx, 200, Encoding.UTF8.GetBytes("<html><body>" + WebUtility.HtmlEncode(account) + " 邀请你来玩泡泡 (id " + WebUtility.HtmlEncode(ctx.Request.QueryString["id"] ?? "") + ")</body></html>"));
         };
     }
 

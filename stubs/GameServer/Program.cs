@@ -1,4 +1,6 @@
-// GameServer.exe: stand-in of the game's servers on 127.0.0.1 (HTTP: resources and notice, account later; TCP: room and team later).
+// GameServer.exe: stand-in of the game's servers on 127.0.0.1. HTTP (--http): the resources and notices, the account,
+// message and social server (/msg, /accopt, /changetel, /nauthcode, /rstpswd), the link shortener (/short), the room
+// login (/login) and the admin paths (/teamnotice, /teamopen); TCP: the room server (--room) and the team server (--team).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,7 +16,7 @@ public static class Program
     public static string DataDir;
 
     // Exact-path HTTP handlers, tried before the resource server's files.
-    // The account server registers here (/msg, /accopt, /changetel, /login, /nauthcode, /rstpswd), the link shortener /short.
+    // Each server part registers its paths here (those of the header).
     public static readonly Dictionary<string, Action<HttpListenerContext>> Routes = new Dictionary<string, Action<HttpListenerContext>>();
 
     static ResourceServer resources;

@@ -271,22 +271,19 @@ public static class SocialServer
         };
 
         // The rank lists, t = 1 day, 2 week, 3 month: the gain in that time, then the total.
-        Msg.Handlers[(int)Command.EatNumRankList] = (ctx, who, args) =>
+        // The kill and the soul lists share one form: each counts its own field of the record and the stats.
+        foreach (Command kind in new[] { Command.EatNumRankList, Command.SoulNumRankList })
         {
-            DateTime since = Since(args);
-            RetEatNumRankList list = new RetEatNumRankList();
-            list.Players.AddRange(Ranked(a => Gained(a, since, m => m.KillNum), a => a.KillNum)
-                .Select(r => new RetEatNumRankList.EatUser { Id = r.Item1.Id, Account = r.Item1.Name, Icon = r.Item1.Icon, Sex = r.Item1.Sex, IncEatNum = r.Item2, AllEatNum = r.Item3, PassIcon = "" }));
-            return Msg.Reply((int)Command.EatNumRankList, list);
-        };
-        Msg.Handlers[(int)Command.SoulNumRankList] = (ctx, who, args) =>
-        {
-            DateTime since = Since(args);
-            RetEatNumRankList list = new RetEatNumRankList();
-            list.Players.AddRange(Ranked(a => Gained(a, since, m => m.SoulNum), a => a.SoulNum)
-                .Select(r => new RetEatNumRankList.EatUser { Id = r.Item1.Id, Account = r.Item1.Name, Icon = r.Item1.Icon, Sex = r.Item1.Sex, IncEatNum = r.Item2, AllEatNum = r.Item3, PassIcon = "" }));
-            return Msg.Reply((int)Command.SoulNumRankList, list);
-        };
+            bool souls = kind == Command.SoulNumRankList;
+            Msg.Handlers[(int)kind] = (ctx, who, args) =>
+            {
+                DateTime since = Since(args);
+                RetEatNumRankList list = new RetEatNumRankList();
+                list.Players.AddRange(Ranked(a => Gained(a, since, m => souls ? m.SoulNum : m.KillNum), a => souls ? a.SoulNum : a.KillNum)
+                    .Select(r => new RetEatNumRankList.EatUser { Id = r.Item1.Id, Account = r.Item1.Name, Icon = r.Item1.Icon, Sex = r.Item1.Sex, IncEatNum = r.Item2, AllEatNum = r.Item3, PassIcon = "" }));
+                return Msg.Reply((int)kind, list);
+            };
+        }
         Msg.Handlers[(int)Command.FanNumRankList] = (ctx, who, args) =>
         {
             DateTime since = Since(args);
