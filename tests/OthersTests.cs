@@ -174,8 +174,8 @@ public class OthersTests
         }
     }
 
-    // B15: the second player opens the first's home page from the rank list and watches their match (the first's
-    // rank list counts the watcher), then joins it from watching.
+    // B15, V1: the second player opens the first's home page from the rank list and watches their match (the first's
+    // rank list counts the watcher; the watcher registers for the room's voice), then joins it from watching.
     [Fact]
     public void WatchAPlayerAndJoin()
     {
@@ -188,6 +188,8 @@ public class OthersTests
             string[] b = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             string watched = Name(logs[0]);
             Assert.Matches("pob1002 watches player 1 " + watched, run.ServerLog);
+            Assert.Contains("currentActivity.SetUDPIP(127.0.0.1:8790|1002)", b[0]);
+            Assert.Contains("currentActivity.RegisterMic(1|0|1001)", b[0]);
             Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[1]);
             Assert.Contains("Watch_NumLabel \"观看人数：1(1)\"", a[1]);
             Assert.Matches("room 1: pob1002 \\(model 1, oid 1001\\) joins as player 2", run.ServerLog);

@@ -311,7 +311,8 @@ public static partial class RoomServer
     {
         public readonly List<Player> Watchers = new List<Player>();   // loaded watchers
 
-        // A watcher's messages: the heartbeat, and the scene load, answered with the watched player as the hero.
+        // A watcher's messages: the heartbeat, and the scene load, answered with the watched player as the hero and, as
+        // to a player, the room's voice info.
         bool Watched(Player w, int id)
         {
             if (id == (int)Command.HeartBeat) w.Send(Command.HeartBeat, new ClientHeartBeat());
@@ -326,6 +327,7 @@ public static partial class RoomServer
             scene.Sitems.AddRange(items.Values);
             foreach (Bomb b in bombs) scene.Bombs.Add(BombMessage(b));
             w.Send(Command.SceneResult, scene);
+            w.Send(Command.VoiceInfo, new RetVoiceInfo { Address = "127.0.0.1:" + Program.RoomPort, RoomId = Id });
             Watchers.Add(w);
             Console.WriteLine("room " + Id + ": " + w.Account.Name + " watching " + w.Watching + ", watchers " + Watchers.Count);
             SendTop();
