@@ -1,4 +1,4 @@
-// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, V1-V4), from the start, with one or two
+// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, R7, V1-V4), from the start, with one or two
 // players (two Host runs at once) against one stand-in on map 1001.
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -174,26 +174,28 @@ public class OthersTests
         }
     }
 
-    // B15, V1: the second player opens the first's home page from the rank list and watches their match (the first's
-    // rank list counts the watcher; the watcher registers for the room's voice), then joins it from watching.
+    // B15, R7, V1: the second player opens the first's home page from the rank list; watching it before the first
+    // plays gives the error, watching once it plays shows the match (the first's rank list counts the watcher; the
+    // watcher registers for the room's voice), then the second joins it from watching.
     [Fact]
     public void WatchAPlayerAndJoin()
     {
         using (GameRun run = new GameRun())
         {
-            string[] logs = Together(run, Enter + "; wait 16; show; wait 8",
-                "wait 7; click Pop_NoticePanel(Clone)/Button_Land; wait 10; click Button_Rank; wait 1.5; click Grid_RankList/UI_RecordRankItem(Clone); wait 1.5; "
-                + "click Button_Match; wait 5; show; wait 8; click Button_Play; wait 5; show");
+            string[] logs = Together(run, Enter.Replace("wait 2; click Button_Land", "wait 14; click Button_Land") + "; wait 12; show; wait 15",
+                "wait 7; click Pop_NoticePanel(Clone)/Button_Land; wait 4; click Button_Rank; wait 1.5; click Grid_RankList/UI_RecordRankItem(Clone); wait 1.5; "
+                + "click Button_Match; wait 1; show; wait 16; click Button_Match; wait 5; show; wait 8; click Button_Play; wait 5; show");
             string[] a = logs[0].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             string[] b = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             string watched = Name(logs[0]);
+            Assert.Contains("Label_Pop \"玩家不在游戏\"", b[1]);
             Assert.Matches("pob1002 watches player 1 " + watched, run.ServerLog);
-            Assert.Contains("currentActivity.SetUDPIP(127.0.0.1:8790|1002)", b[0]);
-            Assert.Contains("currentActivity.RegisterMic(1|0|1001)", b[0]);
-            Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[1]);
+            Assert.Contains("currentActivity.SetUDPIP(127.0.0.1:8790|1002)", b[1]);
+            Assert.Contains("currentActivity.RegisterMic(1|0|1001)", b[1]);
+            Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[2]);
             Assert.Contains("Watch_NumLabel \"观看人数：1(1)\"", a[1]);
             Assert.Matches("room 1: pob1002 \\(model 1, oid 1001\\) joins as player 2", run.ServerLog);
-            Assert.Contains("Label_RankingList \"[u]" + Name(b[2]) + "[/u]\"", b[2]);
+            Assert.Contains("Label_RankingList \"[u]" + Name(b[3]) + "[/u]\"", b[3]);
         }
     }
 }

@@ -1,4 +1,4 @@
-// Jobs R1 to R3, R5 to R14, K1, P4 to P6 and the login half of P7: home pages, follows, relations, guestbook, ranks
+// Jobs R1 to R3, R5, R6, R8 to R14, K1, P4 to P6 and the login half of P7: home pages, follows, relations, guestbook, ranks
 // and grades, from Host.exe against the servers stand-in, each with two players on two devices: mostly B (pob1001)
 // starts first, then A (pob1002) does the job.
 using System;
@@ -108,16 +108,6 @@ public class SocialTests
             Assert.Contains("Label_Pop \"备注成功\"", s[1]);
             Assert.Contains("Label_Name \"pob1001(Bob)\"", s[1]);
             Assert.Contains("remark pob1002 -> pob1001: Bob", run.ServerLog);
-        }
-    }
-
-    [Fact]
-    public void WatchAPlayerReachesTheRoomLogin()
-    {
-        using (GameRun run = new GameRun())
-        {
-            WithB(run, OpenB + "; click Button_Match; wait 2");
-            Assert.Matches(new Regex(@"GET /login\?a=pob1002&.*&model=2&oid=1001&"), run.ServerLog);
         }
     }
 

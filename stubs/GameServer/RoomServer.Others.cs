@@ -286,9 +286,15 @@ public static partial class RoomServer
         return room;
     }
 
+    // The open room where the account plays, null if none.
+    static Room Playing(ulong uid)
+    {
+        return rooms.Find(r => !r.Ended && r.Players.Exists(p => p.Account.Id == uid && p.Link != null));
+    }
+
     static Player Watch(NetworkStream stream, Ticket ticket, string name)
     {
-        Room room = rooms.Find(r => !r.Ended && r.Players.Exists(p => p.Account.Id == ticket.Oid && p.Link != null));
+        Room room = Playing(ticket.Oid);
         if (room == null)
         {
             Console.WriteLine("room watch refused: " + ticket.Oid + " plays nowhere");

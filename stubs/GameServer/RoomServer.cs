@@ -117,6 +117,10 @@ public static partial class RoomServer
         {
             json = "{\"Err\":6}";
         }
+        else if (m == 2 && Playing((ulong)o) == null)
+        {
+            json = "{\"Err\":14}";   // the player to watch is in no match
+        }
         else
         {
             Console.WriteLine("room login " + who.Name + " model " + m + " oid " + (ulong)o);
