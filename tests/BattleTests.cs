@@ -192,7 +192,8 @@ public class BattleTests
         }
     }
 
-    // A15, B14: the room link lost in battle gives the dialog, whose button goes back to the login panel.
+    // A15, B14: the room link lost in battle (the team link stays) gives the dialog, whose button goes back to the
+    // login panel, the battle panel closed.
     [Fact]
     public void LostRoomLinkGoesBackToTheLogin()
     {
@@ -200,9 +201,11 @@ public class BattleTests
         using (Client player = new Client(run))
         {
             Assert.Contains("Pop_BattlePanel", player.Show(Enter));
-            run.Dispose();
+            Assert.Equal("room links cut: 1", new System.Net.WebClient().DownloadString("http://127.0.0.1:8780/roomcut"));
             Assert.Contains("服务器已断开链接，请重新登录", player.Show("wait 5"));
-            Assert.Contains("Pop_LoginPanel", player.Show("click Button_SingleConfirm; wait 3"));
+            string login = player.Show("click Button_SingleConfirm; wait 3");
+            Assert.Contains("Pop_LoginPanel", login);
+            Assert.DoesNotContain("Pop_BattlePanel", login);
         }
     }
 }

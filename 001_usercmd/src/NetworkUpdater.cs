@@ -1904,6 +1904,7 @@ public class NetworkUpdater : MonoBehaviour
         Action<bool> onok = (value) =>
         {
             Singleton<BattleDataModel>.Instance.m_blIsEndRoom = false;
+            Singleton<UIManager>.Instance.CloseUI(GamePanelResName.BattleUI);
             Singleton<UIManager>.Instance.ShowUI(GamePanelResName.Login, null);
             Singleton<GameStageMachine>.Instance.ChangeStage(GameStageMachine.StageType.Login);
         };

@@ -1,6 +1,7 @@
 // GameServer.exe: stand-in of the game's servers on 127.0.0.1. HTTP (--http): the resources and notices, the account,
 // message and social server (/msg, /accopt, /changetel, /nauthcode, /rstpswd), the link shortener (/short), the room
-// login (/login) and the admin paths (/teamnotice, /teamopen); TCP: the room server (--room) and the team server (--team).
+// login (/login) and the admin paths (/teamnotice, /teamopen, /roomcut); TCP: the room server (--room) and the team
+// server (--team).
 using System;
 using System.Collections.Generic;
 using System.IO;

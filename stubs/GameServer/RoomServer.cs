@@ -4,6 +4,7 @@
 // cross-shaped blast (stopped by walls, the map's edge and the first box) destroys boxes, drops their NPCConfig Drop
 // prop and kills players; they eat props, relife, get the top list with the clock and, at the round's end, the
 // results, which go to their accounts (match list, stats, grade).
+// Admin path on 127.0.0.1: /roomcut cuts every room link (the team links stay).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -65,6 +66,7 @@ public static partial class RoomServer
 
     static readonly Dictionary<string, Ticket> tickets = new Dictionary<string, Ticket>();
     static readonly List<Room> rooms = new List<Room>();
+    static readonly List<TcpClient> links = new List<TcpClient>();   // the open room links
     static uint nextRoomId = 1;
     static string configDir;
     static readonly Dictionary<string, Map> maps = new Dictionary<string, Map>();
@@ -72,6 +74,11 @@ public static partial class RoomServer
     public static void Register()
     {
         Program.Routes["/login"] = RoomLogin;
+        Program.Routes["/roomcut"] = ctx =>
+        {
+            foreach (TcpClient link in links) link.Client.Shutdown(SocketShutdown.Both);
+            Program.Reply(ctx, 200, Encoding.UTF8.GetBytes("room links cut: " + links.Count));
+        };
         Frames.Listen(Program.RoomPort, Serve);
         new Thread(() =>
         {
@@ -135,6 +142,7 @@ public static partial class RoomServer
         Player player = null;
         int id;
         byte[] body;
+        lock (Accounts.Sync) links.Add(client);
         while (Frames.Read(stream, out id, out body))
         {
             lock (Accounts.Sync)
@@ -152,6 +160,7 @@ public static partial class RoomServer
         }
         lock (Accounts.Sync)
         {
+            links.Remove(client);
             if (player != null) player.Room.Leave(player);
         }
         client.Close();
