@@ -1,6 +1,7 @@
 // The battle jobs B1-B6, B9, B13, B14 and R4 (shared/jobs.md), from the start, against the room server stand-in on map
 // 1001: the hero spawns at (0,0) in the middle row, a wall stands three cells to its left, a box that drops the
-// bomb prop one cell to its right. Positions come from the room server's log of the stops the client reports.
+// bomb prop one cell to its right, one that drops the soul prop one cell below it. Positions come from the room
+// server's log of the stops the client reports.
 using System.Globalization;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
@@ -100,17 +101,21 @@ public class BattleTests
         }
     }
 
-    // B6: walking onto the dropped bomb prop eats it: the bomb counter goes up (its tip shows) and the room counts it.
+    // B6: walking onto the dropped bomb prop eats it: the bomb counter goes up (its tip shows) and the room counts it;
+    // then the soul prop below the spawn: the soul counter goes up.
     [Fact]
     public void EatingThePropRaisesItsCounter()
     {
         using (GameRun run = new GameRun())
         {
-            string log = run.Play(Enter + "; key Space; hold A 1; wait 4; show; hold D 1.2; show");
+            string log = run.Play(Enter + "; key Space; hold A 1; wait 4; show; hold D 1.2; show; hold A 0.4; hold S 0.4; wait 2; show");
             string[] shows = Shows(log);
             Assert.DoesNotMatch(@"Effect\s+bomb", shows[1]);
             Assert.Matches(@"Effect\s+bomb", shows[2]);
             Assert.Contains("eats prop 1 at (1.00,0.00): bombs 2 power 1", run.ServerLog);
+            Assert.Contains("SoulNum \"0\"", shows[2]);
+            Assert.Contains("SoulNum \"1\"", shows[3]);
+            Assert.Contains("eats prop 4 at (0.00,-1.00): bombs 2 power 1 speed 0 souls 1", run.ServerLog);
         }
     }
 

@@ -570,7 +570,7 @@ public static partial class RoomServer
                     break;
             }
             Console.WriteLine("room " + Id + ": player " + p + " eats prop " + item.templateid + " at " + Pos(Map.X(cell), Map.Z(cell))
-                + ": bombs " + p.BombNum + " power " + p.PowerNum + " speed " + p.SpeedNum);
+                + ": bombs " + p.BombNum + " power " + p.PowerNum + " speed " + p.SpeedNum + " souls " + p.SoulNum);
         }
 
         static int Speed(Player p)
