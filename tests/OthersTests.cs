@@ -1,4 +1,4 @@
-// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, V1-V4), from the start, with one or two
+// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, R7, V1-V4), from the start, with one or two
 // players (two Host runs at once) against one stand-in on map 1001.
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -76,12 +76,15 @@ public class OthersTests
         }
     }
 
-    // B12: dead, the hero picks another role on the ready screen; its skill is sent, answered, and cast after relife.
+    // B12: dead, the hero (saved role 301) picks another role on the ready screen; the relife carries it, the room
+    // answers its skill, which is cast after relife.
     [Fact]
     public void SkillChangesWhileDead()
     {
         using (GameRun run = new GameRun())
         {
+            System.IO.Directory.CreateDirectory(run.Persistent);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(run.Persistent, "PlayerPrefs.txt"), "carrerId\ti\t301\n");
             string log = run.Play(Enter + "; click Button_Release; wait 7.5; show; click Button_Ready; wait 1; click Grid_Role/RoleCarrerItem(Clone); "
                 + "wait 0.5; click Pop_BattleReady(Clone)/Button_Land; wait 1; click Button_PlayOn; wait 1; click Button_skill1; wait 0.5");
             Assert.Contains("Pop_HeroDeadPanel(Clone)", log);
@@ -171,24 +174,28 @@ public class OthersTests
         }
     }
 
-    // B15: the second player opens the first's home page from the rank list and watches their match (the first's
-    // rank list counts the watcher), then joins it from watching.
+    // B15, R7, V1: the second player opens the first's home page from the rank list; watching it before the first
+    // plays gives the error, watching once it plays shows the match (the first's rank list counts the watcher; the
+    // watcher registers for the room's voice), then the second joins it from watching.
     [Fact]
     public void WatchAPlayerAndJoin()
     {
         using (GameRun run = new GameRun())
         {
-            string[] logs = Together(run, Enter + "; wait 16; show; wait 8",
-                "wait 7; click Pop_NoticePanel(Clone)/Button_Land; wait 10; click Button_Rank; wait 1.5; click Grid_RankList/UI_RecordRankItem(Clone); wait 1.5; "
-                + "click Button_Match; wait 5; show; wait 8; click Button_Play; wait 5; show");
+            string[] logs = Together(run, Enter.Replace("wait 2; click Button_Land", "wait 14; click Button_Land") + "; wait 12; show; wait 15",
+                "wait 7; click Pop_NoticePanel(Clone)/Button_Land; wait 4; click Button_Rank; wait 1.5; click Grid_RankList/UI_RecordRankItem(Clone); wait 1.5; "
+                + "click Button_Match; wait 1; show; wait 16; click Button_Match; wait 5; show; wait 8; click Button_Play; wait 5; show");
             string[] a = logs[0].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             string[] b = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             string watched = Name(logs[0]);
+            Assert.Contains("Label_Pop \"玩家不在游戏\"", b[1]);
             Assert.Matches("pob1002 watches player 1 " + watched, run.ServerLog);
-            Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[1]);
+            Assert.Contains("currentActivity.SetUDPIP(127.0.0.1:8790|1002)", b[1]);
+            Assert.Contains("currentActivity.RegisterMic(1|0|1001)", b[1]);
+            Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[2]);
             Assert.Contains("Watch_NumLabel \"观看人数：1(1)\"", a[1]);
             Assert.Matches("room 1: pob1002 \\(model 1, oid 1001\\) joins as player 2", run.ServerLog);
-            Assert.Contains("Label_RankingList \"[u]" + Name(b[2]) + "[/u]\"", b[2]);
+            Assert.Contains("Label_RankingList \"[u]" + Name(b[3]) + "[/u]\"", b[3]);
         }
     }
 }

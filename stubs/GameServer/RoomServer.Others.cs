@@ -286,9 +286,15 @@ public static partial class RoomServer
         return room;
     }
 
+    // The open room where the account plays, null if none.
+    static Room Playing(ulong uid)
+    {
+        return rooms.Find(r => !r.Ended && r.Players.Exists(p => p.Account.Id == uid && p.Link != null));
+    }
+
     static Player Watch(NetworkStream stream, Ticket ticket, string name)
     {
-        Room room = rooms.Find(r => !r.Ended && r.Players.Exists(p => p.Account.Id == ticket.Oid && p.Link != null));
+        Room room = Playing(ticket.Oid);
         if (room == null)
         {
             Console.WriteLine("room watch refused: " + ticket.Oid + " plays nowhere");
@@ -311,7 +317,8 @@ public static partial class RoomServer
     {
         public readonly List<Player> Watchers = new List<Player>();   // loaded watchers
 
-        // A watcher's messages: the heartbeat, and the scene load, answered with the watched player as the hero.
+        // A watcher's messages: the heartbeat, and the scene load, answered with the watched player as the hero and, as
+        // to a player, the room's voice info.
         bool Watched(Player w, int id)
         {
             if (id == (int)Command.HeartBeat) w.Send(Command.HeartBeat, new ClientHeartBeat());
@@ -326,6 +333,7 @@ public static partial class RoomServer
             scene.Sitems.AddRange(items.Values);
             foreach (Bomb b in bombs) scene.Bombs.Add(BombMessage(b));
             w.Send(Command.SceneResult, scene);
+            w.Send(Command.VoiceInfo, new RetVoiceInfo { Address = "127.0.0.1:" + Program.RoomPort, RoomId = Id });
             Watchers.Add(w);
             Console.WriteLine("room " + Id + ": " + w.Account.Name + " watching " + w.Watching + ", watchers " + Watchers.Count);
             SendTop();

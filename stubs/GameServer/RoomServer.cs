@@ -4,6 +4,7 @@
 // cross-shaped blast (stopped by walls, the map's edge and the first box) destroys boxes, drops their NPCConfig Drop
 // prop and kills players; they eat props, relife, get the top list with the clock and, at the round's end, the
 // results, which go to their accounts (match list, stats, grade).
+// Admin path on 127.0.0.1: /roomcut cuts every room link (the team links stay).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -65,6 +66,7 @@ public static partial class RoomServer
 
     static readonly Dictionary<string, Ticket> tickets = new Dictionary<string, Ticket>();
     static readonly List<Room> rooms = new List<Room>();
+    static readonly List<TcpClient> links = new List<TcpClient>();   // the open room links
     static uint nextRoomId = 1;
     static string configDir;
     static readonly Dictionary<string, Map> maps = new Dictionary<string, Map>();
@@ -72,6 +74,11 @@ public static partial class RoomServer
     public static void Register()
     {
         Program.Routes["/login"] = RoomLogin;
+        Program.Routes["/roomcut"] = ctx =>
+        {
+            foreach (TcpClient link in links) link.Client.Shutdown(SocketShutdown.Both);
+            Program.Reply(ctx, 200, Encoding.UTF8.GetBytes("room links cut: " + links.Count));
+        };
         Frames.Listen(Program.RoomPort, Serve);
         new Thread(() =>
         {
@@ -117,6 +124,10 @@ public static partial class RoomServer
         {
             json = "{\"Err\":6}";
         }
+        else if (m == 2 && Playing((ulong)o) == null)
+        {
+            json = "{\"Err\":14}";   // the player to watch is in no match
+        }
         else
         {
             Console.WriteLine("room login " + who.Name + " model " + m + " oid " + (ulong)o);
@@ -131,6 +142,7 @@ public static partial class RoomServer
         Player player = null;
         int id;
         byte[] body;
+        lock (Accounts.Sync) links.Add(client);
         while (Frames.Read(stream, out id, out body))
         {
             lock (Accounts.Sync)
@@ -148,6 +160,7 @@ public static partial class RoomServer
         }
         lock (Accounts.Sync)
         {
+            links.Remove(client);
             if (player != null) player.Room.Leave(player);
         }
         client.Close();
@@ -557,7 +570,7 @@ public static partial class RoomServer
                     break;
             }
             Console.WriteLine("room " + Id + ": player " + p + " eats prop " + item.templateid + " at " + Pos(Map.X(cell), Map.Z(cell))
-                + ": bombs " + p.BombNum + " power " + p.PowerNum + " speed " + p.SpeedNum);
+                + ": bombs " + p.BombNum + " power " + p.PowerNum + " speed " + p.SpeedNum + " souls " + p.SoulNum);
         }
 
         static int Speed(Player p)
@@ -675,9 +688,14 @@ public static partial class RoomServer
             Console.WriteLine("room " + Id + ": player " + p + " killed by " + killer);
         }
 
+        // The relife carries the role picked while dead; a new role's skill takes the first slot.
         void Relife(Player p, uint carrer)
         {
-            if (Map.Roles.ContainsKey(carrer)) p.Carrer = carrer;
+            if (Map.Roles.ContainsKey(carrer) && carrer != p.Carrer)
+            {
+                p.Carrer = carrer;
+                ChangeSkill(p, new MsgChangeSkillReq { Id = p.Id, Skills = { uint.Parse(Map.Roles[carrer].GetAttribute("Skills").Split(',')[0]) } });
+            }
             Place(p);
             Broadcast(Command.PlayerRelife, new MsgRelife { Id = p.Id, Realposx = p.X, Realposz = p.Z, Carrer = p.Carrer });
             Console.WriteLine("room " + Id + ": player " + p + " relifes at " + Pos(p.X, p.Z));
