@@ -66,8 +66,8 @@ public class OthersTests
         {
             System.IO.Directory.CreateDirectory(run.Persistent);
             System.IO.File.WriteAllText(System.IO.Path.Combine(run.Persistent, "PlayerPrefs.txt"), "carrerId\ti\t301\n");
-            string[] logs = Together(run, Enter + "; wait 3.5; click Button_skill1; wait 6",
-                Enter + "; hold D 1.3; wait 0.3; hold S 0.6; wait 1.5; show; wait 4; show");
+            string[] logs = Together(run, Enter + "; wait 4.5; click Button_skill1; wait 6",
+                Enter + "; hold D 1.3; wait 0.3; hold S 0.6; wait 2.5; show; wait 4; show");
             string[] b = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             Assert.Matches("player 2 \\S+ gets buff 1003 \\((\\d+)\\) for 3 s[\\s\\S]*buff \\d+ of player 2 \\S+ ends", run.ServerLog);
             Assert.Matches("Button_skill1\\s+Texture_skill\\s+SkillNameLabel \"\"\\s+GameObj_Disable", b[1]);
