@@ -124,9 +124,9 @@ public static partial class RoomServer
         {
             json = "{\"Err\":6}";
         }
-        else if (m == 2 && Playing((ulong)o) == null)
+        else if ((m == 1 || m == 2) && Playing((ulong)o) == null)
         {
-            json = "{\"Err\":14}";   // the player to watch is in no match
+            json = "{\"Err\":14}";   // the player to join or watch is in no match
         }
         else
         {
