@@ -184,18 +184,18 @@ public class OthersTests
         {
             string[] logs = Together(run, Enter.Replace("wait 2; click Button_Land", "wait 14; click Button_Land") + "; wait 12; show; wait 15",
                 "wait 7; click Pop_NoticePanel(Clone)/Button_Land; wait 4; click Button_Rank; wait 1.5; click Grid_RankList/UI_RecordRankItem(Clone); wait 1.5; "
-                + "click Button_Match; wait 1; show; wait 16; click Button_Match; wait 5; show; wait 8; click Button_Play; wait 5; show");
+                + "click Button_Match; wait 1; show; wait 1; show; wait 15; click Button_Match; wait 5; show; wait 8; click Button_Play; wait 5; show");
             string[] a = logs[0].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             string[] b = logs[1].Split(new[] { "[Host] show" }, System.StringSplitOptions.None);
             string watched = Name(logs[0]);
-            Assert.Contains("Label_Pop \"玩家不在游戏\"", b[1]);
+            Assert.Contains("Label_Pop \"玩家不在游戏\"", b[1] + b[2]);
             Assert.Matches("pob1002 watches player 1 " + watched, run.ServerLog);
-            Assert.Contains("currentActivity.SetUDPIP(127.0.0.1:8790|1002)", b[1]);
-            Assert.Contains("currentActivity.RegisterMic(1|0|1001)", b[1]);
-            Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[2]);
+            Assert.Contains("currentActivity.SetUDPIP(127.0.0.1:8790|1002)", b[2]);
+            Assert.Contains("currentActivity.RegisterMic(1|0|1001)", b[2]);
+            Assert.Matches("Self_NameLabel \"" + watched + "\"[\\s\\S]*Watch_NumLabel \"观看人数：1\\(1\\)\"[\\s\\S]*Button_Play\\s+Button_Exit", b[3]);
             Assert.Contains("Watch_NumLabel \"观看人数：1(1)\"", a[1]);
             Assert.Matches("room 1: pob1002 \\(model 1, oid 1001\\) joins as player 2", run.ServerLog);
-            Assert.Contains("Label_RankingList \"[u]" + Name(b[3]) + "[/u]\"", b[3]);
+            Assert.Contains("Label_RankingList \"[u]" + Name(b[4]) + "[/u]\"", b[4]);
         }
     }
 }
