@@ -292,6 +292,11 @@ class AccountModifyView : UIBaseView
 
     private void OnClose(GameObject go)
     {
+        if (_timerID > 0)
+        {
+            TimerHeap.DelTimer(_timerID);
+            _timerID = 0;
+        }
         Singleton<UIManager>.Instance.RemoveChild(DisplayObject, true);
     }
 
