@@ -121,7 +121,7 @@ public class BattleSkillCtrlItem : UIBaseView
 
         _uintRemainSkillCount = skillEvt.m_uintRemainSkillCount;
 
-        var skillCDTime = (int)skillEvt.m_skillCDTime % _skillCfg.SkillCastCount;
+        var skillCDTime = (int)((_skillCfg.SkillCDTime - (long)skillEvt.m_skillCDTime) / 1000);
 
         if (_skillIndex == 1)
         {
