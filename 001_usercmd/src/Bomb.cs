@@ -247,6 +247,7 @@ public class Bomb : UnitBase
         if (m_circle != null)
         {
 			if (!m_circle.m_vec3Center.Equals(this.position)) {
+				m_circle.m_vec3Center = this.position;
 				CreateBox();
 			}
             m_circle.m_vec3Center = this.position;
