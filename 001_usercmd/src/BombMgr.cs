@@ -246,6 +246,7 @@ public class BombMgr : Singleton<BombMgr>
                     }
                     _ListExplodes[i].Dispose();
                     _ListExplodes.RemoveAt(i);
+                    i--;
                 }
             }
         }
@@ -265,6 +266,7 @@ public class BombMgr : Singleton<BombMgr>
                 {
                     _ListNPCExplodes[i].Dispose();
                     _ListNPCExplodes.RemoveAt(i);
+                    i--;
                 }
             }
         }
