@@ -35,8 +35,11 @@ public class BuffConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlNode child in nodelist)
                 {
+                    XmlElement xl = child as XmlElement;
+                    if (xl == null) continue;
+
                     BuffConfig cfg = new BuffConfig();
 
                     cfg.Id = int.Parse(xl.GetAttribute("Id"));
