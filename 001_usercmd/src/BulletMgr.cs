@@ -90,6 +90,7 @@ public class BulletMgr
             {
                 b.Destroy();
                 _lstBullets.Remove(b);
+                i--;
                 _dicBullets.Remove(b.m_strName);
                 b = null;
             }
@@ -103,7 +104,12 @@ public class BulletMgr
 
     public void Destroy()
     {
+        for (int i = 0; i < _lstBullets.Count; i++)
+        {
+            _lstBullets[i].Destroy();
+        }
         _lstBullets.Clear();
+        _dicBullets.Clear();
     }
 
     private void _updateTest()
