@@ -80,7 +80,7 @@ public class CameraShakeFx : MonoBehaviour
 
         if (_bPlaying)
         {
-            m_fStartTime += 0.033f;
+            m_fStartTime += Time.deltaTime;
             if (m_fStartTime > m_fHoldTime) //震动时间到了 就回原位置
             {
                 transform.localPosition = _baseLastVec;
