@@ -20,6 +20,7 @@ public class CircleRanger
 
     public CircleRanger(GameObject obj, float r)
     {
+        this.m_gameObj = obj;
         this.m_fRadius = r;
     }
 
