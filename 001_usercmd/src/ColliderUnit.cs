@@ -148,7 +148,7 @@ public class ColliderUnit : Singleton<ColliderUnit>
             return resultPos;
 
         if (fixnpc.m_fixedNpcDataModel.m_npcCfg.Through > 0)
-            return dir;
+            return resultPos;
 
         playerCircle.m_fRadius = fighter.m_circle.m_fRadius;
         playerCircle.m_vec3Center = playerCenter;
