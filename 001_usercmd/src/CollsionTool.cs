@@ -195,7 +195,7 @@ public class ColliderMath2D
 		//行列式
 		private static double Determinant(double v1, double v2, double v3, double v4)   
 		{ 
-				return (v1 * v3 - v2 * v4);  
+				return (v1 * v4 - v2 * v3);  
 		}
 		//实线相交
 		public static bool LineIntersect(Vector3 aa, Vector3 bb, Vector3 cc, Vector3 dd)
