@@ -56,7 +56,7 @@ public class ConfigManager : Singleton<ConfigManager>
         foreach (KeyValuePair<string, Type> kv in _cfgTypes)
         {
             // Each type is parsed in its own try block, so one failure leaves only that type's
-            // data incomplete and the exception is discarded.
+            // data incomplete and the exception is logged.
             try
             {
                 XmlDocument xml = GameResMgr.Instance.GetXmlByName(kv.Key.ToString());
@@ -69,8 +69,9 @@ public class ConfigManager : Singleton<ConfigManager>
                     kv.Value.GetMethod("Parse").Invoke(null, new object[] { node });
                 }
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                Debug.LogError("Config parse failed: " + kv.Key + "\n" + e);
 
             }
         }
