@@ -120,6 +120,9 @@
         protected virtual void InitData()
         {
             _contentLabel.text = _dataModel.m_strContent;
+            _singleSureOkObj.GetComponentInChildren<UILabel>(true).text = _dataModel.m_strSureLabel;
+            _doubleSureOkObj.GetComponentInChildren<UILabel>(true).text = _dataModel.m_strSureLabel;
+            _doubleCancelObj.GetComponentInChildren<UILabel>(true).text = _dataModel.m_strCancelLabel;
             _doubleObj.SetActive(_dataModel.m_type == ConfirmType.DoubleBtn);
             _singleSureOkObj.SetActive(_dataModel.m_type != ConfirmType.DoubleBtn);
         }
