@@ -192,7 +192,7 @@ public class SkillConfigHelp
                 maxLun = item.unlock_match;
             }
         }
-        _SkillByJieSuo.OrderByDescending(i => i.Key);
+        _SkillByJieSuo = _SkillByJieSuo.OrderBy(i => i.Key).ToDictionary(i => i.Key, i => i.Value);
         init = true;
     }
     public static List<SkillConfig> GetNextSkillList(int num)
