@@ -62,6 +62,7 @@ public class CountryAndCityItem
                 float totalWidth = this.countrySpr.width + this.cityLabel.width;
                 startPos = midPos - Vector3.right * totalWidth * 0.5f;
                 this.countrySpr.transform.localPosition = startPos + Vector3.right * (float)this.countrySpr.width * 0.5f;
+                this.cityLabel.transform.localPosition = new Vector3(startPos.x + this.offset, this.cityPos.y, this.cityPos.z);
             }
             else
                 this.cityLabel.transform.localPosition = midPos - Vector3.right * this.cityLabel.width * 0.5f;
