@@ -12,7 +12,7 @@ class DonePanel : UIbase
 
     public static DonePanel Instance
     {
-        get { return sInstance ?? (new DonePanel()); }
+        get { return sInstance ?? (sInstance = new DonePanel()); }
     }
 
     public override void Init()
