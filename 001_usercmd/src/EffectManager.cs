@@ -117,6 +117,7 @@ public class EffectManager : Singleton<EffectManager>
             {
                 _EffectList[i].Dispose();
                 _EffectList.RemoveAt(i);
+                i--;
             }
         }
     }
