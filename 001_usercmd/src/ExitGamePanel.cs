@@ -16,11 +16,13 @@ public class ExitGamePanel : UIbase
 
     private void OnAddQQGroup(GameObject go)
     {
-        AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-        AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity");
-        bool isSuccess = jo.Call<bool>("JoinQQGroup");
-        if (!isSuccess)
-            Singleton<PopMessageItemMgr>.Instance.ShowMsg("未安装手机QQ或安装的版本不支持", PopType.Common);
+        using (AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+        using (AndroidJavaObject jo = jc.GetStatic<AndroidJavaObject>("currentActivity"))
+        {
+            bool isSuccess = jo.Call<bool>("JoinQQGroup");
+            if (!isSuccess)
+                Singleton<PopMessageItemMgr>.Instance.ShowMsg("未安装手机QQ或安装的版本不支持", PopType.Common);
+        }
     }
 
     private void OnExitGame(GameObject go)
