@@ -300,7 +300,8 @@ public class Fighter : UnitBase, ICollider
             SaveMatToCached(name , mat);
         }
 
-        Dictionary<SkinnedMeshRenderer, Material> dic = m_dicCachedMats[name];
+        Dictionary<SkinnedMeshRenderer, Material> dic;
+        m_dicCachedMats.TryGetValue(name, out dic);
 
         if (dic != null && dic.Count > 0)
         {
@@ -332,6 +333,15 @@ public class Fighter : UnitBase, ICollider
     /// </summary>
     public override void Dispose()
     {
+        foreach (var pair in m_dicCachedMats)
+        {
+            if (pair.Key == "Character") continue;
+            foreach (var m in pair.Value.Values)
+            {
+                Object.Destroy(m);
+                break;
+            }
+        }
 		m_dicCachedMats.Clear();
 
         _animator = null;
