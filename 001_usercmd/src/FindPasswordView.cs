@@ -110,7 +110,7 @@ class FindPasswordView : UIBaseView
 			JsonData json = null;
 			json = JsonMapper.ToObject(www.text);
 			UInt32 code = UInt32.Parse(json["Err"].ToString());
-			if (head == "/rstpswd")
+			if (head == "/rstpswd" && code == 0)
 			{
 				returnAccount = json["Account"].ToString();
 			}
@@ -135,6 +135,7 @@ class FindPasswordView : UIBaseView
         {
             Debuger.Log("[请求返回]" + www.error);
         }
+        www.Dispose();
     }
 
     private void OnAskKey(GameObject go)
@@ -152,9 +153,10 @@ class FindPasswordView : UIBaseView
                 Singleton<PopMessageItemMgr>.Instance.ShowMsg(LanguageManager.GetLanguage("1625"), PopType.Common);
                 _lastSendTime = 60u;
                 _blIsWaiting = true;
+                if (_timerID > 0)
+                    TimerHeap.DelTimer(_timerID);
                 _timerID = TimerHeap.AddTimer(0u, 1000, CDSendTime);
                 CheckKeyObj();
-                MainEntry.Instance.StopAllCoroutines();
             };
             MainEntry.Instance.StartCoroutine(HttpRequest("/nauthcode", call, "d", NetworkUpdater.GetDeviceInfo(), "tel", (phoneNum)));
         }
