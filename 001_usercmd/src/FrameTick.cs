@@ -78,6 +78,7 @@ public class FrameTick
             {
                 // Update is gated on _isStarted, not on this flag; Enabled only reports it.
                 _enabled = false;
+                _isStarted = false;
             }
             Reset();
         }
