@@ -183,25 +183,31 @@ public class KillTipsMgr : Singleton<KillTipsMgr>
     public void ReturnKillTipView(KillTipView view)
     {
         _lstKillViewPool.Add(view);
-        if (_lstWaitShowView.Count > 0)
+        if (view == _curKillView)
         {
-            _curKillView = _lstWaitShowView[0];
-            _lstWaitShowView.RemoveAt(0);
-            _curKillView.Play();
+            if (_lstWaitShowView.Count > 0)
+            {
+                _curKillView = _lstWaitShowView[0];
+                _lstWaitShowView.RemoveAt(0);
+                _curKillView.Play();
+            }
+            else 
+            {
+                _curKillView = null;
+            }
         }
-        else 
+        if(view == _curShutDownView)
         {
-            _curKillView = null;
-        }
-        if(_lstShutDownView.Count > 0)
-        {
-            _curShutDownView = _lstShutDownView[0];
-            _lstShutDownView.RemoveAt(0);
-            _curShutDownView.Play();
-        }
-        else
-        {
-            _curShutDownView = null;
+            if(_lstShutDownView.Count > 0)
+            {
+                _curShutDownView = _lstShutDownView[0];
+                _lstShutDownView.RemoveAt(0);
+                _curShutDownView.Play();
+            }
+            else
+            {
+                _curShutDownView = null;
+            }
         }
     }
 }
