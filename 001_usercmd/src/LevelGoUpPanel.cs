@@ -20,7 +20,7 @@ class LevelGoUpPanel : UIbase
 
     public static LevelGoUpPanel Instance
     {
-        get { return sInstance ?? (new LevelGoUpPanel()); }
+        get { return sInstance ?? (sInstance = new LevelGoUpPanel()); }
     }
 
     public override void Init()
