@@ -17,7 +17,7 @@ class LevelHelpPanel : UIbase
 
     public static LevelHelpPanel Instance
     {
-        get { return sInstance ?? (new LevelHelpPanel()); }
+        get { return sInstance ?? (sInstance = new LevelHelpPanel()); }
     }
 
     public override void Init()
