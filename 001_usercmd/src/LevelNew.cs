@@ -17,7 +17,7 @@ class LevelNew : UIbase
 
     public static LevelNew Instance
     {
-        get { return sInstance ?? (new LevelNew()); }
+        get { return sInstance ?? (sInstance = new LevelNew()); }
     }
 
     public override void Init()
