@@ -37,6 +37,7 @@ public class LoadingView : MonoBehaviour
         _uiSlider.value = 0;
         _loadTipsLabel.text = string.Empty;
         _loadStateLabel.text = string.Empty;
+        _currStep = 0;
         _nextValue = 0;
         _currentValue = 0;
         _blIsSceneFinish = false;
