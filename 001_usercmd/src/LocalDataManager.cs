@@ -250,7 +250,7 @@ public class LocalDataManager
         var searchStr = id + ',';
 
         var current = Uri.UnescapeDataString(PlayerPrefs.GetString(PlayerAccountListKey, string.Empty));
-        if(!current.Contains(searchStr))
+        if(!(':' + current).Contains(':' + searchStr))
         {
             if (current.Length > 0)
             {
@@ -264,11 +264,12 @@ public class LocalDataManager
         else
         {
             var array = current.Split(':');
-            foreach(var user in array)
+            for (int i = 0; i < array.Length; i++)
             {
-                if (user.Contains(searchStr))
+                if (array[i].StartsWith(searchStr))
                 {
-                    current = current.Replace(user, new_value);
+                    array[i] = new_value;
+                    current = string.Join(":", array);
                     PlayerPrefs.SetString(PlayerAccountListKey, Uri.EscapeDataString(current));
                     break;
                 }
@@ -303,7 +304,7 @@ public class LocalDataManager
             if (current.Contains(":" + del_value))
                 current = current.Replace(":" + del_value, string.Empty);
             else
-                current = current.Replace(del_value, string.Empty);
+                current = current.Replace(del_value, string.Empty).Trim(':');
             PlayerPrefs.SetString(PlayerAccountListKey, Uri.EscapeDataString(current));
         }
     }
