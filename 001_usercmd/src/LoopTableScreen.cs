@@ -242,6 +242,8 @@ public class LoopTableScreen:MonoBehaviour
             }
 
             TransformNode ss = GetFreeFirst();
+            if (ss == null)
+                break;
             if (CheckedIsChange(tt.nn - 1, ss.vv) == false)
             {
                 nnt = free.First;
@@ -299,6 +301,8 @@ public class LoopTableScreen:MonoBehaviour
             }
 
             TransformNode ss = GetFreeLast();
+            if (ss == null)
+                break;
             if (CheckedIsChange(tt.nn + 1, ss.vv) == false)
             {
                 nnt = free.Last;
@@ -328,7 +332,8 @@ public class LoopTableScreen:MonoBehaviour
         {            
             RefrshCheeckOutMin();
         }
-            
+        if (free.Last == null)
+            return null;
 
         return free.Last.Value;
     }
@@ -339,6 +344,8 @@ public class LoopTableScreen:MonoBehaviour
         {            
             RefrshCheeckOutMax();
         }
+        if (free.First == null)
+            return null;
 
         return free.First.Value;
     }
@@ -446,10 +453,14 @@ public class LoopTableScreen:MonoBehaviour
             }
             else if (gx > OpenGoNextSpeed && gg > 0.0001f && CanDelMove)
             {
+                RefreshCenter();
+                haveNewItem = false;
                 GotoPos(bbnCenter.Value.nn - 1);
             }
             else if (gx > OpenGoNextSpeed && gg < -0.0001f && CanAddMove)
             {
+                RefreshCenter();
+                haveNewItem = false;
                 GotoPos(bbnCenter.Value.nn + 1);
             }
             else
@@ -565,7 +576,7 @@ public class LoopTableScreen:MonoBehaviour
             if (GuanxinFinished == false && isCanChange && kk > minvv)
             {
                 gx *= del;               
-                OnMove(curVv*kk);
+                OnMove(curVv*kk, curVv.x + curVv.y);
             }
             else
             {
@@ -774,6 +785,8 @@ public class LoopTableScreen:MonoBehaviour
             }else
             {
                 vv=GetFreeLast();
+                if (vv == null)
+                    break;
                 tab.AddNode(vv.vv, true, bbnCenter.Value.vv);
             }            
 
@@ -789,6 +802,8 @@ public class LoopTableScreen:MonoBehaviour
             }else
             {
                 vv = GetFreeFirst();
+                if (vv == null)
+                    break;
                 tab.AddNode(vv.vv, false, bbnCenter.Value.vv);
             }
 
