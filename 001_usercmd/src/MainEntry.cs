@@ -90,7 +90,6 @@ public class MainEntry : MonoBehaviour
         {
             GC.Collect();
             _flPassTime = 0;
-            return;
         }
 
         Singleton<GameStageMachine>.Instance.Update();
