@@ -44,7 +44,7 @@ public class MapConfigMgr : Singleton<MapConfigMgr>
 	/// </summary>
 	public uint GetMapType(uint mapID)
 	{
-		if(mapID == 0 || !_dictMapCfg.ContainsKey(mapID))
+		if(mapID == 0 || null == _dictMapCfg || !_dictMapCfg.ContainsKey(mapID))
 			return MapType.None_Battle;
 
 		MapConfig cfg = _dictMapCfg[mapID];
