@@ -58,7 +58,7 @@ public class MapGridData
 
     private int SortCellIndex(GridCellData a, GridCellData b)
     {
-        return a.m_cellIndex > b.m_cellIndex ? 1 : -1;
+        return a.m_cellIndex.CompareTo(b.m_cellIndex);
     }
 
     private GridCellData.GridCellType CreateCellTypeByID(int type)
