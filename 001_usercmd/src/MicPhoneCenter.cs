@@ -446,6 +446,7 @@ public class MicPhoneCenter : MonoBehaviour {
         {
             Debuger.Log("收到语音");
             decomplength = 0f;
+            Destroy(aud.clip);
             aud.clip = AudioClip.Create("Mic", curFreq * RTime + curFreq / 4, 1, curFreq, false, false);
             StartCoroutine(delayPlay(info.Offset));
         }
@@ -537,7 +538,8 @@ public class MicPhoneCenter : MonoBehaviour {
             if (lastTime > 0)
             {
                 ResManager.Unload();
-                liveAud.clip = AudioClip.Create("Live", Freq * 900, 1, Freq, false, false);
+                Destroy(liveAud.clip);
+                liveAud.clip = AudioClip.Create("Live", curFreq * 900, 1, curFreq, false, false);
                 StartCoroutine(liveDelayPlay(info.Offset));
             }
             isLivePlayingStart = false;
@@ -692,7 +694,8 @@ public class MicPhoneCenter : MonoBehaviour {
                     SendSpeakCheck(3);
                 }
             }
-            waitTime -= Time.deltaTime;
+            if (!isNetStartSendSpeak)
+                waitTime -= Time.deltaTime;
         }
     }
 
@@ -754,6 +757,7 @@ public class MicPhoneCenter : MonoBehaviour {
         {
             Debuger.Log("[卡顿反馈]" + wWW.error);
         }
+        wWW.Dispose();
     }
 
 }
