@@ -92,9 +92,9 @@ public class MicPhoneCenterPlugins : MonoBehaviour
     {
         if (!isRecording && time > 0)
         {
+            StopLive();
             isRecording = true;
             leftTime = time;
-            StopLive();
         }
 
         if (!isRecord)
@@ -112,6 +112,7 @@ public class MicPhoneCenterPlugins : MonoBehaviour
 
     public void EndRecordMic()
     {
+        isRecording = false;
         if (!isRecording)
         {
             SoundManager.instance.setAllVol(1);
@@ -461,6 +462,7 @@ public class MicPhoneCenterPlugins : MonoBehaviour
 
         if (null != www.text) Debuger.Log("[语音反馈]" + www.text);
         if (null != www.error) Debuger.Log("[语音反馈]" + www.error);
+        www.Dispose();
     }
 
     public void RefreshIOSMicModel()
