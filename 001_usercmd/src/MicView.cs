@@ -177,7 +177,7 @@ public class MicView : MonoBehaviour
                 this._startSpeakObj.SetActive(false);
             }
         }
-        else if (!this._startSpeakObj.activeInHierarchy)
+        else if (MicPhoneCenter.isOpenMic && !this._startSpeakObj.activeInHierarchy)
         {
             this._startSpeakObj.SetActive(true);
         }
@@ -233,7 +233,10 @@ public class MicView : MonoBehaviour
             {
                 this._micSprite.gameObject.SetActive(false);
             }
-            Singleton<PlayerMgr>.Instance.m_hero.ShowSpeakStatu(true);
+            if (Singleton<PlayerMgr>.Instance.m_hero != null)
+            {
+                Singleton<PlayerMgr>.Instance.m_hero.ShowSpeakStatu(true);
+            }
         }
         else
         {
