@@ -105,6 +105,11 @@ class ModifyPassword : UIBaseView
         else
         {
             
+            if (!StrUtil.CheckPassword(LocalDataManager.PlayerAccount, _newPsdLabel.value))
+            {
+                return;
+            }
+
             Action<RetErrorMsg> changedpasswdCB = delegate(RetErrorMsg err)
             {
                 if (err != null && err.RetCode == 0)
