@@ -625,6 +625,10 @@ public class MyTableNew : MonoBehaviour
         {
             rr = maxRow;
         }
+        if (curRow > maxRow)
+        {
+            curRow = maxRow;
+        }
         float dd = RowHight[curRow] - RowHight[rr];
         transform.localPosition += new Vector3(0, dd, 0);
         curRow = rr;
