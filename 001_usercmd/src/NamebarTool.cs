@@ -21,7 +21,7 @@ public class NamebarTool : MonoBehaviour {
 
     public void SetVolObjStatu(bool isSpeak)
     {
-        if (_volObj.activeInHierarchy == isSpeak)
+        if (_volObj.activeSelf == isSpeak)
         {
             return;
         }
