@@ -39,6 +39,8 @@ public class NetworkUpdater : MonoBehaviour
 
     //网络监测次数
     private int CheckCount = 3;
+    //房间连接失败后重新请求登录的次数
+    private int RoomRetryCount = 1;
     private string curLoginUrl = string.Empty;
     private static Action<int> OnOk = null;
 
@@ -571,7 +573,7 @@ public class NetworkUpdater : MonoBehaviour
         Bullet bullet = BulletMgr.Instance.GetBullet(msg.ObjId, (BulletType)msg.ObjType);
         if (bullet != null)
         {
-            bullet.m_kTargetPos = new Vector3(msg.Realposx, 0, msg.Realposz);
+            bullet.m_kTargetPos = new Vector3(msg.Realposx / 100f, 0, msg.Realposz / 100f);
         }
         BulletMgr.Instance.OnDestroyBullet(msg.ObjId, (BulletType)msg.ObjType, msg.Realposx / 100f, msg.Realposz / 100f);
     }
@@ -776,7 +778,7 @@ public class NetworkUpdater : MonoBehaviour
         form.AddField("dev", Uri.EscapeDataString(curDev));
         form.AddField("device", Uri.EscapeDataString(platform.platformString));
         form.AddField("model", curModel);
-        form.AddField("oid", (float)oid);
+        form.AddField("oid", oid.ToString());
         if (model == (int)Models.TICKETS)
         {
             form.AddField("ticket", tickets);
@@ -786,6 +788,8 @@ public class NetworkUpdater : MonoBehaviour
 
         StopAllCoroutines();
         curLoginKey = UnityEngine.Random.Range(0, 99999);
+        CheckCount = 3;
+        RoomRetryCount = 1;
         HttpRequestLogining(form.ToUString(), OnLoginOK, curLoginKey);
     }
 
@@ -796,9 +800,24 @@ public class NetworkUpdater : MonoBehaviour
         StartCoroutine(CheckHttpRequestLogining(url, onOk));
         Action action = () =>
         {
-            HttpWebResponse resp = CreateGetHttpResponse(url);
-            if (curLoginKey != key)
+            HttpWebResponse resp = null;
+            try
+            {
+                resp = CreateGetHttpResponse(url);
+            }
+            catch (WebException ex)
+            {
+                resp = ex.Response as HttpWebResponse;
+            }
+            catch (Exception)
+            {
+            }
+            if (curLoginKey != key || resp == null)
+            {
+                if (resp != null)
+                    resp.Close();
                 return;
+            }
             Action mainCheck = () =>
             {
                 StopAllCoroutines();
@@ -889,8 +908,15 @@ public class NetworkUpdater : MonoBehaviour
             Debuger.LogWarning("RoomIP: " + ServerIP + ":" + ServerPort);
             StartCoroutine(CheckConnectedNet(NetManager.instance, ServerIP, ServerPort, () => { MsgLogin(PlayerName, LoginKey, true); }, () =>
             {
-                curLoginKey = UnityEngine.Random.Range(0, 99999);
-                HttpRequestLogining(curLoginUrl, OnLoginOK, curLoginKey);
+                if (RoomRetryCount-- > 0)
+                {
+                    curLoginKey = UnityEngine.Random.Range(0, 99999);
+                    HttpRequestLogining(curLoginUrl, OnLoginOK, curLoginKey);
+                }
+                else
+                {
+                    OnConnectErr("couldn't connect to hos");
+                }
             }));
         }
     }
@@ -910,12 +936,18 @@ public class NetworkUpdater : MonoBehaviour
                 {
                     yield return new WaitForEndOfFrame();
                     LoginAC();
-                    break;
+                    yield break;
                 }
                 else
                     time -= Time.deltaTime;
             }
         }
+        if (times > 1)
+            yield return StartCoroutine(CheckConnectedNet(instance, ip, port, LoginAC, FailAC, times - 1, showWaiting));
+        else if (FailAC != null)
+            FailAC();
+        else if (showWaiting)
+            Singleton<LoadingMgr>.Instance.CloseLoading(true);
     }
 
     public static void CheckConnectedUDP(NetManager instance, string ip, int port, uint conv)
