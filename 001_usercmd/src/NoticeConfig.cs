@@ -27,8 +27,10 @@ public class NoticeConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlNode child in nodelist)
                 {
+                    XmlElement xl = child as XmlElement;
+                    if (xl == null) continue;
                     TextList.Add(xl.GetAttribute("Text"));
                 }
             }
