@@ -63,15 +63,34 @@ public class NoticePanel : Pop_NoticePanel
         WWW www = new WWW(checkurl);
         yield return www;
         Singleton<UIManager>.Instance.CloseUI(GamePanelResName.Loading);
+        if (!string.IsNullOrEmpty(www.error))
+        {
+            Debug.LogError("check server error: " + www.error);
+            Label_NoticeContent.text = www.error;
+            yield break;
+        }
         Debug.Log("server_list: " + www.text);
-        LitJson.JsonData json = LitJson.JsonMapper.ToObject(www.text);
+        LitJson.JsonData json = null;
+        try
+        {
+            json = LitJson.JsonMapper.ToObject(www.text);
+        }
+        catch (System.Exception e)
+        {
+            Debug.LogError("server_list parse error: " + e.Message);
+        }
+        if (json == null || !json.IsObject || !((IDictionary)json).Contains("succ"))
+        {
+            Label_NoticeContent.text = "服务器列表获取失败";
+            yield break;
+        }
         if (json["succ"].ToString() == "1")
         {
             DoLogin();
         }
         else
         {
-            Label_NoticeContent.text = json["reason"].ToString();
+            Label_NoticeContent.text = ((IDictionary)json).Contains("reason") ? json["reason"].ToString() : "服务器列表获取失败";
         }
     }
 
