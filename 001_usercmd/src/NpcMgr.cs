@@ -125,6 +125,7 @@ public class NpcMgr : Singleton<NpcMgr> {
 		if(_dictSvrNpc.ContainsKey(inst.Uid))
 		{
 			Debuger.LogWarning("[NpcMgr.CreateNpc() => 创建相同uid的NPC对象,uid:" + inst.Uid + "]");
+			inst.Dispose();
 			return;
 		}
 
