@@ -20,11 +20,12 @@ public class OPLogicBase
     }
 
     /// <summary>
-    /// Entries already cached from the previous root are kept.
+    /// Entries cached from the previous root are cleared.
     /// </summary>
     public void SetPanelRoot(GameObject objRoot)
     {
         m_gameObj = objRoot;
+        _objDic.Clear();
     }
 
     void _OnCheckInit(string name, GameObject obj)
