@@ -58,7 +58,7 @@ public class P2PManager : Singleton<P2PManager>
     public void StartListen()
     {
         Debuger.Log("StartListen...");
-        mUdp.BeginReceive(OnRecv, null);
+        mUdp.BeginReceive(OnRecv, mUdp);
     }
 
 
@@ -77,12 +77,38 @@ public class P2PManager : Singleton<P2PManager>
     private void OnRecv(IAsyncResult ar)
     {
         IPEndPoint whoAreLocal = new IPEndPoint(IPAddress.Any, 0);
-        if (mUdp != null)
+        var udp = ar.AsyncState as UdpClient;
+        if (udp != null)
         {
-            var data = mUdp.EndReceive(ar, ref whoAreLocal);
-            Singleton<P2PMessageManager>.Instance.RecieveMessage(data, whoAreLocal);
+            byte[] data = null;
+            try
+            {
+                data = udp.EndReceive(ar, ref whoAreLocal);
+            }
+            catch (ObjectDisposedException)
+            {
+                return;
+            }
+            catch (SocketException e)
+            {
+                Debuger.Log(e.Message);
+            }
+            if (data != null)
+            {
+                Singleton<P2PMessageManager>.Instance.RecieveMessage(data, whoAreLocal);
+            }
 
-            mUdp.BeginReceive(OnRecv, null);
+            try
+            {
+                udp.BeginReceive(OnRecv, udp);
+            }
+            catch (ObjectDisposedException)
+            {
+            }
+            catch (SocketException e)
+            {
+                Debuger.Log(e.Message);
+            }
         }
     }
 
