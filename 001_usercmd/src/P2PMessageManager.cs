@@ -46,7 +46,14 @@ public class P2PMessageManager : Singleton<P2PMessageManager>
             while (mMessages.Count > 0)
             {
                 Message message = mMessages.Dequeue();
-                HandleMessage(message);
+                try
+                {
+                    HandleMessage(message);
+                }
+                catch (System.Exception e)
+                {
+                    Debug.LogException(e);
+                }
             }
         }
     }
