@@ -15,6 +15,8 @@ public class PersionalInfoView : UIBaseView
 
     private UIPlayTween _playTween;
 
+    private int _reqSerial;
+
     protected override void InitView()
     {
         base.InitView();
@@ -31,7 +33,20 @@ public class PersionalInfoView : UIBaseView
     public override void Show(object arg = null)
     {
         ulong uid = ulong.Parse(arg.ToString());
-        Singleton<PersionalDataModel>.Instance.ReqPersionalData(uid, OnPersionalDataBack);
+        int serial = ++_reqSerial;
+        Singleton<PersionalDataModel>.Instance.ReqPersionalData(uid, value =>
+        {
+            if (serial == _reqSerial)
+            {
+                OnPersionalDataBack(value);
+            }
+        });
+    }
+
+    public override void Hide(object arg = null)
+    {
+        _reqSerial++;
+        base.Hide(arg);
     }
 
 
