@@ -128,7 +128,7 @@ public class PlayerMgr : Singleton<PlayerMgr>
 		_dictPlayers.Add(value.Id ,player);
 
 		// 加入本地组队ID == 服务器发过来的TeamID
-		if(HeroTeamID > 0 && (value.tname == HeroTeamID) && m_teamMemID.IndexOf(value.tname)==-1)
+		if(HeroTeamID > 0 && (value.tname == HeroTeamID) && m_teamMemID.IndexOf(value.Id)==-1)
 		{
 			m_teamMemID.Add(value.Id);
 		}
