@@ -137,8 +137,8 @@ public class QQMath
             time = 0;
         string result = string.Empty;
         result += ((int)(time / 3600)).ToString("#00") + ":";//小时
-        result += ((int)(time % 3600 / 100)).ToString("#00") + ".";
-        result += (time % 100).ToString("#00");
+        result += ((int)(time % 3600 / 60)).ToString("#00") + ".";
+        result += (time % 60).ToString("#00");
         return result;
     }
 
