@@ -10,6 +10,10 @@ public class RankDataModel : Singleton<RankDataModel>
         {
             if (err != null || value == null)
             {
+                if (callBack != null)
+                {
+                    callBack(new List<RetEatNumRankList.EatUser>());
+                }
                 return;
             }
 
@@ -28,6 +32,10 @@ public class RankDataModel : Singleton<RankDataModel>
         {
             if (err != null || value == null)
             {
+                if (callBack != null)
+                {
+                    callBack(new List<RetFansNumRankList.FansUser>());
+                }
                 return;
             }
 
@@ -46,6 +54,10 @@ public class RankDataModel : Singleton<RankDataModel>
         {
             if (err != null || value == null)
             {
+                if (callBack != null)
+                {
+                    callBack(new List<RetEatNumRankList.EatUser>());
+                }
                 return;
             }
 
@@ -64,6 +76,10 @@ public class RankDataModel : Singleton<RankDataModel>
         {
             if (err != null || value == null)
             {
+                if (callBack != null)
+                {
+                    callBack(new List<RetGLevelRankList.LevelUser>());
+                }
                 return;
             }
 
