@@ -176,6 +176,9 @@ class RegisterAccountSecondStep : UIBaseView
     {
         base.Dispose();
 
+        if (_timerID > 0)
+            TimerHeap.DelTimer(_timerID);
+        _timerID = 0;
         m_backAction = null;
     }
 }
