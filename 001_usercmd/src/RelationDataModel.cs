@@ -68,7 +68,7 @@ public class RelationDataModel : Singleton<RelationDataModel>
             return;
         };
 
-        NetworkUpdater.instance.HttpReRelationStat(call, true);
+        NetworkUpdater.instance.HttpReRelationStat(call, showLoading);
     }
 
     /// <summary>
