@@ -189,7 +189,8 @@ public class RelationListView : UIBaseView
         }
         else
         {
-            List<RelationUser> tmpList = value.GetRange((_curPage - 1) * Max_ItemNum, Mathf.Clamp(value.Count - (_curPage - 1) * Max_ItemNum, 0, Max_ItemNum));
+            int startIdx = Mathf.Min((_curPage - 1) * Max_ItemNum, value.Count);
+            List<RelationUser> tmpList = value.GetRange(startIdx, Mathf.Clamp(value.Count - startIdx, 0, Max_ItemNum));
 
             SetDataStatu(true);
             int dataCount = tmpList.Count;
