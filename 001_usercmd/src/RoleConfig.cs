@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// 类说明：Role配置类
@@ -62,7 +63,7 @@ public class RoleConfig
 
                        cfg.Icon = xl.GetAttribute("Icon");
 
-                       cfg.Scale = float.Parse(xl.GetAttribute("Scale"));
+                       cfg.Scale = float.Parse(xl.GetAttribute("Scale"), CultureInfo.InvariantCulture);
 
                        cfg.Color = xl.GetAttribute("Color");
 
