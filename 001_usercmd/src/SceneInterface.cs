@@ -226,11 +226,11 @@ public class SceneInterface : Singleton<SceneInterface>
     {
         cellx = (int)(pos.x - (_gridData.m_startX - 0.5f));
         cellx = Mathf.Max(0, cellx);
-        cellx = Mathf.Min(cellx, _gridData.m_cols);
+        cellx = Mathf.Min(cellx, _gridData.m_cols - 1);
         celly = (int)(_gridData.m_startZ + 0.5f - pos.z);
 
         celly = Mathf.Max(0, celly);
-        celly = Mathf.Min(celly, _gridData.m_rows);
+        celly = Mathf.Min(celly, _gridData.m_rows - 1);
     }
     /// <summary>
     /// 将服务器的坐标点转换未Unity坐标
@@ -262,13 +262,17 @@ public class SceneInterface : Singleton<SceneInterface>
             Debuger.LogWarning("人物名字 = " + trans.name);
             return;
         }
-        if (_toonShader == null)
+        if (_toonShader == null || _toonShader.name != shaderName)
         {
             _toonShader = Shader.Find(shaderName);
         }
 
         foreach (SkinnedMeshRenderer renderer in rendererArr)
         {
+            if (_toonShader != null)
+            {
+                renderer.material.shader = _toonShader;
+            }
             renderer.material.color = StrUtil.StringToColor(color);
         }
     }
