@@ -182,6 +182,13 @@ public class SceneMgr : Singleton<SceneMgr>
 		// 清理NPC
 		NpcMgr.Instance.Clear();
 
+		// 清理场景道具
+		foreach ( Prop prop in _dictProp.Values )
+		{
+			prop.Dispose( );
+		}
+		_dictProp.Clear( );
+
 		// 场景工具、配置数据
 		SceneUtils.Instance.ClearSceneData();
 
