@@ -12,8 +12,11 @@ public class SecretInfo
 	{
 		byte[] b = System.Text.Encoding.UTF8.GetBytes(str);
 
-		MD5 md5 = new MD5CryptoServiceProvider();
-		byte[] result = md5.ComputeHash(b);
+		byte[] result;
+		using (MD5 md5 = new MD5CryptoServiceProvider())
+		{
+			result = md5.ComputeHash(b);
+		}
 
 		// Strips the dashes BitConverter inserts and lowercases the result, giving 32 hex
 		// characters for the 16-byte digest.
