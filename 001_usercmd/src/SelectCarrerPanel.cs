@@ -69,6 +69,7 @@ public class CarrerItem : UIBaseView
 
     public override void Dispose()
     {
+        EventDispatcher.Instance.RemoveEventListener(PersionalDataEvent.USER_CHANGE_CARRER, OnUserChangeCareer);
         base.Dispose();
         if ( _opLogicBase!=null && _opLogicBase.m_gameObj != null )
         {
