@@ -170,8 +170,8 @@ public class ShareCoinPanelMgr : Pop_ShareCoinPanel
             {
                 tempTexture = Singleton<GameResMgr>.Instance.GetTextureByName("101", false) as Texture2D;
             }
-            float wScale = tempTexture.width / 64;
-            float hScale = tempTexture.height / 64;
+            float wScale = tempTexture.width / 64f;
+            float hScale = tempTexture.height / 64f;
             for (int i = 0; i < 64; i++)
             {
                 for (int j = 0; j < 64; j++)
