@@ -219,11 +219,11 @@ public class ShopPanelMgr : Pop_ShopPanel
 
     private void RefrushUI(Dictionary<int, ShowItemData> curdic, bool isResetScroll)
     {
-        if (curdic != null && curdic.Count != 0)
+        if (_curShowList != null)
         {
             ShowItem tempItem = null;
-            List<ShowItemData> tempList = new List<ShowItemData>(curdic.Values);
-            int maxCount = Math.Max(curdic.Count, _curShowList.Count);
+            List<ShowItemData> tempList = curdic != null ? new List<ShowItemData>(curdic.Values) : new List<ShowItemData>();
+            int maxCount = Math.Max(tempList.Count, _curShowList.Count);
             for (int i = 0; i < maxCount; i++)
             {
                 if (i >= tempList.Count)
