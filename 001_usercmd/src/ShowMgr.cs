@@ -18,6 +18,7 @@ public class ShowMgr : IDisposable
     private Transform _bombPosTrans;
     private Camera _camera;
     private RenderTexture _renderTex;
+    private bool _ownsRenderTex;
     private int _width = 1024;
     private int _height = 1024;
     private uint _showPlayerId;
@@ -73,6 +74,7 @@ public class ShowMgr : IDisposable
             if (_renderTex == null)
             {
                 _renderTex = new RenderTexture(_width, _height, 1);
+                _ownsRenderTex = true;
                 _renderTex.hideFlags = HideFlags.HideAndDontSave;
                 _renderTex.generateMips = false;
                 _renderTex.format = RenderTextureFormat.ARGB32;
@@ -157,6 +159,7 @@ public class ShowMgr : IDisposable
             else
             {
                 Debuger.Log("未找到该模型，模型名为 =" + prefabName);
+                return;
             }
         }
         
@@ -287,6 +290,14 @@ public class ShowMgr : IDisposable
             UnityEngine.Object.Destroy(_selfObj);
             _selfObj = null;
         }
+
+        if (_renderTex != null && _ownsRenderTex)
+        {
+            _renderTex.Release();
+            UnityEngine.Object.Destroy(_renderTex);
+        }
+        _renderTex = null;
+        _ownsRenderTex = false;
 
         if (_playerDic != null)
         {
