@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 
@@ -118,12 +119,12 @@ public class SkillConfig
                     cfg.SkillFuncSpeed = int.Parse(xl.GetAttribute("SkillFuncSpeed"));
                     cfg.SkillItemID = int.Parse(xl.GetAttribute("SkillItemID"));
                     cfg.SkillAction = int.Parse(xl.GetAttribute("SkillAction"));
-                    cfg.SkillActTime = float.Parse(xl.GetAttribute("SkillActTime"));
+                    cfg.SkillActTime = float.Parse(xl.GetAttribute("SkillActTime"), CultureInfo.InvariantCulture);
                     cfg.SkillPreview = xl.GetAttribute("SkillPreview");
-                    cfg.SkillEffectPreTime = float.Parse(xl.GetAttribute("SkillEffectPreTime"));
+                    cfg.SkillEffectPreTime = float.Parse(xl.GetAttribute("SkillEffectPreTime"), CultureInfo.InvariantCulture);
                     cfg.SkillCastCount = int.Parse(xl.GetAttribute("SkillCastCount"));
                     cfg.EndMove = int.Parse(xl.GetAttribute("EndMove"));
-                    cfg.ActMinTime = float.Parse(xl.GetAttribute("ActMinTime"));
+                    cfg.ActMinTime = float.Parse(xl.GetAttribute("ActMinTime"), CultureInfo.InvariantCulture);
                     cfg.Suggest = int.Parse(xl.GetAttribute("Suggest"));
                     cfg.unlock_match = int.Parse(xl.GetAttribute("unlock_match"));
                     Dictionary.Add(cfg.Id, cfg);
