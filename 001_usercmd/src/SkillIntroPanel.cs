@@ -220,6 +220,8 @@ public class SkillIntroItem
             _skillPreviewObj = Singleton<GameResMgr>.Instance.GetSkillPreviewByName(_skillCfg.SkillPreview, false);
             if (_skillPreviewObj == null)
             {
+                this._Sign.SetActive(false);
+                this._NoOpen.SetActive(false);
                 return;
             }
             _skillPreviewObj.transform.parent = _skillPreviewContainer.transform;
