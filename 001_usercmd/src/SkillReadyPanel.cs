@@ -160,7 +160,7 @@ public class SkillReadyPanel : UIbase
         base.CloseUI();
 
         _fltWaitTime = 0;
-        EventDispatcher.Instance.AddEventListener(PersionalDataEvent.USER_CHANGE_CARRER, OnRoleInfoChange);
+        EventDispatcher.Instance.RemoveEventListener(PersionalDataEvent.USER_CHANGE_CARRER, OnRoleInfoChange);
     }
 
     /// <summary>
@@ -191,7 +191,7 @@ public class UserHeadItem
 
     UITexture _roleIcon;
 
-    uint _currCarrerID;
+    uint _currCarrerID = uint.MaxValue;
 
     public UserHeadItem(GameObject obj, System.Action callBack)
     {
@@ -215,6 +215,7 @@ public class UserHeadItem
             return;
         }
 
+        _currCarrerID = carrerID;
         _roleIcon.mainTexture = Singleton<GameResMgr>.Instance.GetTextureByName(carrerID.ToString(), false);
     }
 
