@@ -73,7 +73,7 @@ public class StrUtil
         }
 
         string[] time = str.Split(',');
-        return new DateTime(int.Parse(time[0]), int.Parse(time[0]), int.Parse(time[1]), int.Parse(time[2]), int.Parse(time[3]), int.Parse(time[4]), 0);
+        return new DateTime(int.Parse(time[0]), int.Parse(time[1]), int.Parse(time[2]), int.Parse(time[3]), int.Parse(time[4]), int.Parse(time[5]), 0);
     }
 
     public static string Trim(string s,bool needcolor = true)
@@ -170,7 +170,7 @@ public class StrUtil
     {
         // Script blocks go first, so their bodies are removed along with the tags instead of
         // surviving as text.
-        htmlstring = Regex.Replace(htmlstring, @"<script[^>]+?>[\s\S]*?</script>", "", RegexOptions.IgnoreCase);
+        htmlstring = Regex.Replace(htmlstring, @"<script[^>]*?>[\s\S]*?</script>", "", RegexOptions.IgnoreCase);
         htmlstring = Regex.Replace(htmlstring, @"<(.[^>]*)>", "", RegexOptions.IgnoreCase);
         htmlstring = Regex.Replace(htmlstring, @"([\r\n])[\s]+", "", RegexOptions.IgnoreCase);
         htmlstring = Regex.Replace(htmlstring, @"-->", "", RegexOptions.IgnoreCase);
