@@ -32,11 +32,12 @@ public class TimerManager {
 		old = now;
 		now = DateTime.Now.ToFileTimeUtc()/1000;
 		gap = now - old;
-		for(int i = 0; i < gaps.Count; i++) {
-			if(gaps[i].Update(gap)) {
-				gaps[i].onOver();
-				gaps.RemoveAt(i);
-				i--;
+		GapNode[] snapshot = gaps.ToArray();
+		for(int i = 0; i < snapshot.Length; i++) {
+			GapNode node = snapshot[i];
+			if(gaps.Contains(node) && node.Update(gap)) {
+				gaps.Remove(node);
+				node.onOver();
 			}
 		}
 	}
