@@ -76,16 +76,16 @@ public class Trajory : MonoBehaviour
         _kStepTargetPos = _lstStepTarPos[_nCurStep];
         if (m_tarFighter != null)
         {
-            // From index m_nStep-1 on, the stored waypoint is replaced by the fighter's current
+            // From index m_nStep on, the stored waypoint is replaced by the fighter's current
             // position, so the projectile homes on a moving target.
-            if ( _nCurStep >= m_nStep - 1)
+            if ( _nCurStep >= m_nStep)
             {
                 _kStepTargetPos = m_tarFighter.position;
             }
         }
         else
         {
-            if (_nCurStep >= m_nStep - 1)
+            if (_nCurStep >= m_nStep)
             {
                 _kStepTargetPos = m_kTarPos;
             }
