@@ -14,7 +14,7 @@ public class UIComInputPanelMgr : Singleton<UIComInputPanelMgr>
 
     public void Show(string title, Action<bool> callBack)
     {
-        _inputPanel.Show(title);
+        _inputPanel.Show(title, delegate(string value) { if (callBack != null) callBack(true); }, null, delegate() { if (callBack != null) callBack(false); });
     }
 
     /// <summary>
