@@ -37,8 +37,7 @@ public class UILoopScrollView : MonoBehaviour
     public void AddTopMsg(List<RecentMessage> lst)
     {
         _lstTopMsg.AddRange(lst);
-		_lstAllMsg.Clear ();
-		_lstAllMsg.AddRange (lst);
+		AllMsgChange();
     }
 
     public void AddNormalMsg(List<RecentMessage> value)
