@@ -89,7 +89,7 @@ public class UIManager : Singleton<UIManager>
             {
                 CloseFilmUI();
             }
-            if(uibase.isFilm == false || m_openUIbaseList.Contains(uibase)==false)
+            if(m_openUIbaseList.Contains(uibase)==false)
             {
                 m_openUIbaseList.Add(uibase);
             }
