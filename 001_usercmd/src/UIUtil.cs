@@ -18,7 +18,7 @@ public class UIUtil
                 {
                     // The callback is added to onFinished, so it stays registered for later plays
                     // too.
-                    playTween.onFinished.Add(finishAct);
+                    EventDelegate.Add(playTween.onFinished, finishAct);
                 }
                 // resetOnPlay makes the tween restart from its beginning rather than continue from
                 // where it stopped.
