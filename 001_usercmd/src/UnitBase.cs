@@ -128,7 +128,7 @@ public class UnitBase : IDisposable
         get { return _uid; }
     }
 
-    protected void AddResModelToContainer(float scale = 1, float rotAngle = 1)
+    protected void AddResModelToContainer(float scale = 1, float rotAngle = 0)
     {
         if (_resModel == null) return;
         _resModel.transform.parent = _transform;
@@ -191,7 +191,7 @@ public class UnitBase : IDisposable
         {
             if (ResModelTransform == null)
             {
-                return Vector3.one;
+                return Vector3.forward;
             }
             return ResModelTransform.forward;
         }
