@@ -60,6 +60,7 @@ namespace UnityNetwork
             _strRequest = url + par;
             if (RequestDic.ContainsKey(_strRequest))
             {
+                LoadOver();
                 yield break;
             }
             RequestDic.Add(_strRequest, _strRequest);
@@ -87,7 +88,14 @@ namespace UnityNetwork
                         SelfCookie = UnityCookies.GetCookieRequestHeader(tempDic);
                     }
                 }
-                ParseData();
+                try
+                {
+                    ParseData();
+                }
+                catch (Exception ex)
+                {
+                    Debug.LogException(ex);
+                }
             }
             else
             {
@@ -105,7 +113,13 @@ namespace UnityNetwork
 
         void ParseData()
         {
-            if (data != null && data.Length >= 6)
+            if (data == null || (data.Length < 6 && data.Length != 3))
+            {
+                wwwError = "Invalid data length";
+                OnResult(ErrorCode.ProtoBufError);
+                return;
+            }
+            if (data != null && data.Length >= 3)
             {
                 if (data.Length == 3)
                 {
@@ -121,6 +135,7 @@ namespace UnityNetwork
                 length = length - 2;
                 if (length < 0 || length > data.Length - 6)
                 {
+                    wwwError = "Invalid data length";
                     OnResult(ErrorCode.ProtoBufError);
                     return;
                 }
@@ -149,6 +164,7 @@ namespace UnityNetwork
                     }
                     catch (Exception ex)
                     {
+                        wwwError = ex.Message;
                         OnResult(ErrorCode.ProtoBufError);
                         return;
                     }
@@ -162,6 +178,7 @@ namespace UnityNetwork
                     }
                     catch (Exception ex)
                     {
+                        wwwError = ex.Message;
                         OnResult(ErrorCode.ProtoBufError);
                         return;
                     }
@@ -202,6 +219,7 @@ namespace UnityNetwork
                     }
                     break;
 
+                case ErrorCode.ProtoBufError:
                 case ErrorCode.ConnectError:
                     if (errConnectCallBack != null && (wwwError != null))
                     {
