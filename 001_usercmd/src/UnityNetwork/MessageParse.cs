@@ -46,6 +46,7 @@ namespace UnityNetwork
                 }
                 catch (Exception ex)
                 {
+                    Debuger.LogWarning("MessageParse.Read decompress failed, msgNo " + msgNo + ": " + ex.Message);
                     return null;
                 }
             }
@@ -60,6 +61,7 @@ namespace UnityNetwork
             }
             catch (Exception ex)
             {
+                Debuger.LogWarning("MessageParse.Read deserialize failed, msgNo " + msgNo + ": " + ex.Message);
                 return null;
             }
             return packet;
@@ -74,6 +76,7 @@ namespace UnityNetwork
             }
             catch (Exception ex)
             {               
+                Debuger.LogWarning("MessageParse.Write serialize failed, msgNo " + packet.msgNo + ": " + ex.Message);
                 return null;
             }
 
@@ -88,6 +91,7 @@ namespace UnityNetwork
                 }
                 catch (Exception ex)
                 {
+                    Debuger.LogWarning("MessageParse.Write compress failed, msgNo " + packet.msgNo + ": " + ex.Message);
                     return null;
                 }
                 
