@@ -169,7 +169,8 @@ namespace UnityNetwork
             {
                 // While there is no socket, the thread blocks on _sendEvent instead of spinning,
                 // and Connect sets that event.
-                if (_socket != null)
+                UdpSocket socket = _socket;
+                if (socket != null)
                 {
                     NetPacketSend packet;
                     while ((packet = curNetPool.GetSendPacket()) != null)
@@ -177,11 +178,11 @@ namespace UnityNetwork
                         byte[] buf = MessageParse.Write(packet);
                         if (buf != null)
                         {
-                            _socket.Send(buf);
+                            socket.Send(buf);
                         }
                     }
 
-                    _socket.Update();
+                    socket.Update();
                     Thread.Sleep(20);
                 }
                 else
