@@ -97,6 +97,7 @@ public class VersionTool
             }
             Debuger.LogWarning(www.error);
         }
+        www.Dispose();
     }
     /// <summary> 
     /// 版本更新  
