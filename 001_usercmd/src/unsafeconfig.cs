@@ -34,9 +34,11 @@ public class unsafeconfig
         {
             if (!string.IsNullOrEmpty(str))
             {
-                if (!UnSafeTextDIC.ContainsKey(str))
+                // Kept in lower case: both checks lower-case the text before they compare.
+                string word = str.ToLower();
+                if (!UnSafeTextDIC.ContainsKey(word))
                 {
-                    UnSafeTextDIC.Add(str, str);
+                    UnSafeTextDIC.Add(word, word);
                 }
                 else
                 {
@@ -69,6 +71,7 @@ public class unsafeconfig
         }
         if (!string.IsNullOrEmpty(text))
         {
+            text = text.ToLower();
             if (UnSafeTextDIC.ContainsKey(text))
             {
                 return false;
