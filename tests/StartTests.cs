@@ -34,7 +34,7 @@ public class StartTests
             Assert.Contains("Pop_DownLoadApkPanel(Clone)", log);
             Assert.Contains("Label_Title \"发现新版本\"", log);
             Assert.Contains("Label_Content \"请下载安装最新版本后再进入游戏。\"", log);
-            Assert.Contains("OpenURL www.gamestudio.example", log);
+            Assert.Contains("OpenURL http://www.gamestudio.example", log);
             Assert.DoesNotContain("Pop_LoginPanel", log);
         }
     }

@@ -150,7 +150,7 @@ class DownLoadApkTips : IDisposable
         _okBtn.GetComponent<UIButton>().enabled = false;
         _okBtn.GetComponent<BoxCollider>().enabled = false;
 
-		Application.OpenURL("www.gamestudio.example");
+		Application.OpenURL("http://www.gamestudio.example");
     }
 
 
