@@ -258,8 +258,9 @@ public class LoadingUIManager : MonoBehaviour
         }
         else
         {
-            if (this != null)
+            if (this != null && beginLoad)
             {
+                beginLoad = false;
                 StartCoroutine(delayStart());
             }            
         }
