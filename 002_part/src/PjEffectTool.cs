@@ -26,7 +26,7 @@ public class PosChangeAnimation : MonoBehaviour
         {
             _ratio = 1.0f;
         }
-        else if (_curPosY >= 0.5f)
+        else if (_curPosY >= m_flTopY)
         {
             _ratio = -1f;
         }
