@@ -100,6 +100,7 @@ public class ReportTool
         {
             Debuger.Log("[report反馈]" + www.error);
         }
+        www.Dispose();
     }
 
     #endregion
