@@ -2,7 +2,7 @@
  * Keeps textures by name in a lazily created singleton. A cached texture is handed back at once;
  * otherwise it is loaded asynchronously from the "common" group's file list, stored, then
  * delivered. Either way the caller receives a proxy wrapping the texture, whose UnLoad destroys
- * it.
+ * it once no other proxy holds the cached texture.
  */
 using UnityEngine;
 using System.Collections.Generic;
@@ -21,6 +21,33 @@ public class TexturePro
     }
 	
 	Dictionary<string ,Texture2D > textureMap = new Dictionary<string, Texture2D>();
+	Dictionary<string, int> refCount = new Dictionary<string, int>();
+	void RetainTexture(string name, Texture2D tex)
+	{
+		Texture2D cached;
+		if (textureMap.TryGetValue(name, out cached) && object.ReferenceEquals(cached, tex))
+		{
+			int count;
+			refCount.TryGetValue(name, out count);
+			refCount[name] = count + 1;
+		}
+	}
+	bool ReleaseTexture(string name, Texture2D tex)
+	{
+		Texture2D cached;
+		if (!(textureMap.TryGetValue(name, out cached) && object.ReferenceEquals(cached, tex))) return true;
+		int count;
+		refCount.TryGetValue(name, out count);
+		count--;
+		if (count > 0)
+		{
+			refCount[name] = count;
+			return false;
+		}
+		refCount.Remove(name);
+		textureMap.Remove(name);
+		return true;
+	}
 	Texture2D GetTexture(string name)
     {
 		if(textureMap.ContainsKey(name)) return textureMap[name];
@@ -65,13 +92,15 @@ public class TexturePro
 		{
 			this.name = name;
 			this.tex = tex;			
+			TexturePro.Instance.RetainTexture(name, tex);
 		}
 		public string name { get; private set; }
 		public Texture2D tex { get; private set; }
 		public void UnLoad()
 		{
 			// Unity destroys the object after the current frame's update rather than immediately.
-			GameObject.Destroy(tex);
+			if (TexturePro.Instance.ReleaseTexture(name, tex))
+				GameObject.Destroy(tex);
 			tex = null;
 		}
 	}
