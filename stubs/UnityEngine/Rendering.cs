@@ -358,6 +358,9 @@ namespace UnityEngine
 
         public RenderTextureFormat format { get; set; }
         public bool generateMips { get; set; }
+
+        // Nothing is drawn, so the texture holds no memory to free.
+        public void Release() { }
     }
 
     public sealed class Light : Behaviour

@@ -58,6 +58,9 @@ namespace UnityEngine
         public string error { get { return m_done ? m_error : null; } }
         public byte[] bytes { get { return m_done ? m_bytes : new byte[0]; } }
         public string text { get { return m_done ? Encoding.UTF8.GetString(m_bytes) : ""; } }
+
+        // The answer is read whole on its own thread; nothing stays open to close.
+        public void Dispose() { }
         public Dictionary<string, string> responseHeaders { get { return m_done ? m_responseHeaders : new Dictionary<string, string>(); } }
 
         internal static string EscapeURL(string s)
