@@ -5,6 +5,7 @@
  */
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// 炸弹配置
@@ -42,7 +43,7 @@ public class BombConfig
                     config.OtherResModel = e.GetAttribute("OtherResModel");
                     config.ExplodeCenter = e.GetAttribute("ExplodeCenter");
                     config.ExplodeEdge = e.GetAttribute("ExplodeEdge");
-                    config.DelayTime = float.Parse(e.GetAttribute("DelayTime"));
+                    config.DelayTime = float.Parse(e.GetAttribute("DelayTime"), CultureInfo.InvariantCulture);
                     config.Icon = e.GetAttribute("Icon");
                     config.Mode = e.GetAttribute("Mode");
 

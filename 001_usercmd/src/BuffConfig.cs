@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 /// <summary>
 
 /// 类说明：Buff配置类
@@ -54,7 +55,7 @@ public class BuffConfig
 
                     cfg.ClientStatus = int.Parse(xl.GetAttribute("ClientStatus"));
 
-                    cfg.BuffTime = float.Parse(xl.GetAttribute("BuffTime"));
+                    cfg.BuffTime = float.Parse(xl.GetAttribute("BuffTime"), CultureInfo.InvariantCulture);
 
                     cfg.BuffAction = int.Parse(xl.GetAttribute("BuffAction"));
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 
 /// <summary>
 /// 类说明：NPC配置类
@@ -51,9 +52,9 @@ public class NPCConfig
 
                     cfg.WearModelNamename = xl.GetAttribute("WearModelNamename");
 
-                    cfg.RotAngle = float.Parse(xl.GetAttribute("RotAngle"));
+                    cfg.RotAngle = float.Parse(xl.GetAttribute("RotAngle"), CultureInfo.InvariantCulture);
 
-                    cfg.Scale = float.Parse(xl.GetAttribute("Scale"));
+                    cfg.Scale = float.Parse(xl.GetAttribute("Scale"), CultureInfo.InvariantCulture);
 
                     cfg.Move = int.Parse(xl.GetAttribute("Move"));
 
@@ -65,7 +66,7 @@ public class NPCConfig
 
                     cfg.EffectName = xl.GetAttribute("EffectName");
 
-                    cfg.EffectTime = float.Parse(xl.GetAttribute("EffectTime"));
+                    cfg.EffectTime = float.Parse(xl.GetAttribute("EffectTime"), CultureInfo.InvariantCulture);
                   
                     cfg.Born= int.Parse(xl.GetAttribute("Born"));
                     Dictionary.Add(cfg.Id, cfg);

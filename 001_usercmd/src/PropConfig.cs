@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Globalization;
 /// <summary>
 
 /// 类说明：Prop配置类
@@ -55,7 +56,7 @@ public class PropConfig
 
                     cfg.Res = xl.GetAttribute("Res");
 
-                    cfg.AliveTime = float.Parse(xl.GetAttribute("AliveTime"));
+                    cfg.AliveTime = float.Parse(xl.GetAttribute("AliveTime"), CultureInfo.InvariantCulture);
 
                     cfg.Effect = xl.GetAttribute("Effect");
 
