@@ -6,6 +6,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using System.Globalization;
+using System.Linq;
 
 /// <summary>
 /// 炸弹配置
@@ -33,7 +34,7 @@ public class BombConfig
             XmlNodeList list = node.ChildNodes;
             if (list != null && list.Count > 0)
             {
-                foreach (XmlElement e in list)
+                foreach (XmlElement e in list.OfType<XmlElement>())
                 {
                     BombConfig config = new BombConfig();
                     // A missing or non-numeric Id or DelayTime makes the parse throw and stop at

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Linq;
 
 /// <summary>
 /// 类说明：省市
@@ -27,7 +28,7 @@ public class CityConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                 {
                     CityConfig cfg = new CityConfig();
 

@@ -7,6 +7,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using UnityEngine;
+using System.Linq;
 
 public class ColliderData : Singleton<ColliderData>
 {
@@ -52,7 +53,7 @@ public class ColliderData : Singleton<ColliderData>
             XmlNodeList meshList = root.ChildNodes;
             if (meshList != null && meshList.Count > 0)
             {
-                foreach (XmlElement node in meshList)
+                foreach (XmlElement node in meshList.OfType<XmlElement>())
                 {
                     // Every child node of Collider is cast to XmlElement and read as one mesh.
                     phyMesh = DeSerializerElement(node);
@@ -80,7 +81,7 @@ public class ColliderData : Singleton<ColliderData>
         phyMesh._vecAngle = StrUtil.StrToVec3(el.GetAttribute("Angle"));
         phyMesh._listTotalPlanes = new List<ColliderPlane>();
         // Each child element becomes one plane built from its Normal, P0 and P1 attributes.
-        foreach (XmlElement child in el.ChildNodes)
+        foreach (XmlElement child in el.ChildNodes.OfType<XmlElement>())
         {
             temp = new ColliderPlane();
             temp._vecNormal = StrUtil.StrToVec3(child.GetAttribute("Normal"));

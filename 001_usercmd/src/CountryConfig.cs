@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Linq;
 
 /// <summary>
 /// 类说明：国家
@@ -28,7 +29,7 @@ public class CountryConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                 {
                     CountryConfig cfg = new CountryConfig();
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Linq;
 
 /// <summary>
 /// 类说明：GradesConfig.xlsx
@@ -38,7 +39,7 @@ public class GradesConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                 {
                     GradesConfig cfg = new GradesConfig();
 

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Linq;
 
 /// <summary>
 /// 类说明：语言表读写
@@ -126,7 +127,7 @@ public class LanguageConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                 {
                     LanguageConfig cfg = new LanguageConfig();
 

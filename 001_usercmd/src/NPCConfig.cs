@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using System.Globalization;
+using System.Linq;
 
 /// <summary>
 /// 类说明：NPC配置类
@@ -42,7 +43,7 @@ public class NPCConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                 {
                     NPCConfig cfg = new NPCConfig();
 

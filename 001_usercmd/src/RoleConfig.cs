@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using System.Globalization;
+using System.Linq;
 
 /// <summary>
 /// 类说明：Role配置类
@@ -41,7 +42,7 @@ public class RoleConfig
 
                if (nodelist != null && nodelist.Count > 0)
                {
-                   foreach (XmlElement xl in nodelist)
+                   foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                    {
                        RoleConfig cfg = new RoleConfig();
 

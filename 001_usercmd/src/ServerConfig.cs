@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Xml;
+using System.Linq;
 
 /// <summary>
 /// 类说明：serverlist.xlsx
@@ -30,7 +31,7 @@ public class ServerConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                 {
                     ServerConfig cfg = new ServerConfig();
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using System.Globalization;
+using System.Linq;
 
 /// <summary>
 
@@ -103,7 +104,7 @@ public class SkillConfig
 
             if (nodelist != null && nodelist.Count > 0)
             {
-                foreach (XmlElement xl in nodelist)
+                foreach (XmlElement xl in nodelist.OfType<XmlElement>())
                 {
                     SkillConfig cfg = new SkillConfig();
 
