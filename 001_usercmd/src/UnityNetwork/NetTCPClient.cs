@@ -120,7 +120,7 @@ namespace UnityNetwork
         private void recvNetData()
         {
             Socket socket = _socket;
-            if (!socket.Connected)
+            if (socket == null || !socket.Connected)
             {
                 Close(socket);
                 return;
@@ -179,9 +179,10 @@ namespace UnityNetwork
                 if (_isConnected)
                 {                    
                     curNetPool.sendEvent.WaitOne();
-                    if(_socket == null || !_socket.Connected)
+                    Socket socket = _socket;
+                    if(socket == null || !socket.Connected)
                     {
-                        Close();
+                        Close(socket);
                         continue;
                     }
                     NetPacketSend packet;
@@ -190,7 +191,16 @@ namespace UnityNetwork
                         byte[] data = MessageParse.Write(packet);
                         if (data != null)
                         {
-                            _socket.Send(data);
+                            try
+                            {
+                                socket.Send(data);
+                            }
+                            catch (Exception)
+                            {
+                                // Closed by another thread (Disconnect) or by the peer.
+                                Close(socket);
+                                break;
+                            }
                         }
                     }
                 }
