@@ -115,9 +115,8 @@ public class Trajory : MonoBehaviour
             // With 15, a distance of 3 gives -15° and a distance of 0.5 gives -7.5°.
             float fAngle = -m_fAngle * Mathf.Min(1, Vector3.Distance(transform.position, _kStepTargetPos));
             transform.rotation = transform.rotation * Quaternion.Euler( Mathf.Clamp(fAngle, -90f, 90f), 0, 0);
-            // Steps a fixed m_fMoveSpeed*0.033 units per frame (0.1485 at 4.5), capped at the
-            // remaining distance.
-            transform.Translate(Vector3.forward * Mathf.Min(m_fMoveSpeed * 0.033f, fDis));
+            // Steps m_fMoveSpeed units per second of frame time, capped at the remaining distance.
+            transform.Translate(Vector3.forward * Mathf.Min(m_fMoveSpeed * Time.deltaTime, fDis));
         }
     }
 
