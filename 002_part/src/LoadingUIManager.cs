@@ -95,6 +95,7 @@ public class LoadingUIManager : MonoBehaviour
         {
             StartDownRes();
         }
+        www.Dispose();
     }
 
     void Start()
