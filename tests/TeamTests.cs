@@ -46,6 +46,8 @@ public class TeamTests
             Assert.Contains("team name rejected: 一二三四五六七八九十一二三四五", run.ServerLog);
             Assert.Contains("请不要在昵称中输入敏感的词汇哦！", a.Show("type Label_Nickname GM; submit Label_Nickname; wait 1"));
             Assert.DoesNotContain("= GM", run.ServerLog);
+            a.Show("type Label_Nickname gm; submit Label_Nickname; wait 1");
+            Assert.DoesNotContain("= gm", run.ServerLog);
         }
     }
 
