@@ -138,7 +138,7 @@ public class AccountTests
                 // A13: create a password, a too short one first.
                 + "click Button_Update2; wait 1; type Input_Account abc; click Button_Enter; wait 1; show; type Input_Account abc12345; click Button_Enter; wait 1.5; show; "
                 // A12: change it.
-                + "click Button_Update2; wait 1; type Input_KeyOne abc12345; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1; type Input_KeyTwo xyz12345; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1.5; show; "
+                + "click Button_Update2; wait 1; type Input_KeyOne abc12345; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1; type Input_KeyTwo abc; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1; show; type Input_KeyTwo xyz12345; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1.5; show; "
                 // A14: sex and profile.
                 + "click Button_Woman; click Button_Save; wait 1.5; show; "
                 // A11, step 1: the rename asks for a phone code.
@@ -150,12 +150,13 @@ public class AccountTests
             Assert.Contains("Label_Pop \"密码须在8到14个字符之间\"", screens[1]);
             Assert.Contains("Label_Pop \"密码修改成功\"", screens[2]);
             Assert.Contains("Label_Update2 \"修改密码\"", screens[2]);
-            Assert.Contains("Label_Pop \"密码修改成功\"", screens[3]);
-            Assert.Contains("Label_Pop \"登录成功\"", screens[4]);
-            Assert.Contains("Sprite_Woman", screens[4]);
+            Assert.Contains("Label_Pop \"密码须在8到14个字符之间\"", screens[3]);
+            Assert.Contains("Label_Pop \"密码修改成功\"", screens[4]);
+            Assert.Contains("Label_Pop \"登录成功\"", screens[5]);
+            Assert.Contains("Sprite_Woman", screens[5]);
             Assert.Contains("account 1001 sex 1", run.ServerLog);
-            Assert.Contains("Label_Title \"用户名修改(1/2)\"", screens[5]);
-            Assert.Contains("Label_Tel \"138****0001\"", screens[5]);
+            Assert.Contains("Label_Title \"用户名修改(1/2)\"", screens[6]);
+            Assert.Contains("Label_Tel \"138****0001\"", screens[6]);
 
             // A11, step 2 on the next start: the code, then a digits-only name, a taken one and a good one.
             log = run.Play(Boot + "; " + AccountTab + "; click Button_Update1; wait 1; type Input_VerifyCode " + Code(run) + "; click Pop_UpdateUserPanel(Clone)/Button_Nex; wait 1; show; "
