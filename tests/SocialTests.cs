@@ -313,7 +313,7 @@ public class SocialTests
         using (GameRun run = new GameRun())
         {
             string[] s = WithB(run, OpenB + "; click Button_Game/UnSeleted; wait 1.5; click GameObj_UserInfoView/LevelInfoBtn; wait 1; show; click NextButton; wait 0.5; show; "
-                + "click HelpButton; wait 1; show; click Pop_LevelHelpPanel(Clone)/Button_OFF; click NoticeBG; wait 1; show");
+                + "click HelpButton; click HelpButton; wait 1; show; click Pop_LevelHelpPanel(Clone)/Button_OFF; click NoticeBG; wait 1; show");
             Assert.Matches(new Regex(@"NoticeTitle ""当前段位""(.|\n)*LvlLabel ""见习泡泡一段"""), s[0]);
             Assert.Matches(new Regex(@"NoticeTitle ""下一段位""(.|\n)*LvlLabel ""见习泡泡二段"""), s[1]);
             Assert.Contains("CurLabel \"当前段位 （见习泡泡一段） 升降星规则：\"", s[2]);
