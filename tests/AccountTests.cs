@@ -1,4 +1,4 @@
-// Jobs S8, S9, A1 to A18 and P1 to P3: login, accounts, lobby buttons and the user centre, from Host.exe against the servers stand-in.
+// Login, accounts, lobby buttons and the user centre, from Host.exe against the servers stand-in.
 using System;
 using System.IO;
 using System.Linq;
@@ -37,13 +37,13 @@ public class AccountTests
     {
         using (GameRun run = new GameRun())
         {
-            // S9: the first game shows the notification; closing it logs in. The player picks a name.
+            // The first game shows the notification; closing it logs in. The player picks a name.
             string first = run.Play("wait 7; show; click Pop_NoticePanel(Clone)/Button_Land; wait 2; show; click Button_Random");
             Assert.Contains("NoticeTitle \"游戏通知\"", first);
             Assert.DoesNotContain("Pop_NoticePanel", Screen(first));
             Assert.Contains("login pob1001 id 1001", run.ServerLog);
 
-            // A1: the next start shows the notification, then the announcement, whose close logs in the saved account.
+            // The next start shows the notification, then the announcement, whose close logs in the saved account.
             string next = run.Play("wait 7; click Pop_NoticePanel(Clone)/Button_Land; wait 1; show; click Pop_NoticePanel(Clone)/Button_Land; wait 2; show");
             Assert.Contains("NoticeTitle \"游戏公告\"", next);
             Assert.Contains("Label_NoticeContent \"欢迎来到本地测试服。\"", next);
@@ -94,17 +94,17 @@ public class AccountTests
             run.Play(Boot + "; " + AccountTab + "; click GameObj_BG; wait 1; type Input_UserName alice; type Pop_LogonPanel(Clone)/Input_Key abc12345; click Button_Logon; wait 2");
             Assert.Contains("login alice id 1002", run.ServerLog);
 
-            // A4 ...and on another one, where a wrong password shows its error and the logon panel again.
+            // ...and on another one, where a wrong password shows its error and the logon panel again.
             run.Persistent = Path.Combine(Path.GetTempPath(), "game-" + Guid.NewGuid().ToString("N"));
             string logon = "click GameObj_BG; wait 1; type Input_UserName alice; type Pop_LogonPanel(Clone)/Input_Key ";
             string log = run.Play(Boot + "; " + AccountTab + "; " + logon + "wrong123; click Button_Logon; wait 1; show; "
                 + "type Pop_LogonPanel(Clone)/Input_UserName alice; type Pop_LogonPanel(Clone)/Input_Key abc12345; click Button_Logon; wait 2; show; "
-                // A8: the other saved account (the guest) is picked from the list.
+                // The other saved account (the guest) is picked from the list.
                 + "click GameObj_BG; wait 2; show; "
-                // A9: a tap outside the dialog keeps alice; its confirm forgets her.
+                // A tap outside the dialog keeps alice; its confirm forgets her.
                 + "click GameObj_Delete; wait 1; show; click Pop_NoTitleConfirmPanel(Clone)/Sprite_FuzzyBG; wait 1; show; "
                 + "click GameObj_Delete; wait 1; click Button_SingleConfirm; wait 1; show; "
-                // A5: a new guest from the logon panel.
+                // A new guest from the logon panel.
                 + "click GameObj_BG; wait 1; click Button_Guest; wait 2; show");
             string[] screens = GameRun.Screens(log);
             Assert.Contains("Label_Pop \"密码错误\"", screens[0]);
@@ -130,18 +130,18 @@ public class AccountTests
     {
         using (GameRun run = new GameRun())
         {
-            // A10: the guest binds a phone; the code printed by the server is typed on the next start.
+            // The guest binds a phone; the code printed by the server is typed on the next start.
             string log = run.Play(Boot + "; " + Register + "; show");
             Assert.Contains("Label_Title \"新用户注册(2/2)\"", log);
             Assert.Contains("Label_Tel \"+86 13800000001\"", log);
             log = run.Play(Boot + "; " + Register + "; type Input_VerifyCode " + Code(run) + "; click Button_End; wait 1; show; "
-                // A13: create a password, a too short one first.
+                // Create a password, a too short one first.
                 + "click Button_Update2; wait 1; type Input_Account abc; click Button_Enter; wait 1; show; type Input_Account abc12345; click Button_Enter; wait 1.5; show; "
-                // A12: change it.
+                // Change it.
                 + "click Button_Update2; wait 1; type Input_KeyOne abc12345; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1; type Input_KeyTwo abc; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1; show; type Input_KeyTwo xyz12345; click Pop_ChangePasswordPanel(Clone)/Button_Nex; wait 1.5; show; "
-                // A14: sex and profile.
+                // Sex and profile.
                 + "click Button_Woman; click Button_Save; wait 1.5; show; "
-                // A11, step 1: the rename asks for a phone code.
+                // The rename, step 1: it asks for a phone code.
                 + "click Button_Update1; wait 1; show");
             string[] screens = GameRun.Screens(log);
             Assert.Contains("Label_Pop \"绑定成功\"", screens[0]);
@@ -158,11 +158,11 @@ public class AccountTests
             Assert.Contains("Label_Title \"用户名修改(1/2)\"", screens[6]);
             Assert.Contains("Label_Tel \"138****0001\"", screens[6]);
 
-            // A11, step 2 on the next start: the code, then a digits-only name, a taken one and a good one.
+            // The rename, step 2, on the next start: the code, then a digits-only name, a taken one and a good one.
             log = run.Play(Boot + "; " + AccountTab + "; click Button_Update1; wait 1; type Input_VerifyCode " + Code(run) + "; click Pop_UpdateUserPanel(Clone)/Button_Nex; wait 1; show; "
                 + "type Input_NewUser 12345; click Pop_UpdateUserPanel(Clone)/Button_Nex; wait 1; show; type Input_NewUser pob1001; click Pop_UpdateUserPanel(Clone)/Button_Nex; wait 1; show; "
                 + "type Input_NewUser bubble_01; click Pop_UpdateUserPanel(Clone)/Button_Nex; wait 1.5; show; "
-                // A6: find the password by phone: ask for the code.
+                // Find the password by phone: ask for the code.
                 + "click GameObj_BG; wait 1; click Button_Forget; wait 1; type Pop_RetrievedPanel(Clone)/Input_Tel 13800000001; click Pop_RetrievedPanel(Clone)/Button_Texted; wait 1; show");
             screens = GameRun.Screens(log);
             Assert.Contains("Label_Title \"用户名修改(2/2)\"", screens[0]);
@@ -173,7 +173,7 @@ public class AccountTests
             Assert.Contains("account 1001 renamed pob1001 -> bubble_01", run.ServerLog);
             Assert.Contains("Label_Pop \"验证码已发送，请注意查收\"", screens[4]);
 
-            // A6: on the next start, the printed code and a new password log in.
+            // On the next start, the printed code and a new password log in.
             log = run.Play(Boot + "; " + AccountTab + "; click GameObj_BG; wait 1; click Button_Forget; wait 1; type Pop_RetrievedPanel(Clone)/Input_Tel 13800000001; click Pop_RetrievedPanel(Clone)/Button_Texted; wait 1; "
                 + "type Pop_RetrievedPanel(Clone)/Input_VerifyCode " + Code(run) + "; type Pop_RetrievedPanel(Clone)/Input_Key new12345; click Pop_RetrievedPanel(Clone)/Button_Land; wait 2; show");
             Assert.Contains("GET /rstpswd?", run.ServerLog);
@@ -253,16 +253,16 @@ public class AccountTests
                 + "click Button_PersonalData; wait 1; click Button_Setting; wait 1; show; click RoleCarrerItem(Clone); wait 1; click Button_OFF; wait 1; show");
             string[] screens = GameRun.Screens(log);
             string name = Regex.Match(log, @"Input_account \[(\S+)\]").Groups[1].Value;
-            // P1: the stats the server holds after the round.
+            // The stats the server holds after the round.
             Assert.Contains("Label_Round \"1\"", screens[0]);
             Assert.Contains("Label_Champion \"1\"", screens[0]);
             Assert.Contains("Label_Kill \"0\"", screens[0]);
             Assert.Contains("Label_Positionl \"北京\"", screens[0]);
-            // P3: the match record.
+            // The match record.
             Assert.Matches("UI_RecordRankItem\\(Clone\\)\\s+Label_name \"" + name + "\"\\s+Label_ranking \"1\"", screens[1]);
-            // A7: the account tab.
+            // The account tab.
             Assert.Contains("Label_User \"pob1001\"", screens[2]);
-            // P2: six avatars; the first one is set and the detail asked again; closing the centre.
+            // Six avatars; the first one is set and the detail asked again; closing the centre.
             Assert.Equal(6, Regex.Matches(screens[3], "RoleCarrerItem\\(Clone\\)").Count);
             string afterPick = run.ServerLog.Substring(run.ServerLog.LastIndexOf("c=17", StringComparison.Ordinal));
             Assert.Contains("account 1001 icon 1001", afterPick);

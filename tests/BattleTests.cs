@@ -1,4 +1,4 @@
-// The battle jobs B1-B6, B9, B13, B14 and R4 (shared/jobs.md), from the start, against the room server stand-in on map
+// The battle, from the start, against the room server stand-in on map
 // 1001: the hero spawns at (0,0) in the middle row, a wall stands three cells to its left, a box that drops the
 // bomb prop one cell to its right, one that drops the soul prop one cell below it. Positions come from the room
 // server's log of the stops the client reports.
@@ -30,7 +30,7 @@ public class BattleTests
         return x;
     }
 
-    // B1, B2: the guide's pages lead to the battle-ready screen; the role picked there is the one the room gets.
+    // The guide's pages lead to the battle-ready screen; the role picked there is the one the room gets.
     [Fact]
     public void GuideLeadsToBattleReadyAndThePickedRoleIsSent()
     {
@@ -49,7 +49,7 @@ public class BattleTests
         }
     }
 
-    // B3: the room login and the map load end in the battle panel: clock, rank list with the hero, the operate block;
+    // The room login and the map load end in the battle panel: clock, rank list with the hero, the operate block;
     // the hero is at its spawn, the middle cell (a short step right stops just right of it).
     [Fact]
     public void EnteringShowsTheBattlePanelAndTheHeroAtItsSpawn()
@@ -71,7 +71,7 @@ public class BattleTests
         }
     }
 
-    // B4: holding a key moves the hero; the wall three cells to the left stops it at its edge (-2.5 less the radius).
+    // Holding a key moves the hero; the wall three cells to the left stops it at its edge (-2.5 less the radius).
     [Fact]
     public void HoldingAKeyMovesTheHeroUntilAWallStopsIt()
     {
@@ -85,7 +85,7 @@ public class BattleTests
         }
     }
 
-    // B5: a bomb dropped at the spawn explodes after its fuse while the hero is away; the box beside it goes and drops
+    // A bomb dropped at the spawn explodes after its fuse while the hero is away; the box beside it goes and drops
     // its prop.
     [Fact]
     public void BombExplodesDestroysTheBoxAndDropsAProp()
@@ -101,7 +101,7 @@ public class BattleTests
         }
     }
 
-    // B6: walking onto the dropped bomb prop eats it: the bomb counter goes up (its tip shows) and the room counts it;
+    // Walking onto the dropped bomb prop eats it: the bomb counter goes up (its tip shows) and the room counts it;
     // then the soul prop below the spawn: the soul counter goes up.
     [Fact]
     public void EatingThePropRaisesItsCounter()
@@ -119,7 +119,7 @@ public class BattleTests
         }
     }
 
-    // B9: staying on one's bomb kills the hero: the death panel shows the killer and counts down; continue relifes the
+    // Staying on one's bomb kills the hero: the death panel shows the killer and counts down; continue relifes the
     // hero at the spawn, where it moves again.
     [Fact]
     public void StandingInTheBlastKillsAndRelifePutsTheHeroBack()
@@ -143,7 +143,7 @@ public class BattleTests
         }
     }
 
-    // B13, R4, P7: two players end a short round: the end panel with the place, the grade gone up, the results with
+    // Two players end a short round: the end panel with the place, the grade gone up, the results with
     // both rows and the follow button on the other's, following from there; one more goes back to the lobby, where the
     // record holds the match.
     [Fact]
@@ -176,7 +176,7 @@ public class BattleTests
         }
     }
 
-    // B14: Escape in a fight, and the death panel's return, each leave the battle for the lobby; the room sees them go.
+    // Escape in a fight, and the death panel's return, each leave the battle for the lobby; the room sees them go.
     [Fact]
     public void EscapeAndTheDeathPanelsReturnLeaveTheBattle()
     {
@@ -197,7 +197,7 @@ public class BattleTests
         }
     }
 
-    // A15, B14: the room link lost in battle (the team link stays) gives the dialog, whose button goes back to the
+    // The room link lost in battle (the team link stays) gives the dialog, whose button goes back to the
     // login panel, the battle panel closed.
     [Fact]
     public void LostRoomLinkGoesBackToTheLogin()

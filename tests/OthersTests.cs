@@ -1,4 +1,4 @@
-// The battle jobs with others (shared/jobs.md B7, B8, B10-B12, B15, R7, V1-V4), from the start, with one or two
+// The battle with others, from the start, with one or two
 // players (two Host runs at once) against one stand-in on map 1001.
 using System.Text.RegularExpressions;
 using System.Threading;
@@ -26,7 +26,7 @@ public class OthersTests
         return Regex.Match(log, "Self_NameLabel \"(\\S+)\"").Groups[1].Value;
     }
 
-    // B8: the second player shows in the first's rank list, its moves are relayed, and its leaving marks its row "--".
+    // The second player shows in the first's rank list, its moves are relayed, and its leaving marks its row "--".
     [Fact]
     public void OthersJoinMoveAndLeave()
     {
@@ -41,7 +41,7 @@ public class OthersTests
         }
     }
 
-    // B7: the role's skill (101: 推泡, one charge, 10 s) kicks the hero's own bomb away; the cool-down shows and a
+    // The role's skill (101: 推泡, one charge, 10 s) kicks the hero's own bomb away; the cool-down shows and a
     // second click within it sends nothing.
     [Fact]
     public void SkillCoolDownAndEffect()
@@ -57,7 +57,7 @@ public class OthersTests
         }
     }
 
-    // B7: the saved role's skill (301: 冰冻) freezes the second player next to the hero: its skill and bomb buttons are
+    // The saved role's skill (301: 冰冻) freezes the second player next to the hero: its skill and bomb buttons are
     // disabled until the buff ends.
     [Fact]
     public void SkillBuffAndItsEnd()
@@ -76,7 +76,7 @@ public class OthersTests
         }
     }
 
-    // B12: dead, the hero (saved role 301) picks another role on the ready screen; the relife carries it, the room
+    // Dead, the hero (saved role 301) picks another role on the ready screen; the relife carries it, the room
     // answers its skill, which is cast after relife.
     [Fact]
     public void SkillChangesWhileDead()
@@ -92,7 +92,7 @@ public class OthersTests
         }
     }
 
-    // B11: the clock counts down, the ping shows, the rank list has the hero and the watcher count.
+    // The clock counts down, the ping shows, the rank list has the hero and the watcher count.
     [Fact]
     public void RankListClockAndPing()
     {
@@ -110,7 +110,7 @@ public class OthersTests
         }
     }
 
-    // V1: entering, the room's voice address and id go to the phone's voice plug-in, which registers the mic.
+    // Entering, the room's voice address and id go to the phone's voice plug-in, which registers the mic.
     [Fact]
     public void VoiceRegistration()
     {
@@ -122,7 +122,7 @@ public class OthersTests
         }
     }
 
-    // V2: the mic button asks to speak; the answer's cost and countdown show and the plug-in records.
+    // The mic button asks to speak; the answer's cost and countdown show and the plug-in records.
     [Fact]
     public void Speak()
     {
@@ -135,7 +135,7 @@ public class OthersTests
         }
     }
 
-    // V3, V4: the other player hears the speaker (name shown, the plug-in told), then mutes and unmutes them.
+    // The other player hears the speaker (name shown, the plug-in told), then mutes and unmutes them.
     [Fact]
     public void HearBanAndUnbanASpeaker()
     {
@@ -155,7 +155,7 @@ public class OthersTests
         }
     }
 
-    // B10: three times the second player walks into the blast of the first's bomb at the middle (which steps two cells
+    // Three times the second player walks into the blast of the first's bomb at the middle (which steps two cells
     // left, then back); the third kill in a row gives the first a kill tip.
     [Fact]
     public void ThreeKillsGiveATip()
@@ -174,7 +174,7 @@ public class OthersTests
         }
     }
 
-    // B15, R7, V1: the second player opens the first's home page from the rank list; watching it before the first
+    // The second player opens the first's home page from the rank list; watching it before the first
     // plays gives the error, watching once it plays shows the match (the first's rank list counts the watcher; the
     // watcher registers for the room's voice), then the second joins it from watching.
     [Fact]

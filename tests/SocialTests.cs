@@ -1,6 +1,6 @@
-// Jobs R1 to R3, R5, R6, R8 to R14, K1, P4 to P6 and the login half of P7: home pages, follows, relations, guestbook, ranks
+// Home pages, follows, relations, guestbook, ranks
 // and grades, from Host.exe against the servers stand-in, each with two players on two devices: mostly B (pob1001)
-// starts first, then A (pob1002) does the job.
+// starts first, then A (pob1002) acts.
 using System;
 using System.IO;
 using System.Linq;

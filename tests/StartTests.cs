@@ -1,4 +1,4 @@
-// Jobs S1 to S7 and S10: the launcher's start, from Host.exe against the servers stand-in.
+// The launcher's start, from Host.exe against the servers stand-in.
 using System.IO;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -18,7 +18,7 @@ public class StartTests
             Assert.Matches(new Regex(@"Input_account \[\S+\]"), log);
             Assert.Contains("Label_Server \"本机服务器\"", log);
             Assert.Contains("Label_NoticeContent", log);
-            // S10: the install-funnel steps and the analytics event are logged.
+            // The install-funnel steps and the analytics event are logged.
             Assert.Contains("report?type=5&params=yingyongbao,1,", log);
             Assert.Contains("Analysis event 1001", log);
         }

@@ -1,4 +1,4 @@
-// The team jobs T1-T9 (shared/jobs.md), from the start, with one or two players against one stand-in.
+// The team screens, from the start, with one or two players against one stand-in.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -10,7 +10,7 @@ using Xunit;
 
 public class TeamTests
 {
-    // T1, T2: the closed team service says when it opens; once open the team button makes a team and shows its room.
+    // The closed team service says when it opens; once open the team button makes a team and shows its room.
     [Fact]
     public void CreateTeamAndSeeTheRoom()
     {
@@ -28,7 +28,7 @@ public class TeamTests
         }
     }
 
-    // T3: the own row's nickname, typed and random, is saved; a too long one is refused by the server, a sensitive one
+    // The own row's nickname, typed and random, is saved; a too long one is refused by the server, a sensitive one
     // by the client.
     [Fact]
     public void ChangeTheTeamNickname()
@@ -51,7 +51,7 @@ public class TeamTests
         }
     }
 
-    // T4: the role picked on the ready screen ("确定" goes back to the room) becomes the member's role in the team.
+    // The role picked on the ready screen ("确定" goes back to the room) becomes the member's role in the team.
     [Fact]
     public void PickTheRoleForTheTeam()
     {
@@ -70,7 +70,7 @@ public class TeamTests
         }
     }
 
-    // T5: the leader's invite list holds the online mutual follows; the invitation pops up on the friend's screen.
+    // The leader's invite list holds the online mutual follows; the invitation pops up on the friend's screen.
     [Fact]
     public void InviteAnOnlineFriend()
     {
@@ -91,7 +91,7 @@ public class TeamTests
         }
     }
 
-    // T6: the invited friend declines, lets the invitation time out (15 s), and accepts: both see the team of two.
+    // The invited friend declines, lets the invitation time out (15 s), and accepts: both see the team of two.
     [Fact]
     public void AnswerAnInvitation()
     {
@@ -121,7 +121,7 @@ public class TeamTests
         }
     }
 
-    // T7: a member leaves (the leader sees the team shrink); the leader dissolves (the member is told, its room closes).
+    // A member leaves (the leader sees the team shrink); the leader dissolves (the member is told, its room closes).
     [Fact]
     public void LeaveAndDissolveTheTeam()
     {
@@ -147,7 +147,7 @@ public class TeamTests
         }
     }
 
-    // T8, B16: the leader starts (first time: the prompt); every member gets the room address and key and logs in to the
+    // The leader starts (first time: the prompt); every member gets the room address and key and logs in to the
     // room on the team map, whose rank list shows their team (green, its player count).
     [Fact]
     public void StartTheTeamMatch()
@@ -177,7 +177,7 @@ public class TeamTests
         }
     }
 
-    // T9: the team server's marquee: title, countdown and the notice file's third text.
+    // The team server's marquee: title, countdown and the notice file's third text.
     [Fact]
     public void ServerMarquee()
     {

@@ -1,4 +1,4 @@
-// The account server of the game's HTTP side (shared/protocol.md 1.4-1.7, 4.1, 4.2): login, the account options
+// The account server of the game's HTTP side: login, the account options
 // (/accopt, /changetel), the phone codes (/nauthcode, /rstpswd), the user centre's detail, match list, icon and profile,
 // and the link shortener (/short). Codes that would go by SMS are printed on the console.
 // Other server parts: a match's results go to the stats fields and Matches below (the record, newest first), a grade

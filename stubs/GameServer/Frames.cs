@@ -1,4 +1,4 @@
-// The common frame of shared/protocol.md 1.1, written and read with the client's own MessageParse and usercmd classes.
+// The common frame, written and read with the client's own MessageParse and usercmd classes.
 using System;
 using System.IO;
 using System.Net.Sockets;

@@ -1,4 +1,4 @@
-// The account server's /msg, /accopt and /changetel (shared/protocol.md 1.4): the form field b is Base64 of
+// The account server's /msg, /accopt and /changetel: the form field b is Base64 of
 // "c=<msg>&k=v...", the session comes from the cookie, and the reply is one frame. Servers add handlers by c.
 using System;
 using System.Collections.Generic;

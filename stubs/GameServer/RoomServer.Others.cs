@@ -1,4 +1,4 @@
-// Stand-in of the room server's dealings between players (shared/battle.md 1.4, 1.7-1.9, 1.12): skills with their
+// Stand-in of the room server's dealings between players: skills with their
 // cool-down, charges and effects (a kicked bomb flies, a dash, a buff on those near with its end), the skill change, kill-streak tips and voice (room
 // voice info, speaking with its cost and time, the speaker told to the others, bans through HTTP BanVoice/UnBanVoice).
 using System;

@@ -1,4 +1,4 @@
-// Stand-in of the room (battle) server (shared/protocol.md 1.6 and 4.4, shared/battle.md 1 and 5): GET /login answers
+// Stand-in of the room (battle) server: GET /login answers
 // the room address and a key; the room link on TCP Program.RoomPort plays rounds of --round seconds on the first
 // first map of MapConfig of the room's type (personal, or team for a team start), read from the client's own map and config XMLs. Players enter, move, drop bombs whose
 // cross-shaped blast (stopped by walls, the map's edge and the first box) destroys boxes, drops their NPCConfig Drop

@@ -1,4 +1,4 @@
-// The social part of the game's HTTP side (shared/protocol.md 4.2): follows and fans, friends (mutual follows),
+// The social part of the game's HTTP side: follows and fans, friends (mutual follows),
 // rivals (who killed whom), blocks, remarks, the home page's social fields, the guestbook, the rank lists, and the
 // seasons whose end the next login announces (RetLoginMsg.Reward).
 // Other server parts: the battle calls RecordKill(killer, victim) for each kill; the team server adds to OnFollow

@@ -1,4 +1,4 @@
-// Stand-in of the team server (shared/protocol.md 4.3): the team address and opening time on /msg, and the team
+// Stand-in of the team server: the team address and opening time on /msg, and the team
 // link on TCP Program.TeamPort (login, heartbeat, teams of up to five, invitations, start, and the pushes).
 // Admin paths on 127.0.0.1: /teamnotice?t=<seconds> pushes the marquee to every linked player,
 // /teamopen?t=<seconds> sets the seconds until the team service opens (0 = open, the default).
