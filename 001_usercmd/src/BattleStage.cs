@@ -158,7 +158,7 @@ public class BattleStage : GameStage
         {
             Light light = lightObj.GetComponent<Light>();
             // Limits the light to layer 8 only.
-            light.cullingMask = 1 << 8;
+            light.cullingMask = 1 << Const.Layer_Unit;
         }
     }
     public override void End()

@@ -40,7 +40,7 @@ public class Player : Fighter
         m_bornPosition = new Vector3(bornX, 0, bornZ);
         //转身和出生点
         _modelContainer.name = m_playerModelData.m_playerData.name;
-        _modelContainer.layer = 8;
+        _modelContainer.layer = Const.Layer_Unit;
 
         m_circle = new Circle();
         m_circle.m_vec3Center = m_bornPosition;
@@ -102,9 +102,9 @@ public class Player : Fighter
         _mainBodyObj = go;
         AddResModelToContainer(m_playerModelData.m_roleCfg.Scale, 1);
         _animator = _resModel.GetComponent<Animator>();
-        _resModel.transform.localEulerAngles = Singleton<SceneInterface>.Instance.MoveWayToVec3((uint)3);
+        _resModel.transform.localEulerAngles = Singleton<SceneInterface>.Instance.MoveWayToVec3(Way.DEFAULT_MOVE_WAY_FRONT);
         _decQua = _resModel.transform.rotation;
-        ObjectUtil.SetLayer(_transform, 10);//设置层级   
+        ObjectUtil.SetLayer(_transform, Const.Layer_Show);//设置层级   
         Singleton<SceneInterface>.Instance.ChangeShader(transform, "Toon/Basic", m_playerModelData.m_roleCfg.Color);
         if (_fininshedLoad != null)
         {
@@ -126,7 +126,7 @@ public class Player : Fighter
         _mainBodyObj = go;
         AddResModelToContainer(m_playerModelData.m_roleCfg.Scale, 1);
         _animator = _resModel.GetComponent<Animator>();
-        _resModel.transform.localEulerAngles = Singleton<SceneInterface>.Instance.MoveWayToVec3((uint)3);
+        _resModel.transform.localEulerAngles = Singleton<SceneInterface>.Instance.MoveWayToVec3(Way.DEFAULT_MOVE_WAY_FRONT);
         _decQua = _resModel.transform.rotation;
 
         OnAvatarComplete();
@@ -351,7 +351,7 @@ public class Player : Fighter
         _mainBodyObj = go;
         AddResModelToContainer(m_playerModelData.m_roleCfg.Scale, 1);
         _animator = _resModel.GetComponent<Animator>();
-        _resModel.transform.localEulerAngles = Singleton<SceneInterface>.Instance.MoveWayToVec3((uint)3); ;
+        _resModel.transform.localEulerAngles = Singleton<SceneInterface>.Instance.MoveWayToVec3(Way.DEFAULT_MOVE_WAY_FRONT);
         _decQua = _resModel.transform.rotation;
 
         SaveCharacterCachedMat(true);

@@ -26,7 +26,7 @@ public class ShowItemData
     }
     public int CurUseBombID
     {
-        get { if (ObjState == ShopObjType.Act) return 101; else return LocalConfigData.Id; }
+        get { if (ObjState == ShopObjType.Act) return Const.NORMALBOMBID; else return LocalConfigData.Id; }
     }
     public string Mod { get { return LocalConfigData.Res; } }
 }

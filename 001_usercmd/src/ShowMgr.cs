@@ -91,7 +91,7 @@ public class ShowMgr : IDisposable
         int id = 0;
         if (itemData == null)
         {
-            id = 101;
+            id = Const.NORMALROLEID;
         }
         else
         {
@@ -131,7 +131,7 @@ public class ShowMgr : IDisposable
         string prefabName = string.Empty;
         if (itemData == null || itemData.ObjState == ShopObjType.Act)
         {
-            id = 101;
+            id = Const.NORMALBOMBID;
             prefabName = BombConfig.Get(id).Mode;
         }
         else
@@ -147,7 +147,7 @@ public class ShowMgr : IDisposable
             {
                 bomb.name = prefabName;
                 ObjectUtil.SetParent(bomb, _bombPosTrans);
-                ObjectUtil.SetLayer(bomb.transform, 10);
+                ObjectUtil.SetLayer(bomb.transform, Const.Layer_Show);
                 ObjectUtil.SetEnable<BombShakeFx>(bomb, false);
                 ObjectUtil.SetEnable<ShaderHighLightFx>(bomb, false);
 

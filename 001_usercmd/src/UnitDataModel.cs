@@ -49,10 +49,10 @@ public class BombDataModel
         m_msgBombData = value;
         if (cfg == null)
         {
-            if (value.templateid == 102)
+            if (value.templateid == Const.SPECAIALBOMBID)
             {
                 //如果是技能炸, 读102
-                m_bombCfg = Singleton<ConfigManager>.Instance.GetBombConfig(102);
+                m_bombCfg = Singleton<ConfigManager>.Instance.GetBombConfig(Const.SPECAIALBOMBID);
             }
             else
             {
@@ -63,7 +63,7 @@ public class BombDataModel
                 }
                 else
                 {
-                    m_bombCfg = Singleton<ConfigManager>.Instance.GetBombConfig(101);  //未知的加载默认的泡泡表101
+                    m_bombCfg = Singleton<ConfigManager>.Instance.GetBombConfig(Const.NORMALBOMBID);  //未知的加载默认的泡泡表101
                 }
             }
             if (m_bombCfg == null)
