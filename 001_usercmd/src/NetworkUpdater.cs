@@ -1837,7 +1837,7 @@ public class NetworkUpdater : MonoBehaviour
     public void HttpRetLevelNumRankList(Action<RetGLevelRankList, RetErrorMsg> callBack, int day)
     {
         NetManager.instance.httpRequest<RetGLevelRankList, RetErrorMsg>(HttpMsgURL, (int)Command.GlevelRank, callBack,
-            't', (int)3
+            't', 3
             );
     }
     /// <summary>
