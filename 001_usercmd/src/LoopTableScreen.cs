@@ -20,9 +20,9 @@ public class LoopTableScreen:MonoBehaviour
 
     public class TransformNode
     {
-        public Transform vv;
-        public int mnn;
-        public int nn{get{return mnn;} set{mnn=value;}}
+        public Transform trans;
+        public int mIndex;
+        public int index{get{return mIndex;} set{mIndex=value;}}
     }
 
     private LinkedList<TransformNode> free = new LinkedList<TransformNode>();
@@ -170,7 +170,7 @@ public class LoopTableScreen:MonoBehaviour
         float dd = float.MaxValue;
         while(nnt!=null)
         {           
-            Vector2 gg = GetToCenter(nnt.Value.vv);
+            Vector2 gg = GetToCenter(nnt.Value.trans);
             float curdd = float.MaxValue;
             if (CMovement == Movement.Horizontal)
             {
@@ -213,7 +213,7 @@ public class LoopTableScreen:MonoBehaviour
         LinkedListNode<TransformNode> nnt = busy.Last;
         while (nnt != null)
         {
-            Transform tt = nnt.Value.vv;
+            Transform tt = nnt.Value.trans;
             
             if (!CheeckOutMax(tt))//是否超出最大边界
             {                
@@ -236,7 +236,7 @@ public class LoopTableScreen:MonoBehaviour
         {
             TransformNode tt = nnt.Value;         
             
-            if (!CheeckAllInMin(tt.vv))
+            if (!CheeckAllInMin(tt.trans))
             {                
                 break;
             }
@@ -244,7 +244,7 @@ public class LoopTableScreen:MonoBehaviour
             TransformNode ss = GetFreeFirst();
             if (ss == null)
                 break;
-            if (CheckedIsChange(tt.nn - 1, ss.vv) == false)
+            if (CheckedIsChange(tt.index - 1, ss.trans) == false)
             {
                 nnt = free.First;
                 if (nnt != null)
@@ -252,13 +252,13 @@ public class LoopTableScreen:MonoBehaviour
                     free.RemoveFirst();
                     free.AddLast(nnt);
 
-                    nnt.Value.vv.position = new Vector3(0, 10000, 0);			//关掉
+                    nnt.Value.trans.position = new Vector3(0, 10000, 0);			//关掉
                 }
                 
                 break;
             }
-            ss.nn = tt.nn - 1;
-            tab.AddNode(ss.vv,false,tt.vv);
+            ss.index = tt.index - 1;
+            tab.AddNode(ss.trans,false,tt.trans);
 
             busy.AddFirst(ss);
             free.RemoveFirst();
@@ -273,7 +273,7 @@ public class LoopTableScreen:MonoBehaviour
         LinkedListNode<TransformNode> nnt = busy.First;
         while (nnt != null)
         {
-            Transform tt = nnt.Value.vv;
+            Transform tt = nnt.Value.trans;
 
             if (!CheeckOutMin(tt))//是否超出最小边界
             {                
@@ -295,7 +295,7 @@ public class LoopTableScreen:MonoBehaviour
         {
             TransformNode tt = nnt.Value;
 
-            if (!CheeckAllInMax(tt.vv))
+            if (!CheeckAllInMax(tt.trans))
             {            
                 break;
             }
@@ -303,7 +303,7 @@ public class LoopTableScreen:MonoBehaviour
             TransformNode ss = GetFreeLast();
             if (ss == null)
                 break;
-            if (CheckedIsChange(tt.nn + 1, ss.vv) == false)
+            if (CheckedIsChange(tt.index + 1, ss.trans) == false)
             {
                 nnt = free.Last;
                 if (nnt != null)
@@ -311,12 +311,12 @@ public class LoopTableScreen:MonoBehaviour
                     free.RemoveLast();
                     free.AddFirst(nnt);
 
-                    nnt.Value.vv.position = new Vector3(0, 10000, 0);			//关掉
+                    nnt.Value.trans.position = new Vector3(0, 10000, 0);			//关掉
                 }                
                 break;
             }
-            ss.nn = tt.nn + 1;
-            tab.AddNode(ss.vv,true,tt.vv);
+            ss.index = tt.index + 1;
+            tab.AddNode(ss.trans,true,tt.trans);
 
             busy.AddLast(ss);
             free.RemoveLast();            
@@ -455,13 +455,13 @@ public class LoopTableScreen:MonoBehaviour
             {
                 RefreshCenter();
                 haveNewItem = false;
-                GotoPos(bbnCenter.Value.nn - 1);
+                GotoPos(bbnCenter.Value.index - 1);
             }
             else if (gx > OpenGoNextSpeed && gg < -0.0001f && CanAddMove)
             {
                 RefreshCenter();
                 haveNewItem = false;
-                GotoPos(bbnCenter.Value.nn + 1);
+                GotoPos(bbnCenter.Value.index + 1);
             }
             else
             {
@@ -522,7 +522,7 @@ public class LoopTableScreen:MonoBehaviour
     private void SetHuiGun()
     {
         RefreshCenter();
-        Transform vv = bbnCenter.Value.vv;
+        Transform vv = bbnCenter.Value.trans;
         Vector3 gg = GetToCenter(vv);
         if (CMovement == Movement.Horizontal)
         {
@@ -613,10 +613,10 @@ public class LoopTableScreen:MonoBehaviour
 					{
 						if(onRefreshCenter!=null)
 						{
-                            onRefreshCenter(bbnCenter.Value.vv, bbnCenter.Value.nn);
+                            onRefreshCenter(bbnCenter.Value.trans, bbnCenter.Value.index);
 						}
 
-                        bbnCenter.Value.vv.name = bbnCenter.Value.nn.ToString();
+                        bbnCenter.Value.trans.name = bbnCenter.Value.index.ToString();
 						
 						haveNewItem=false;	
 					}
@@ -636,7 +636,7 @@ public class LoopTableScreen:MonoBehaviour
         RefreshCenter();
         haveNewItem = false;
 		
-        Vector2 fff = GetToCenter(bbnCenter.Value.vv);
+        Vector2 fff = GetToCenter(bbnCenter.Value.trans);
         OnMove(fff);
     }
 
@@ -669,8 +669,8 @@ public class LoopTableScreen:MonoBehaviour
         {
             Transform tt = (Transform)childs.GetChild(i);
             TransformNode ss = new TransformNode();
-            ss.vv = tt;
-            ss.nn = i;
+            ss.trans = tt;
+            ss.index = i;
             allTrans.Add(ss);
 
             if (CheeckOutMin(tt))
@@ -699,7 +699,7 @@ public class LoopTableScreen:MonoBehaviour
         InitCenter();
 
         //3.按起始id 重新编号
-        int nn = ii - bbnCenter.Value.nn;
+        int nn = ii - bbnCenter.Value.index;
 
         if (nn < 0)
         {
@@ -707,13 +707,13 @@ public class LoopTableScreen:MonoBehaviour
             while (cn != null)
             {
                 TransformNode vv = cn.Value;
-                vv.nn += nn;
+                vv.index += nn;
                 cn = cn.Next;
 
-                if (CheckedIsChange(vv.nn, vv.vv) == false)
+                if (CheckedIsChange(vv.index, vv.trans) == false)
                 {
                     free.AddLast(vv);
-                    tab.AddNode(vv.vv,true,busy.Last.Value.vv);
+                    tab.AddNode(vv.trans,true,busy.Last.Value.trans);
 
                     busy.RemoveFirst();
                     
@@ -726,13 +726,13 @@ public class LoopTableScreen:MonoBehaviour
             while (cn != null)
             {
                 TransformNode vv = cn.Value;
-                vv.nn += nn;
+                vv.index += nn;
                 cn = cn.Previous;
 
-                if (CheckedIsChange(vv.nn, vv.vv) == false)
+                if (CheckedIsChange(vv.index, vv.trans) == false)
                 {
                     free.AddFirst(vv);
-                    tab.AddNode(vv.vv,false,busy.First.Value.vv);
+                    tab.AddNode(vv.trans,false,busy.First.Value.trans);
                     busy.RemoveLast();
                 }
             }
@@ -741,7 +741,7 @@ public class LoopTableScreen:MonoBehaviour
         LinkedListNode<TransformNode> co = busy.First;
         while (co != null)
         {
-            if (CheckedIsChange(co.Value.nn, co.Value.vv) == false)
+            if (CheckedIsChange(co.Value.index, co.Value.trans) == false)
             {
                 break;
             }
@@ -750,10 +750,10 @@ public class LoopTableScreen:MonoBehaviour
 		
 		if(onRefreshCenter!=null)
 		{
-            onRefreshCenter(bbnCenter.Value.vv, bbnCenter.Value.nn);
+            onRefreshCenter(bbnCenter.Value.trans, bbnCenter.Value.index);
 		}
 
-        bbnCenter.Value.vv.name = bbnCenter.Value.nn.ToString();
+        bbnCenter.Value.trans.name = bbnCenter.Value.index.ToString();
     }
 
     public int Goid = 0;
@@ -772,7 +772,7 @@ public class LoopTableScreen:MonoBehaviour
             WaitExcuseGoto.Enqueue(ii);
             return;
         }
-        int nn = ii - bbnCenter.Value.nn;        
+        int nn = ii - bbnCenter.Value.index;        
         
         Vector3 mvv = Vector3.zero;
         while (nn > 0)
@@ -787,10 +787,10 @@ public class LoopTableScreen:MonoBehaviour
                 vv=GetFreeLast();
                 if (vv == null)
                     break;
-                tab.AddNode(vv.vv, true, bbnCenter.Value.vv);
+                tab.AddNode(vv.trans, true, bbnCenter.Value.trans);
             }            
 
-            mvv += GetToCenter(vv.vv);
+            mvv += GetToCenter(vv.trans);
         }
         while (nn < 0)
         {
@@ -804,12 +804,12 @@ public class LoopTableScreen:MonoBehaviour
                 vv = GetFreeFirst();
                 if (vv == null)
                     break;
-                tab.AddNode(vv.vv, false, bbnCenter.Value.vv);
+                tab.AddNode(vv.trans, false, bbnCenter.Value.trans);
             }
 
             
 
-            mvv += GetToCenter(vv.vv);
+            mvv += GetToCenter(vv.trans);
         }
 
         if (CMovement == Movement.Horizontal)
