@@ -64,7 +64,15 @@ namespace UnityNetwork
         
         private void ConnectionCallback(IAsyncResult ar)
         {
-            _socket.EndConnect(ar);
+            try
+            {
+                _socket.EndConnect(ar);
+            }
+            catch (Exception)
+            {
+                // Refused or unreachable: the link stays down, as isConnected tells the caller.
+                return;
+            }
             curNetPool.CleanAll();
             if (_recvThread.ThreadState == ThreadState.Stopped)
             {
