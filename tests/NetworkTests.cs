@@ -1,6 +1,7 @@
 // The common frame: MessageParse writes it (zlib past 1024 bytes) and reads it back to the handler
 // MessageData.RegHandle registered; NetTCPClient cuts frames out of the byte stream by their length,
-// and a receive failing on a socket it has left keeps its new link.
+// and a receive failing on a socket it has left keeps its new link; NetUDPClient waits for a frame whose body
+// comes in a later datagram.
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
@@ -50,6 +51,7 @@ public class NetworkTests
             RetTeamInviteList got = Assert.Single(s_lists);
             Assert.Equal(sent.Players.Select(p => p.Name + "/" + p.Id + "/" + p.IsLeader), got.Players.Select(p => p.Name + "/" + p.Id + "/" + p.IsLeader));
         }
+
     }
 
     [Fact]
@@ -60,6 +62,7 @@ public class NetworkTests
         MessageParse parse = new MessageParse();
         parse.curMessageData.RegHandle<MsgKillCellObj>((int)Command.KillCellObj, OnKill);
         NetTCPClient client = new NetTCPClient(parse);
+        lock (s_kills) s_kills.Clear();
         try
         {
             client.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
@@ -116,6 +119,42 @@ public class NetworkTests
         {
             client.Free();
             listener.Stop();
+        }
+    }
+
+    [Fact]
+    public void UdpClientWaitsForABodySplitOverTwoDatagrams()
+    {
+        MessageParse parse = new MessageParse();
+        parse.curMessageData.RegHandle<MsgKillCellObj>((int)Command.KillCellObj, OnKill);
+        NetUDPClient client = new NetUDPClient(parse);
+        lock (s_kills) s_kills.Clear();
+        using (UdpClient server = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+        {
+            try
+            {
+                client.Connect("127.0.0.1", ((IPEndPoint)server.Client.LocalEndPoint).Port, 7);
+                IPEndPoint from = null;
+                server.Client.ReceiveTimeout = 5000;
+                server.Receive(ref from);   // the heartbeat that Connect queues
+                byte[] conv = { 7, 0, 0, 0 }, frame = Frame(4);
+                server.Send(conv.Concat(frame.Take(7)).ToArray(), 11, from);
+                Thread.Sleep(200);
+                server.Send(conv.Concat(frame.Skip(7)).ToArray(), frame.Length - 3, from);
+
+                MethodInfo getRecvPacket = typeof(NetPool).GetMethod("GetRecvPacket", BindingFlags.Instance | BindingFlags.NonPublic);
+                Stopwatch clock = Stopwatch.StartNew();
+                while (s_kills.Count < 1 && clock.ElapsedMilliseconds < 5000)
+                {
+                    NetPacketRecv packet = (NetPacketRecv)getRecvPacket.Invoke(client.curNetPool, null);
+                    if (packet != null) packet.exce(); else Thread.Sleep(10);
+                }
+                Assert.Equal(new uint[] { 4 }, s_kills);
+            }
+            finally
+            {
+                client.Free();
+            }
         }
     }
 

@@ -156,6 +156,11 @@ namespace UnityNetwork
                         recvBuf.Clear();
                     }
                 }
+                else
+                {
+                    // The body is not all here yet: the header is read again with the next datagram.
+                    recvBuf.Pos = recvBuf.Pos - 4;
+                }
             }
             catch (Exception ex)
             {
