@@ -52,6 +52,12 @@ public class NetworkTests
             Assert.Equal(sent.Players.Select(p => p.Name + "/" + p.Id + "/" + p.IsLeader), got.Players.Select(p => p.Name + "/" + p.Id + "/" + p.IsLeader));
         }
 
+        // A handler on an object, here a lambda's, is called on that object.
+        List<RetTeamInviteList> caught = new List<RetTeamInviteList>();
+        parse.curMessageData.RegHandle<RetTeamInviteList>((int)Command.TeamInviteList, msg => caught.Add(msg));
+        byte[] one = MessageParse.Write(new NetPacketSend((int)Command.TeamInviteList, new RetTeamInviteList()));
+        parse.Read((int)Command.TeamInviteList, one.Skip(6).ToArray(), one[3]).exce();
+        Assert.Single(caught);
     }
 
     [Fact]

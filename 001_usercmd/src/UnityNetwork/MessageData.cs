@@ -7,6 +7,7 @@ namespace UnityNetwork
     public class MessageType
     {
         public IInvokeMethod callback;
+        public object target;
         public Type msgType;
     }
 
@@ -24,6 +25,7 @@ namespace UnityNetwork
 
             MessageType parseType = new MessageType();
             parseType.callback = MethodInvokerFactory.CreateMethodInvokerWrapper(handle.Method);
+            parseType.target = handle.Target;
             parseType.msgType = typeof(T);
             serverMessages.Add(msg, parseType);
         }

@@ -57,7 +57,7 @@ namespace UnityNetwork
             try
             {
                 object arg = ProtoBuf.Serializer.NonGeneric.Deserialize(type.msgType, buffer);
-                packet = new NetPacketRecv(msgNo, arg, type.callback);
+                packet = new NetPacketRecv(msgNo, arg, type.callback, type.target);
             }
             catch (Exception ex)
             {

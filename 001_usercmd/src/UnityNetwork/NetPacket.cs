@@ -7,18 +7,20 @@ namespace UnityNetwork
         private int msgNo;
         private object obj;
         private IInvokeMethod callBack;
-        public NetPacketRecv(int msgNo, object obj, IInvokeMethod callBack)
+        private object target;
+        public NetPacketRecv(int msgNo, object obj, IInvokeMethod callBack, object target)
         {
             this.msgNo = msgNo;
             this.obj = obj;
             this.callBack = callBack;
+            this.target = target;
         }
 
         public void exce()
         {
             if (callBack != null)
             {
-                callBack.Invoke(null, new object[] { obj });
+                callBack.Invoke(target, new object[] { obj });
             }
         }
     }
